@@ -499,7 +499,7 @@ namespace mideNix
 			string	ls_full="";
 			
 			
-			Lanrerel.FormItemTree f = new Lanrerel.FormItemTree(this.is_storageLocation);
+			mideNix.FormItemTree f = new mideNix.FormItemTree(this.is_storageLocation);
 			f.ShowDialog();
 
 			if(f.getApplied() == false)

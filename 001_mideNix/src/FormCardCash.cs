@@ -573,12 +573,10 @@ namespace mideNix
 				System.Windows.Forms.MessageBox.Show("서비스 유형이 통장 입금 방식인데 통장 목록에서 통장을 선택하지 않으셨습니다.\r\n\r\n은행(통장) 목록에서 통장을 우선 선택해주십시오." ,"알림" , MessageBoxButtons.OK ,MessageBoxIcon.Warning);				
 				return;
 			}
-			// checkSave reports true once validation passes, whatever the answer to the save
-			// question.
-			ib_ok = true;
-			
+			// checkSave reports true only when the user agreed to save.
 			if(System.Windows.Forms.MessageBox.Show("현금 서비스 내역을 저장하시겠습니까 ?\r\n\r\n확인 버튼을 누르시면 설정하신데로 바로 내역이 저장됩니다." ,"알림" , MessageBoxButtons.YesNo ,MessageBoxIcon.Question) == DialogResult.Yes)				
 			{
+				ib_ok = true;
 				saveData();				
 			}
 			

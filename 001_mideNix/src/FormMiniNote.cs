@@ -37,6 +37,8 @@ namespace mideNix
 		private System.Windows.Forms.Label labelRefresh;
 		System.Collections.ArrayList ial_bank								= new System.Collections.ArrayList();		// 통장 전체 리스트
 		System.Collections.ArrayList ial_card								= new System.Collections.ArrayList();		// 카드 전체 리스트
+		System.Collections.ArrayList ial_deletedTree						= new System.Collections.ArrayList();		// deleteTreeID 로 뺀 항목
+		int			ii_treeID						= 0;			// 21 번 목록의 항목 (0 = 전체 지출)
 		/// <summary> 
 		/// 필수 디자이너 변수입니다.
 		/// </summary>
@@ -243,6 +245,12 @@ namespace mideNix
 				labelTitle.Text					= labelTitle.Text + is_startDate.Substring(4, 2) + "/";
 				labelTitle.Text					= labelTitle.Text + is_startDate.Substring(6, 2) + " 의 자산 내역";
 			}
+			if(ai_type == 19 || ai_type == 20)
+			{
+				dw_list.DataWindowObject		= "dw_mininote";
+				labelTitle.Text					= is_startDate.Substring(0, 4) + "/" + is_startDate.Substring(4, 2) + "/" + is_startDate.Substring(6, 2) + " 에서 "
+					+ is_toDate.Substring(0, 4) + "/" + is_toDate.Substring(4, 2) + "/" + is_toDate.Substring(6, 2) + (ai_type == 19 ? " 동안의 고정지출" : " 동안의 보험");
+			}
 			if(ai_type == 18)
 			{
 				dw_list.DataWindowObject		= "dw_mininote";
@@ -269,6 +277,15 @@ namespace mideNix
 			if(i_ypos > 300)	i_ypos					= 300;
 
 			this.SetDesktopLocation(i_xpos, i_ypos);
+		}
+
+		// 트리에서 고른 지출 항목 하나(ai_treeid, 0 이면 전체)의 기간 상세 내역
+		public FormMiniNote(string as_storageLocation, string as_treeName, int ai_treeid, string as_start, string as_to) : this(as_storageLocation, 21, as_start, as_to)
+		{
+			ii_treeID							= ai_treeid;
+			dw_list.DataWindowObject			= "dw_mininote";
+			labelTitle.Text						= as_start.Substring(0, 4) + "/" + as_start.Substring(4, 2) + "/" + as_start.Substring(6, 2) + " 에서 "
+				+ as_to.Substring(0, 4) + "/" + as_to.Substring(4, 2) + "/" + as_to.Substring(6, 2) + " 동안의 [" + as_treeName + "] 상세 내용";
 		}
 
 		// 지출 1개의 정보에 대한 상세 내역을 보여주는 경우
@@ -808,6 +825,24 @@ namespace mideNix
 					li_dateParams		= 2;
 				}
 
+				// 19 = 고정 지출, 20 = 보험, 21 = 한 항목(ii_treeID, 0 이면 전체 지출)의 상세 내역
+				if(ii_type == 19 || ii_type == 20 || ii_type == 21) {
+					ls_sql				= " select ";
+					ls_sql				+= "		noteData.noteDate, noteData.noteDateDay, noteData.noteMemo, noteData.noteValue, noteData.payType, noteData.bankID, noteData.cardID, treeData.treeid, noteData.acquaintance ";
+					ls_sql				+= "	from ";
+					ls_sql				+= "		noteDetail noteData, treeTable treeData" + (ii_type == 20 ? ", insureTable it" : "");
+					ls_sql				+= "	where ";
+					ls_sql				+= "		noteData.nodeID = treeData.treeID ";
+					ls_sql				+= "		and treeData.treeType = '지출' ";
+					if(ii_type == 19)	ls_sql	+= "		and fixed > 0 ";
+					if(ii_type == 20)	ls_sql	+= "		and noteData.insureid = it.iid and it.insureType = 0 and insureid > 0 ";
+					if(ii_type == 21 && ii_treeID != 0)	ls_sql	+= "		and treeData.treeID = " + ii_treeID.ToString();
+					ls_sql				+= "		and noteDate + noteDateDay between ? and ?";
+					ls_sql				+= " order by ";
+					ls_sql				+= "		noteData.noteDate + noteData.noteDateDay asc ";
+					li_dateParams		= 2;
+				}
+
 				// This branch comes after the type branches and replaces whatever SQL they built.
 				// With li_dateParams at 0, no date parameters are added.
 				if(ii_noteID != -1) {					// 해당 항목의 상세 내역을 보여주는 경우
@@ -821,11 +856,7 @@ namespace mideNix
 					ls_sql				+= "		and noteData.cardid > 0 ";
 					// The key arrives as a positive number and is matched against payID as its
 					// negative, so the negation must stay in step with how payID is stored.
-					// Because ii_noteID is overwritten here, a second loadList call (Activated,
-					// refresh) negates it back. It then queries the positive value, and
-					// FormMiniNote_Load then reads it as negative.
-					ii_noteID			= 0 - ii_noteID;
-					ls_sql				+= "		and noteData.payID = " + ii_noteID.ToString();
+					ls_sql				+= "		and noteData.payID = " + (0 - ii_noteID).ToString();
 					ls_sql				+= " order by ";
 					ls_sql				+= "		noteData.noteDate + noteData.noteDateDay asc ";
 					li_dateParams		= 0;
@@ -892,7 +923,15 @@ namespace mideNix
 						if(ii_type < 13) {
 							dw_list.SetItemString(li_row, "acquaintance", oledbReader_note.GetString(7));
 						}
+						if(ii_type == 21) {
+							dw_list.SetItemDouble(li_row, "treeid", oledbReader_note.GetInt32(7));
+							dw_list.SetItemString(li_row, "acquaintance", oledbReader_note.GetString(8));
+						}
 					}
+				}
+				// 목록을 다시 읽어도 deleteTreeID 로 뺀 항목은 빠진 채로 둔다
+				foreach(double ldb_id in ial_deletedTree) {
+					deleteTreeID(ldb_id);
 				}
 				
 				dw_list.SetRedrawOn();
@@ -1279,6 +1318,16 @@ namespace mideNix
 					string	error					= e1.Message;
 					MessageBox.Show("저장하시려는 파일이 이미 열려있습니다.\r\n\r\n해당 파일을 닫은 후 다시 저장해주십시오.", "유리트 간편장부", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				}
+			}
+		}
+
+		/// <summary>
+		/// treeid 가 adb_id 인 줄을 목록에서 뺀다 ([그외] 항목에서 이미 따로 보인 항목을 빼는 데 쓴다).
+		/// </summary>
+		public void deleteTreeID(double adb_id) {
+			if(!ial_deletedTree.Contains(adb_id))	ial_deletedTree.Add(adb_id);
+			for(int i = dw_list.RowCount; i > 0; i--) {
+				if(dw_list.GetItemDouble(i, "treeid") == adb_id)	dw_list.DeleteRow(i);
 			}
 		}
 

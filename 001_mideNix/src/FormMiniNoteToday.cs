@@ -654,12 +654,11 @@ namespace mideNix
 			// embedded in the HTML.
 			this.textBoxText.Text = this.textBoxText.Text.Replace("<", "[").Replace(">", "]").Replace("'", "");
 			this.textBoxTitle.Text = this.textBoxTitle.Text.Replace("<", "[").Replace(">", "]").Replace("'", "");
-			this.registerTodayOutput();
-
-			this.buttonRegister.Text = "오늘의 지출 닫기";
+			if(this.registerTodayOutput())
+				this.buttonRegister.Text = "오늘의 지출 닫기";
 		}
 
-		private void registerTodayOutput()
+		private bool registerTodayOutput()
 		{
 			string ls_fileName = System.Windows.Forms.Application.StartupPath + "\\tmpData.htm";
 			string ls_tmp = "";
@@ -803,11 +802,12 @@ namespace mideNix
 			ls_parameter = ls_parameter + "no=&sidx=&category=&";
 			ls_parameter = ls_parameter + "content=" + ls_content;
 
-			requestWeb(ls_parameter);
+			if(!requestWeb(ls_parameter)) return false;
 			
 			// The comment box is overwritten after the post, so the posted comment text is no
 			// longer shown in the form.
 			this.textBoxText.Text = ". [공개 가계부 등록] 이야기-> 공개 가계부 게시판을 확인해주십시오.";
+			return true;
 		}
 
 		private bool requestWeb(string as_parameter)

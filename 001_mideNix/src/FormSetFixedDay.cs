@@ -335,7 +335,7 @@ namespace mideNix
 		}
 		private void pictureBoxDay_Click(object sender, System.EventArgs e)
 		{
-			Lanrerel.FormCalendar form = new mideNix.Lanrerel.FormCalendar(is_storageLocation);
+			Lanrerel.FormCalendar form = new Lanrerel.FormCalendar(is_storageLocation);
 			form.ShowDialog();
 			if(form.getApplyChecked()){
 				is_today = form.getSelectedDateShortForm();

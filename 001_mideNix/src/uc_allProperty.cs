@@ -2260,7 +2260,7 @@ namespace mideNix
         /// Any edit marks the row "U" unless it is a new "I" row. A help dialog is shown when the
         /// edited row has accountType 2.
         /// </summary>
-        private void dw_listBank_ItemChanged(object sender, ItemChangedEventArgs e)
+        private void dw_listBank_ItemChanged(object sender, Sybase.DataWindow.ItemChangedEventArgs e)
         {
             if (ib_retrieve) return;
 
@@ -3413,7 +3413,7 @@ namespace mideNix
         /// transactions to the new account. Changing the billing day fills the four period fields
         /// from the issuer table. Every edit then marks the row "U" unless it is "I".
         /// </summary>
-        private void dw_listCard_ItemChanged(object sender, ItemChangedEventArgs e)
+        private void dw_listCard_ItemChanged(object sender, Sybase.DataWindow.ItemChangedEventArgs e)
         {
             if (comboBoxCardType.SelectedIndex == 0)
             {

@@ -1013,7 +1013,7 @@ namespace mideNix
 
 
                 Lanrerel.FormCalendar formCalendar1 = 
-                    new mideNix.Lanrerel.FormCalendar("C", dw_list.GetItemString(e.RowNumber, "paydate"));
+                    new Lanrerel.FormCalendar("C", dw_list.GetItemString(e.RowNumber, "paydate"));
 
                 formCalendar1.ShowDialog();
 	

@@ -6,7 +6,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Text;
 using System.Data.OleDb;
-using AxSHDocVw;
 
 namespace mideNix
 {

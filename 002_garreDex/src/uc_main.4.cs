@@ -453,7 +453,7 @@ namespace garreDex
                 {
                     return;
                 }
-                FormCalendar formCalendar = new FormCalendar("C", dw_list.GetItemString(e.RowNumber, "notedate"));
+                Lanrerel.FormCalendar formCalendar = new Lanrerel.FormCalendar("C", dw_list.GetItemString(e.RowNumber, "notedate"));
                 formCalendar.ShowDialog();
                 if (formCalendar.getApplyChecked())
                 {

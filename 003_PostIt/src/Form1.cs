@@ -409,7 +409,6 @@ namespace PostIt
 			oleDbCommand1 = new OleDbCommand( LS_Sql, oleDbConnection1);
 			OleDbDataReader LR_data = oleDbCommand1.ExecuteReader();
 
-			ia_list = new ArrayList();
 			dw_list.Reset();
 
 			while(LR_data.Read()){
@@ -974,6 +973,7 @@ namespace PostIt
 
 				FormPostIt f1 = new FormPostIt(LL_id, LS_memo, LS_chk, LI_X, LI_Y, LI_Width, LI_Height, LS_topmost, LS_date, LS_state );
 				f1.Owner = this;
+				ia_list.Add(f1);
 				LI_cnt++;
 			}
 

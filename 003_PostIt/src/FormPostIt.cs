@@ -695,13 +695,13 @@ namespace PostIt {
 
 		private void menuFont_Click(object sender, System.EventArgs e)
 		{
-			fontDialog1.ShowDialog();
+			if (fontDialog1.ShowDialog() != DialogResult.OK) return;
 			richTextBox1.SelectionFont = fontDialog1.Font;
 		}
 
 		private void menuColor_Click(object sender, System.EventArgs e)
 		{
-			colorDialog1.ShowDialog();
+			if (colorDialog1.ShowDialog() != DialogResult.OK) return;
 			richTextBox1.SelectionColor = colorDialog1.Color;
 			ib_saveChk = true;
 		}
@@ -1588,7 +1588,7 @@ namespace PostIt {
 		}
 
 		private void menuItemFontBg_Click(object sender, System.EventArgs e) {
-			colorDialog1.ShowDialog();
+			if (colorDialog1.ShowDialog() != DialogResult.OK) return;
 			richTextBox1.BackColor = colorDialog1.Color;
 			ib_saveChk = true;
 		}

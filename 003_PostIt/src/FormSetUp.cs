@@ -330,7 +330,7 @@ namespace PostIt
 			// Only radioButton1 (start with Windows) writes the logon entry; the other two modes
 			// remove it.
 			RegistryKey rdKey = Registry.LocalMachine;
-			RegistryKey subKey = rdKey.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run", true);
+			RegistryKey subKey = rdKey.CreateSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run");
 			//Application.StartupPath -> 현재 경로			
 
 			if( radioButton1.Checked == true)

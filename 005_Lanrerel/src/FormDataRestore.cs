@@ -7,6 +7,7 @@ using System.IO;
 using System.ComponentModel;
 using System.Data;
 using System.Data.OleDb;
+using mideNix;
 
 namespace Lanrerel
 {

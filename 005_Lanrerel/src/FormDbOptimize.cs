@@ -14,6 +14,7 @@ using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Data.OleDb;
+using mideNix;
 
 namespace Lanrerel
 {

@@ -5,9 +5,6 @@ using System.Windows.Forms;
 using System.Data.OleDb;
 using System.IO;
 using Microsoft.Win32;
-using LanrerelPlugIn;
-using lanrerelClass;
-using metalPhotoForm;
 
 namespace Lanrerel
 {

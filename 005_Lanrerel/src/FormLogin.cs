@@ -10,11 +10,9 @@ namespace Lanrerel
 	using System.Diagnostics;
 	using System.IO;
 	using System.Net;
-	using AxSHDocVw;
 	using System.Text;
 	using System.Runtime.InteropServices;
 	using System.Reflection;
-	using FtpCtrl;
 	using System.Threading;
 
 	public class FormLogin : System.Windows.Forms.Form

@@ -4,7 +4,6 @@ using System.Collections;
 using System.Windows.Forms;
 using System.Drawing.Printing;
 using System.Data;
-using RichTextBoxPrintCtrl;
 
 namespace TeltaRex
 {
@@ -411,8 +410,6 @@ namespace TeltaRex
 			ial_dayMemo3.Add(this.labelMemo3_35);
 			ial_dayMemo3.Add(this.labelMemo3_36);
 									
-			// One slot per possible day of a solar month, 1 to 31.
-			is_lunarDay=new string[31];
 
 			// The grid opens on the system clock's current year and month.
 			ii_year=DateTime.Now.Year;
@@ -551,7 +548,7 @@ namespace TeltaRex
 			int month1 = Month;
 			int day1 = Day;
 			long m_date1, date_plus,Date1; 
-			int [] i_days = new int[200];
+			int [] i_days = new int[203];
 			int h_ddi,day,WeekDay1,Gan1,Gee,cGan1;
 			bool isyoondal = false;
 

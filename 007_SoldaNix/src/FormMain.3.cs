@@ -9,7 +9,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Data.SqlTypes;
 using System.Data.OleDb;
-using Utility;
 using System.Text;
 
 namespace SoldaNix
@@ -71,7 +70,7 @@ namespace SoldaNix
 					try
 					{
 						lwc_webClient.DownloadFile("http://www.lanrerel.example/download/updateFile/soldaNixUpdate.exe", Application.StartupPath + "\\soldaNixUpdate.exe");
-
+						li_error = 0;
 					}
 					catch(Exception e)
 					{

@@ -689,7 +689,7 @@ namespace SoldaNix
 
 				oleDbCommand1.Dispose();
 
-				// 21. 엔진오일
+				// 21. 브레이크오일
 				sql = " insert into checkTable ";
 				sql = sql + "		(c_type, c_name, c_amount, c_each, carid) ";
 				sql = sql + "	values ";
@@ -698,7 +698,7 @@ namespace SoldaNix
 				oleDbCommand1 = new System.Data.OleDb.OleDbCommand(sql, oleDbConnection1);
 
 				oleDbCommand1.Parameters.Add("@c_type", "교환");
-				oleDbCommand1.Parameters.Add("@c_name", "엔진오일");
+				oleDbCommand1.Parameters.Add("@c_name", "브레이크오일");
 				oleDbCommand1.Parameters.Add("@c_amount", 5000);
 				oleDbCommand1.Parameters.Add("@c_each", "km");
 				oleDbCommand1.Parameters.Add("@carid", Convert.ToInt32(carId));
@@ -707,7 +707,7 @@ namespace SoldaNix
 
 				oleDbCommand1.Dispose();
 
-				// 22. 엔진오일
+				// 22. 브레이크패드
 				sql = " insert into checkTable ";
 				sql = sql + "		(c_type, c_name, c_amount, c_each, carid) ";
 				sql = sql + "	values ";
@@ -716,7 +716,7 @@ namespace SoldaNix
 				oleDbCommand1 = new System.Data.OleDb.OleDbCommand(sql, oleDbConnection1);
 
 				oleDbCommand1.Parameters.Add("@c_type", "교환");
-				oleDbCommand1.Parameters.Add("@c_name", "엔진오일");
+				oleDbCommand1.Parameters.Add("@c_name", "브레이크패드");
 				oleDbCommand1.Parameters.Add("@c_amount", 5000);
 				oleDbCommand1.Parameters.Add("@c_each", "km");
 				oleDbCommand1.Parameters.Add("@carid", Convert.ToInt32(carId));

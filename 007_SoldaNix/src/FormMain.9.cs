@@ -553,6 +553,10 @@ namespace SoldaNix
 			dw_st_output_total.SetItemString(13, "sname", "할부금");
 			dw_st_output_total.InsertRow(14);	// 기타
 			dw_st_output_total.SetItemString(14, "sname", "기타");
+			dw_st_output_total.InsertRow(6);	// 수리비
+			dw_st_output_total.SetItemString(6, "sname", "수리비");
+			dw_st_output_total.InsertRow(15);	// 합의금
+			dw_st_output_total.SetItemString(15, "sname", "합의금");
 
 			// The year combo index is taken as an offset from 2000, so index 12 means 2012.
 			li_search_year = comboBoxStYear.SelectedIndex + 2000;
@@ -586,8 +590,7 @@ namespace SoldaNix
 				oleDbCommand1.Parameters.Add("@toDate", ls_to);
 				odataReader = oleDbCommand1.ExecuteReader();
 				while (odataReader.Read()) {
-					// A b_type with no matching row makes FindRow return 0, so that category's
-					// total has no row to land in.
+					// Every type offered in comboBoxOutputSort has a row above, in the same order.
 					li_row = dw_st_output_total.FindRow("sname = '" + odataReader.GetString(0) + "'", 1, dw_st_output_total.RowCount+1);
 					// Amounts are shown in thousands. Any nonzero month under 1000 is raised to 1
 					// so it still appears, e.g. 450 -> 0.45 -> 1.

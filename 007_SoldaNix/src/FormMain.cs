@@ -28,6 +28,7 @@ namespace SoldaNix
 		private int currentKm;
 		private bool isStatisticsChecked;
 		private bool ib_ready;
+		private bool ib_stChk;
 		private Sybase.DataWindow.DataWindowControl dw_car_information;
 		private System.Data.OleDb.OleDbConnection oleDbConnection1;
 		private System.Data.OleDb.OleDbConnection oleDbConnection2;

@@ -308,7 +308,7 @@ namespace mideNix
 
 		private void textBoxDateFrom_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
-			valteRen.FormCalendar lo_cal = new valteRen.FormCalendar("C");
+			Lanrerel.FormCalendar lo_cal = new Lanrerel.FormCalendar("C");
 			lo_cal.ShowDialog();
 			if (lo_cal.getApplyChecked() == true)
 			{
@@ -330,7 +330,7 @@ namespace mideNix
 
 		private void textBoxDateTo_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
-			valteRen.FormCalendar lo_cal = new valteRen.FormCalendar("C");
+			Lanrerel.FormCalendar lo_cal = new Lanrerel.FormCalendar("C");
 			lo_cal.ShowDialog();
 			if (lo_cal.getApplyChecked() == true)
 			{
@@ -574,7 +574,7 @@ namespace mideNix
 				}
 				else
 				{
-					valteRen.FormCalendar lo_cal = new valteRen.FormCalendar("C");
+					Lanrerel.FormCalendar lo_cal = new Lanrerel.FormCalendar("C");
 					lo_cal.ShowDialog();
 					if (lo_cal.getApplyChecked() == true)
 					{

@@ -528,7 +528,7 @@ namespace mideNix
 
 		private void textBoxDate_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
-			valteRen.FormCalendar lw_cal = new valteRen.FormCalendar("C", this.is_today);
+			Lanrerel.FormCalendar lw_cal = new Lanrerel.FormCalendar("C", this.is_today);
 			
 			lw_cal.ShowDialog();
 			if ( lw_cal.getApplyChecked() == true )
@@ -762,7 +762,7 @@ namespace mideNix
             // written as yyyyMMdd and the row is marked for saving.
             if ( e.ColumnName == "paydate" )
             {
-                valteRen.FormCalendar lw_cal = new valteRen.FormCalendar("C", this.is_today);
+                Lanrerel.FormCalendar lw_cal = new Lanrerel.FormCalendar("C", this.is_today);
 		
                 lw_cal.ShowDialog();
                 if ( lw_cal.getApplyChecked() == true )

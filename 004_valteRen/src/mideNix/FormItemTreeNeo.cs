@@ -8,7 +8,7 @@ namespace mideNix
     using System.Data.OleDb;
     using System.Resources;
 
-	public class FormItemTreeNeo : System.Windows.Forms.Form
+	public class FormItemTree : System.Windows.Forms.Form
 	{
 		private ContextMenu contextMenu1;
 		private MenuItem menuItem1;
@@ -48,7 +48,12 @@ namespace mideNix
 		string is_treeType = "";
 		string is_storageLocation = "";
 
-		public FormItemTreeNeo()
+		public FormItemTree(string storageLocation) : this()
+		{
+			is_storageLocation = storageLocation;
+		}
+
+		public FormItemTree()
 		{
 			//
 			// Windows Form 디자이너 지원에 필요합니다.
@@ -98,7 +103,7 @@ namespace mideNix
 		private void InitializeComponent()
 		{
             this.components = new System.ComponentModel.Container();
-            System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(FormItemTreeNeo));
+            System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(FormItemTree));
             this.contextMenu1 = new System.Windows.Forms.ContextMenu();
             this.menuItem1 = new System.Windows.Forms.MenuItem();
             this.menuItem6 = new System.Windows.Forms.MenuItem();
@@ -751,7 +756,7 @@ namespace mideNix
 
 			string ls_sql, ls_path, ls_type;
 
-			valteRen.FormTreeViewSetName ef = new valteRen.FormTreeViewSetName("C");
+			FormTreeViewSetName ef = new FormTreeViewSetName("C");
 
 			// This is checked against il_selectedNode, while the query uses the freshly resolved
 			// ll_selectedNode. Both come from getSelectedNodeID when treeSelect has run.
@@ -859,7 +864,7 @@ namespace mideNix
 			int ll_treeIcon=0;
 			long ll_selectedNode = 0;
 
-			valteRen.FormTreeViewSetName ef = new valteRen.FormTreeViewSetName(this.is_storageLocation);
+			FormTreeViewSetName ef = new FormTreeViewSetName(this.is_storageLocation);
 
 			ll_selectedNode = this.getSelectedNodeID();
 			this.oleDbConnection1.Open();

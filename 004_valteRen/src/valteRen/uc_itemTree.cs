@@ -773,7 +773,7 @@ namespace valteRen
 			oleDbConnection1.Open();
 			string strSQL;
 			string treeType;
-			FormTreeViewSetName f = new FormTreeViewSetName("C");
+			mideNix.FormTreeViewSetName f = new mideNix.FormTreeViewSetName("C");
 
 			// The parent's treeType is passed to the dialog only when a real category is selected;
 			// under the root the dialog keeps its default.
@@ -876,7 +876,7 @@ namespace valteRen
 			string originName="", originType="";
 			int originIcon=0;
 			long ll_node = 0;
-			FormTreeViewSetName f = new FormTreeViewSetName(is_storageLocation);
+			mideNix.FormTreeViewSetName f = new mideNix.FormTreeViewSetName(is_storageLocation);
 
 			ll_node = getSelectedNodeID();
 

@@ -496,7 +496,7 @@ namespace valteRen
 				if(this.ib_focusChk)
 					return;
 
-				FormCalendar formCalendar1 = new FormCalendar(this.is_storageLocation, this.getNowDay());
+				Lanrerel.FormCalendar formCalendar1 = new Lanrerel.FormCalendar(this.is_storageLocation, this.getNowDay());
 				formCalendar1.ShowDialog();
 				if(formCalendar1.getApplyChecked())
 				{
@@ -530,7 +530,7 @@ namespace valteRen
 				if(this.ib_focusChk)
 					return;
 
-				FormCalendar formCalendar1 = new FormCalendar(this.is_storageLocation, this.getNowDay());
+				Lanrerel.FormCalendar formCalendar1 = new Lanrerel.FormCalendar(this.is_storageLocation, this.getNowDay());
 				formCalendar1.ShowDialog();
 				if(formCalendar1.getApplyChecked())
 				{
@@ -630,7 +630,7 @@ namespace valteRen
 			if(wasClosed)
 				this.oleDbConnection1.Open();
 
-			FormTreeViewSetName formTreeViewSetName1 = new FormTreeViewSetName(this.is_storageLocation);
+			mideNix.FormTreeViewSetName formTreeViewSetName1 = new mideNix.FormTreeViewSetName(this.is_storageLocation);
 			// A selection with il_selectedNode at 0 is treated as a top-level node and refused.
 			if(this.il_selectedNode != 0)
 			{

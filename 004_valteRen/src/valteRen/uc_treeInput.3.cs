@@ -72,7 +72,7 @@ namespace valteRen
 				return ;
 			}
 
-			FormTreeViewSetName setForm=new FormTreeViewSetName(is_storageLocation);
+			mideNix.FormTreeViewSetName setForm=new mideNix.FormTreeViewSetName(is_storageLocation);
 
 			// The connection is opened only when it was closed. The rest of the method closes it
 			// unconditionally, whatever the caller's state was.

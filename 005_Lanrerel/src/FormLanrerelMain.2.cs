@@ -1,0 +1,30 @@
+using System;
+using System.Windows.Forms;
+
+namespace Lanrerel
+{
+	/// <summary>
+	/// 메인 창의 간편 입력(valteRen.UserControl1)과 환경설정.
+	/// </summary>
+	public partial class FormLanrerelMain
+	{
+		public valteRen.UserControl1 iform_easyNote;
+
+		partial void makeEasyNote()
+		{
+			this.iform_easyNote = new valteRen.UserControl1(is_userID, is_userClass);
+			this.iform_easyNote.Dock = DockStyle.Fill;
+			this.iform_easyNote.setUserClass(is_userClass);
+			this.panelBody.Controls.Add(this.iform_easyNote);
+			menuTable["가계부 입력"] = m => m.iform_easyNote;
+			// 시작 유형: 유리트(메인 현황판) 또는 간편 입력
+			if ( ib_runType ) this.iform_accountMain.BringToFront();
+			else this.iform_easyNote.BringToFront();
+		}
+
+		partial void openSetup()
+		{
+			showObject(new FormLanrerelSetup());
+		}
+	}
+}

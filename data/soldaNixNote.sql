@@ -1,0 +1,58 @@
+-- soldaNixNote.mdb: an SQLite file standing in for the Access database of that name (see stubs/Jet).
+-- The build makes it in the output folder when it is absent (stubs/Jet/Jet.targets).
+BEGIN;
+CREATE TABLE carDriveNote (
+	driveid INTEGER PRIMARY KEY AUTOINCREMENT,
+	carid INTEGER DEFAULT 0,
+	driveDate TEXT COLLATE NOCASE,
+	driveDistance INTEGER DEFAULT 0,
+	driveKM INTEGER DEFAULT 0,
+	driveStart TEXT COLLATE NOCASE,
+	driveTo TEXT COLLATE NOCASE,
+	driveWeek TEXT COLLATE NOCASE
+);
+CREATE TABLE carInformationTable (
+	carid INTEGER PRIMARY KEY AUTOINCREMENT,
+	carBuyDate TEXT COLLATE NOCASE,
+	carFirstKM INTEGER DEFAULT 0,
+	carInsrCompany TEXT COLLATE NOCASE,
+	carInsrExpireDate TEXT COLLATE NOCASE,
+	carInsrPartner TEXT COLLATE NOCASE,
+	carInsrSpclTel TEXT COLLATE NOCASE,
+	carInsrTel TEXT COLLATE NOCASE,
+	carMadeYear TEXT COLLATE NOCASE,
+	carMemo TEXT COLLATE NOCASE,
+	carModel TEXT COLLATE NOCASE,
+	carName TEXT COLLATE NOCASE,
+	carNumber TEXT COLLATE NOCASE,
+	carOwner TEXT COLLATE NOCASE,
+	carRegisterDate TEXT COLLATE NOCASE,
+	carTotalMoney INTEGER DEFAULT 0,
+	carType TEXT COLLATE NOCASE
+);
+CREATE TABLE oilBankTable (
+	oilBankID INTEGER PRIMARY KEY AUTOINCREMENT,
+	oilBankName TEXT COLLATE NOCASE
+);
+CREATE TABLE oilTable (
+	oilID INTEGER PRIMARY KEY AUTOINCREMENT,
+	carid INTEGER DEFAULT 0,
+	carKM INTEGER DEFAULT 0,
+	carKMDistance INTEGER DEFAULT 0,
+	moneyPerLiter INTEGER DEFAULT 0,
+	oilAmount INTEGER DEFAULT 0,
+	oilBankID INTEGER DEFAULT 0,
+	oilDate TEXT COLLATE NOCASE
+);
+-- made by FormMain.checkDB at the 20080221 update (its DDL, in SQLite form); the later updates run on first start
+CREATE TABLE setupTable (setup_no INTEGER PRIMARY KEY AUTOINCREMENT, tableUpdate20080221 TEXT COLLATE NOCASE DEFAULT 'Y');
+INSERT INTO setupTable (tableUpdate20080221) VALUES ('Y');
+CREATE TABLE checkTable (c_no INTEGER PRIMARY KEY AUTOINCREMENT, c_type TEXT COLLATE NOCASE DEFAULT ' ', c_name TEXT COLLATE NOCASE DEFAULT ' ', c_amount INTEGER DEFAULT 0, c_each TEXT COLLATE NOCASE DEFAULT ' ', carid INTEGER DEFAULT 0);
+CREATE TABLE checkHistoryTable (h_no INTEGER PRIMARY KEY AUTOINCREMENT, h_date TEXT COLLATE NOCASE DEFAULT ' ', h_company TEXT COLLATE NOCASE DEFAULT ' ', h_tel TEXT COLLATE NOCASE DEFAULT ' ', h_km INTEGER DEFAULT 0, h_memo TEXT COLLATE NOCASE DEFAULT ' ', c_no INTEGER DEFAULT 0);
+CREATE TABLE carOutputTable (b_no INTEGER PRIMARY KEY AUTOINCREMENT, carid INTEGER DEFAULT 0, b_date TEXT COLLATE NOCASE DEFAULT ' ', b_type TEXT COLLATE NOCASE DEFAULT ' ', b_note TEXT COLLATE NOCASE DEFAULT ' ', b_money INTEGER DEFAULT 0, b_km INTEGER DEFAULT 0, b_memo TEXT COLLATE NOCASE DEFAULT ' ');
+INSERT INTO oilBankTable (oilBankName) VALUES ('SK에너지');
+INSERT INTO oilBankTable (oilBankName) VALUES ('GS칼텍스');
+INSERT INTO oilBankTable (oilBankName) VALUES ('S-OIL');
+INSERT INTO oilBankTable (oilBankName) VALUES ('현대오일뱅크');
+INSERT INTO oilBankTable (oilBankName) VALUES ('알뜰주유소');
+COMMIT;
