@@ -57,11 +57,13 @@ namespace Tests
 		}
 
 		[Fact]
-		public void CalendarDayComesBackToFixedDayAsShortDate()
+		public void FixedDayKeepsMonthlyDayAndStartDatePickedInCalendar()
 		{
 			DateTime next = DateTime.Today.AddMonths(1);
 			using (var form = new mideNix.FormSetFixedDay("C"))
 			{
+				form.setUp(1, 24, 0);
+				form.Show();
 				AsUser(() => Click(form, "pictureBoxDay_Click"), f =>
 				{
 					if (!(f is Lanrerel.FormCalendar)) return;
@@ -69,6 +71,10 @@ namespace Tests
 					var day = f.Controls.OfType<Label>().First(l => l.Tag is DateTime && (DateTime)l.Tag == new DateTime(next.Year, next.Month, 15));
 					Call(f, "day_DoubleClick", day, EventArgs.Empty);
 				});
+				Click(form, "pictureBoxOK_Click");
+				Assert.True(form.getApplied());
+				Assert.Equal(24, form.getComboBox1());
+				Assert.Equal(next.ToString("yyyyMM") + "15", form.getNowDate());
 				Assert.Equal(next.ToString("yyyy/MM/") + "15", Field<Label>(form, "labelToday").Text);
 			}
 		}
@@ -134,6 +140,130 @@ namespace Tests
 				Assert.True(form.checkSave());
 				Assert.Equal(new[] { 1, 200000, 3000, 7 }, new[] { form.getCardID(), form.getCardCashMoney(), form.getCarCashPayMoneyI(), form.getTreeID() });
 			}
+		}
+
+		[Fact]
+		public void CalendarMonthShowsTheDaysEntriesAndLunarDate()
+		{
+			string dir = Application.StartupPath;
+			Scalar(dir, "insert into noteDetail (nodeID, noteMemo, noteDate, noteDateDay, noteValue, payType, payID, noteEval, payDate, payDateDay, noteWeek, noteMemoAuto, acquaintance) values (7, 'm001a 설 장보기', '202402', '10', 12345, 0, 0, 0, '202402', '10', 6, 0, '')");
+			try
+			{
+				using (var cal = new mideNix.FormNoteCalendar(2024, 2))
+				{
+					cal.Show();
+					// 2024-02-01 is a Thursday, so the 10th is cell 13; it is 설날 (lunar 1.1) of 갑진년
+					Assert.Equal(new[] { "10", "1.1", "지출", "12,345" }, new[] { "dayDate13", "dayLunar13", "dayTitleB13", "dayDataB13" }.Select(n => Field<Label>(cal, n).Text));
+					var lunar = Activator.CreateInstance(typeof(mideNix.FormNoteCalendar).GetNestedType("lunar_t"));
+					var args = new object[] { 2024, 2, 10, lunar };
+					Assert.True((bool)Call(cal, "SolarToLunar", args));
+					Assert.Equal("갑진", Field<string>(args[3], "h_year"));
+					Click(cal, "dayTitleB13_Click");
+					var list = Application.OpenForms.OfType<mideNix.FormMiniNote>().Single();
+					Assert.Equal(1, Field<Sybase.DataWindow.DataWindowControl>(list, "dw_list").RowCount);
+					list.Close();
+				}
+			}
+			finally { Scalar(dir, "delete from noteDetail where noteMemo = 'm001a 설 장보기'"); }
+		}
+
+		[Fact]
+		public void AutoBudgetSavesTheMonthsBudgetPerCategory()
+		{
+			string dir = Application.StartupPath;
+			try
+			{
+				using (var form = new mideNix.FormAutoBudget(2033, 6, "20330601"))
+				{
+					form.Show();
+					var dw = Field<Sybase.DataWindow.DataWindowControl>(form, "dw_budget");
+					int row = dw.FindRow("treename = '지출'", 1, dw.RowCount);
+					dw.SetItemDouble(row, "budget", 500000);
+					Click(form, "labelSave_Click");
+					Assert.True(form.checkSave());
+				}
+				Assert.Equal(500000L, Convert.ToInt64(Scalar(dir, "select bmonth6 from budgetList where byear = 2033 and treeid = 7")));
+			}
+			finally { Scalar(dir, "delete from budgetList where byear = 2033"); }
+		}
+
+		[Fact]
+		public void ExcelSheetIsOpenedAndItsColumnsMapped()
+		{
+			string dir = Db(), csv = Path.Combine(dir, "bank.csv"), xlsx = Path.Combine(dir, "bank.xlsx");
+			File.WriteAllText(csv, "일자,적요,거래처,금액\r\n2024-03-02,점심,김밥집,6500\r\n2024-03-03,커피,카페,4100\r\n", System.Text.Encoding.UTF8);
+			var xl = new Microsoft.Office.Interop.Excel.ApplicationClass();
+			object m = Type.Missing;
+			xl.Workbooks.OpenText(csv, m, 1, m, Microsoft.Office.Interop.Excel.XlTextQualifier.xlTextQualifierDoubleQuote, m, m, m, true, m, m, m, m, m, m, m, m, m);
+			xl.ActiveWorkbook.SaveAs(xlsx, Microsoft.Office.Interop.Excel.XlFileFormat.xlOpenXMLWorkbook, m, m, m, m, Microsoft.Office.Interop.Excel.XlSaveAsAccessMode.xlNoChange, m, m, m, m, m);
+			using (var form = new mideNix.FormGetFromExcel(xlsx))
+			{
+				form.Show();
+				var date = Field<ComboBox>(form, "comboBoxDate");
+				Assert.Contains("적요", date.Items.Cast<object>().Select(o => o.ToString()));
+				date.SelectedItem = "일자";
+				Field<ComboBox>(form, "comboBoxMemo").SelectedItem = "적요";
+				Field<ComboBox>(form, "comboBoxAcquaintance").SelectedItem = "거래처";
+				Field<ComboBox>(form, "comboBoxMoney").SelectedItem = "금액";
+				Click(form, "labelOK_Click");
+				Assert.True(form.checkLoaded());
+				Assert.Equal("[거래처], [일자], [적요], [금액],  ' ' ", form.getQuery());
+			}
+		}
+
+		[Fact]
+		public void RechargeFromAnAccountShowsInTheCardsChargeList()
+		{
+			string dir = Application.StartupPath;
+			Scalar(dir, "insert into bankTable (bankName, bankVisible, bankOrder) values ('m001a 충전통장', 1, 99)");
+			try
+			{
+				using (var form = new mideNix.FormRechargeManager("m001a 교통카드", 9901))
+				{
+					form.Show();
+					Field<ComboBox>(form, "comboBoxType").SelectedIndex = 1;
+					Field<ComboBox>(form, "comboBoxBank").SelectedItem = "m001a 충전통장";
+					Field<TextBox>(form, "textBoxMoney").Text = "30,000";
+					Click(form, "labelCharge_Click");
+					Assert.True(form.checkSaved());
+				}
+				using (var list = new mideNix.FormRechargeCardManager(9901))
+				{
+					list.Show();
+					var dw = Field<Sybase.DataWindow.DataWindowControl>(list, "dw_list");
+					Assert.Equal(new[] { 1d, 30000d, 2d }, new[] { dw.RowCount, dw.GetItemDouble(1, "chargemoney"), dw.GetItemDouble(1, "chargetype") });
+				}
+				Assert.Equal(30000L, Convert.ToInt64(Scalar(dir, "select bankMoney from bankDetail where bankMemo = '[m001a 교통카드] 충전'")));
+			}
+			finally
+			{
+				Scalar(dir, "delete from noteDetail where payID = 9901");
+				Scalar(dir, "delete from bankDetail where bankMemo = '[m001a 교통카드] 충전'");
+				Scalar(dir, "delete from bankTable where bankName = 'm001a 충전통장'");
+			}
+		}
+
+		[Fact]
+		public void CardApprovalEditIsSavedAndTheOpenerReloads()
+		{
+			string dir = Application.StartupPath, today = DateTime.Today.ToString("yyyyMMdd");
+			Scalar(dir, "insert into noteDetail (nodeID, noteMemo, noteDate, noteDateDay, noteValue, cardID, payType, acquaintance) values (7, 'm001a 승인', '" + today.Substring(0, 6) + "', '" + today.Substring(6) + "', 8800, 9902, 3, '')");
+			try
+			{
+				bool reloaded = false;
+				using (var form = new mideNix.FormAPCardDetail(9902, "m001a 카드", 0))
+				{
+					form.saveAndLoad += (s, e) => reloaded = true;
+					form.Show();
+					var grid = Field<DataGridView>(form, "dw_detail");
+					Assert.Equal(1, grid.Rows.Count);
+					grid.Rows[0].Cells["금액"].Value = 9900;
+					AsUser(() => Click(form, "labelSave_Click"), f => Answer(f, DialogResult.OK));
+				}
+				Assert.True(reloaded);
+				Assert.Equal(9900L, Convert.ToInt64(Scalar(dir, "select noteValue from noteDetail where cardID = 9902")));
+			}
+			finally { Scalar(dir, "delete from noteDetail where cardID = 9902"); }
 		}
 	}
 }

@@ -102,7 +102,7 @@ namespace Tests
 		{
 			Form1 main = Start();
 			NewSavedNote(main, "회의 3시");
-			Click(main, "dw_list_ItemChanged", new ItemChangedEventArgs { RowNumber = 1, ColumnName = "chk", Data = "0" });
+			Click(main, "dw_list_ItemChanged", new Sybase.DataWindow.ItemChangedEventArgs { RowNumber = 1, ColumnName = "chk", Data = "0" });
 			Quit(main);
 
 			main = Start();

@@ -56,7 +56,9 @@ namespace Tests
 			var con = Activator.CreateInstance(asm.GetType("System.Data.OleDb.OleDbConnection"),
 				"Data Source=" + Application.StartupPath + "\\lanrerelDiary.mdb");
 			Call(con, "Open");
-			var cmd = Activator.CreateInstance(asm.GetType("System.Data.OleDb.OleDbCommand"), "update diarySetUp set diaryPassword = '" + password + "'", con);
+			var cmd = Activator.CreateInstance(asm.GetType("System.Data.OleDb.OleDbCommand"), "update diarySetUp set diaryPassword = ?", con);
+			var parameters = cmd.GetType().GetProperty("Parameters").GetValue(cmd);
+			parameters.GetType().GetMethod("AddWithValue").Invoke(parameters, new object[] { "?", password });
 			Call(cmd, "ExecuteNonQuery");
 			Call(con, "Close");
 		}

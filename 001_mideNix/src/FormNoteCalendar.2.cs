@@ -35,8 +35,8 @@ namespace mideNix
         private void showMiniNote(string as_today, string as_type)
         {
 
-            FormMiniNote popMiniNote = new FormMiniNote();
-            // A label text that matches none of these leaves the plain default popup.
+            FormMiniNote popMiniNote = null;
+            // A label text that matches none of these (an empty cell) opens nothing.
             if (as_type == "수입") popMiniNote = new FormMiniNote("C", 11, as_today, as_today);
             else if (as_type == "지출") popMiniNote = new FormMiniNote("C", 12, as_today, as_today);
             else if (as_type == "통입") popMiniNote = new FormMiniNote("C", 13, as_today, as_today);
@@ -45,6 +45,7 @@ namespace mideNix
             else if (as_type == "카결") popMiniNote = new FormMiniNote("C", 16, as_today, as_today);
             else if (as_type == "자산") popMiniNote = new FormMiniNote("C", 17, as_today, as_today);
             else if (as_type == "고정") popMiniNote = new FormMiniNote("C", 18, as_today, as_today);
+            if (popMiniNote == null) return;
             // TopMost keeps the popup above the calendar. The DoEvents calls let pending window
             // messages run between creating, showing and raising it.
             popMiniNote.TopMost = true;
@@ -56,7 +57,7 @@ namespace mideNix
 
         private void showMiniNoteTotal(String as_start, String as_to, String as_type)
         {
-            FormMiniNote popMiniNote = new FormMiniNote();
+            FormMiniNote popMiniNote = null;
             // The start and end form the range of the entry list. showMiniNote passes the same
             // date for both to list a single day.
             if (as_type == "수입") popMiniNote = new FormMiniNote("C", 11, as_start, as_to);
@@ -66,6 +67,8 @@ namespace mideNix
             else if (as_type == "카출") popMiniNote = new FormMiniNote("C", 15, as_start, as_to);
             else if (as_type == "카결") popMiniNote = new FormMiniNote("C", 16, as_start, as_to);
             else if (as_type == "자산") popMiniNote = new FormMiniNote("C", 17, as_start, as_to);
+            else if (as_type == "고정") popMiniNote = new FormMiniNote("C", 18, as_start, as_to);
+            if (popMiniNote == null) return;
             popMiniNote.TopMost = true;
             Application.DoEvents();
             popMiniNote.Show();
@@ -291,14 +294,14 @@ namespace mideNix
             lunar.h_ddi = _info_ddi[gee].ToString();
             lunar.h_day1 = _info_week[tday].ToString();
             lunar.h_day2 = _info_gan[d].ToString();
-            lunar.h_day2 = _info_gee[dday].ToString();
+            lunar.h_day2 += _info_gee[dday].ToString();
             lunar.h_year = _info_gan[gan].ToString();
-            lunar.h_year = _info_gee[gee].ToString();
+            lunar.h_year += _info_gee[gee].ToString();
             lunar.c_day1 = _info_week2[tday].ToString();
             lunar.c_day2 = _info_gan2[d].ToString();
-            lunar.c_day2 = _info_gee2[dday].ToString();
+            lunar.c_day2 += _info_gee2[dday].ToString();
             lunar.c_year = _info_gan2[gan].ToString();
-            lunar.c_year = _info_gee2[gee].ToString();
+            lunar.c_year += _info_gee2[gee].ToString();
             lunar.isyoondal = _bYoonDal == true ? true : false;
             lunar.month = lm;
             // The Dangi year is the solar year plus 2333, so 2000 gives 4333.

@@ -4,11 +4,8 @@ using System.Data;
 using System.Text;
 using System.Windows.Forms;
 
-using YetAnotherHttpServer;
 using System.Data.OleDb;
 using System.Diagnostics;
-using Excel = Microsoft.Office.Interop.Excel; 
-using Library; 
 
 namespace mideNix
 {

@@ -7,9 +7,6 @@ namespace mideNix
 	using System.Windows.Forms;
 	using System.Data;
 	using System.Data.OleDb ;
-	using AxSHDocVw;
-	using WebBrowserHelper;
-	using mshtml;
 
 	public partial class FormNoteCalendar : System.Windows.Forms.Form 
 	{

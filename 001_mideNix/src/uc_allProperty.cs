@@ -2943,9 +2943,8 @@ namespace mideNix
                 MessageBox.Show("결제일이 입력되지 않은 신용 카드가 있습니다.\r\n\r\n확인후 저장하십시오.", "유리트", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
-            // In DataWindow expressions "and" binds tighter than "or". This therefore means
-            // "cardpaydate < 1, or (cardpaydate > 31 and cardtype > 1)".
-            if (dw_listCard.FindRow("cardpaydate < 1 or cardpaydate > 31 and cardtype > 1", 1, dw_listCard.RowCount) > 0)
+            // Only credit cards (cardtype > 1) need a pay day of 1-31; debit and check cards are saved with -1.
+            if (dw_listCard.FindRow("(cardpaydate < 1 or cardpaydate > 31) and cardtype > 1", 1, dw_listCard.RowCount) > 0)
             {
                 MessageBox.Show("결제일이 올바르게 입력되지 않은 신용 카드가 있습니다.\r\n\r\n확인후 저장하십시오.", "유리트", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;

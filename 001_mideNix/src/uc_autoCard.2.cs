@@ -1205,10 +1205,7 @@ namespace mideNix
 
 			string fileName = openFileDialog1.FileName;
 
-			// Returns true once a file is chosen, whatever getFromHana_Person does with it.
-			getFromHana_Person(fileName);
-
-			return true;
+			return getFromHana_Person(fileName);
 		}
 	}
 }

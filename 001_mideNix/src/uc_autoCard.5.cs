@@ -5,7 +5,6 @@ using System.Data.OleDb;
 using System.Runtime.InteropServices;
 using System.IO;
 using System.Data;
-using WBHelper;
 using Microsoft.Office.Interop;
 
 namespace mideNix
@@ -785,9 +784,7 @@ namespace mideNix
 			string file_name;
 			file_name = openFileDialog1.FileName;
 
-			getFromKB_Pay(file_name);
-
-			return true;
+			return getFromKB_Pay(file_name);
 		}
 
 		/// <summary>

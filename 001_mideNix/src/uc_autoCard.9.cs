@@ -5,7 +5,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
-using WBHelper;
 using Sybase.DataWindow;
 using SHDocVw;
 using mshtml;

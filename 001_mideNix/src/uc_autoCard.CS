@@ -4,7 +4,6 @@ using System.Data;
 using System.Windows.Forms;
 using System.Data.OleDb;
 
-using WebControls;
 
 namespace mideNix
 {

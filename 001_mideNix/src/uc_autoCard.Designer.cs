@@ -5,8 +5,6 @@ using System.Drawing;
 using System.Diagnostics;
 
 using Sybase.DataWindow;
-using WBHelper;
-using mideNix.Properties;
 
 namespace mideNix
 {

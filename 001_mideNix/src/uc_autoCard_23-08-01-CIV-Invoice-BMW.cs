@@ -258,16 +258,12 @@ namespace mideNix
 
         private bool getFromShinhan()
         {
-            // Only a cancelled dialog returns false. The result of getFromShinhan_Pay is not
-            // passed on.
             if (openFileDialog1.ShowDialog() == System.Windows.Forms.DialogResult.Cancel)
             {
                 return false;
             }
             string ls_file = openFileDialog1.FileName;
-            getFromShinhan_Pay(ls_file);
-
-            return true;
+            return getFromShinhan_Pay(ls_file);
         }
         private bool getFromShinhan_Bill(string as_file)
         {

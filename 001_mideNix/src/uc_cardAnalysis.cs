@@ -338,14 +338,6 @@ namespace mideNix
 			dataSetCard.Close();
 			oleDbCommand1.Dispose();
 
-			if(dw_cardList.RowCount > 0)
-			{
-				// Sorting on notemoney here comes before any amount is set, so the order at this
-				// point is the insertion order.
-				dw_cardList.SetSort("notemoney d");
-				dw_cardList.Sort();
-			}
-
 			// 카드별 사용금액 구하기
 			for(i = 1; i < dw_cardList.RowCount + 1; i++)
 			{
@@ -393,6 +385,10 @@ namespace mideNix
 				ld_value = dw_cardList.GetItemDouble(i, "notemoney") / ld_total;
 				dw_cardList.SetItemDouble(i, "notepercent", ld_value);		// 카드사용 퍼센트 구하기
 			}
+
+			// 사용금액이 큰 카드부터 그래프에
+			dw_cardList.SetSort("notemoney d");
+			dw_cardList.Sort();
 
 			// 그래프 표시
 			for(i = 1; i < dw_cardList.RowCount + 1; i++)
@@ -474,9 +470,8 @@ namespace mideNix
 			sql = sql + "\t\tand t1.cardid = ? ";
 			sql = sql + "\t\tand t1.noteDate + t1.noteDateDay between ? and ?";
 			sql = sql + "\tgroup by t2.treeName ";
-			// Ascending order combined with InsertRow(0) at the front leaves the largest amounts
-			// at the top, but it also means the twelve kept categories are the smallest ones.
-			sql = sql + "\torder by sum(t1.noteValue) asc";
+			// Descending order: the twelve largest categories get bars, the rest go to "[기타]".
+			sql = sql + "\torder by sum(t1.noteValue) desc";
 
 			oleDbCommand1 = new OleDbCommand(sql, oleDbConnection1);
 			// readDetail depends on CurrentRow pointing at a valid card row; readData only calls
@@ -515,7 +510,7 @@ namespace mideNix
 			oleDbCommand1.Dispose();
 
 			// 십이개 넘으면 [기타] 표시
-			if(j == 12)
+			if(ld_total != 0)
 			{
 				i = dw_cardDetail.InsertRow(0);
 				dw_cardDetail.SetItemString(i, "title1", "[기타]");

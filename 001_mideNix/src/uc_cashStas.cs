@@ -1052,9 +1052,8 @@ namespace mideNix
 
 		private void labelSaveExcel_Click(object sender, System.EventArgs e)
 		{
-			// If the dialog is cancelled, FileName keeps its default name and the save still goes
-			// ahead, because only an empty name returns early.
-			saveFileDialog1.ShowDialog();
+			if(saveFileDialog1.ShowDialog() != DialogResult.OK)
+				return;
 			string ls_path;
 
 			ls_path = saveFileDialog1.FileName;

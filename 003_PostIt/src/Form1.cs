@@ -644,6 +644,12 @@ namespace PostIt
 
 		#region 포스트잇 전체 보이 보이지 않게
 
+		// Mono의 MessageBox는 Owner 없이 띄워도 메인 폼(Form1)을 Owner로 잡고, 닫힌 뒤에도 OwnedForms에 남습니다.
+		// OwnedForms를 도는 곳들이 포스트잇(FormPostIt)만 보도록 합니다.
+		public new System.Windows.Forms.Form[] OwnedForms {
+			get { return Array.FindAll(base.OwnedForms, f => f is FormPostIt); }
+		}
+
 		private void postItScreen() 
 		{
 			foreach (System.Windows.Forms.Form f in this.OwnedForms) {

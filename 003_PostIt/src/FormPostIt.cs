@@ -48,7 +48,7 @@ namespace PostIt {
 		/// position updates.
 		/// </summary>
 		private bool	ib_isNew = true;			// 새로운 postIt 인지 아닌지 체크
-		private System.Windows.Forms.RichTextBox richTextBox1;
+		private RichTextBoxRtf richTextBox1;
 		private string	is_skinType = "1";			// 스킨 타입 1 : 기본
 		private string	is_topMost = "N";			// 항상 화면 제일 위에 체크
 
@@ -216,7 +216,7 @@ namespace PostIt {
 		{
 			this.components = new System.ComponentModel.Container();
 			System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(FormPostIt));
-			this.richTextBox1 = new System.Windows.Forms.RichTextBox();
+			this.richTextBox1 = new RichTextBoxRtf();
 			this.contextMenu1 = new System.Windows.Forms.ContextMenu();
 			this.menuNew = new System.Windows.Forms.MenuItem();
 			this.menuItem7 = new System.Windows.Forms.MenuItem();

@@ -362,6 +362,7 @@ namespace Lanrerel
 					, MessageBoxButtons.OK
 					, MessageBoxIcon.Warning);
 				Close();
+				return;
 			}
 
 			this.requestDateTime();
@@ -456,8 +457,8 @@ namespace Lanrerel
 			ftpCtrl1.Dispose();
 			ftpCtrl1 = null;
 
-			// 서버에 다녀옴을 기록하는 serverDate.smv 에서 마지막 시간 읽기
-			string ls_filename = ls_startPath + "\\serverDate.smv";
+			// 내려받은 <id>.smv 에서 마지막 전송 시간 읽기
+			string ls_filename = ls_startPath + "\\" + is_id + ".smv";
 
 			FileStream ifs = new FileStream(					ls_filename
 				, FileMode.OpenOrCreate
@@ -671,12 +672,12 @@ namespace Lanrerel
 
 			try
 			{
-				System.IO.File.Copy(ls_SourceDir + "\\yuritdata.mdb"  ,  ls_startPath + "\\yuritdata.mdb" , true);
+				System.IO.File.Copy(ls_SourceDir + "\\lanrerelData.mdb"  ,  ls_startPath + "\\lanrerelData.mdb" , true);
 			}
 			catch(Exception ee)
 			{
 				string	ls_temp = ee.Message;
-				MessageBox.Show("yuritdata.mdb 를 복사하는데 문제가 발생했습니다." + "\r\n\r\n"
+				MessageBox.Show("lanrerelData.mdb 를 복사하는데 문제가 발생했습니다." + "\r\n\r\n"
 								+ "하드 디스크의 여유공간 또는 상태를 확인해주십시오." + "\r\n\r\n"
 								+ "다른 문제가 없다면 고객센터에 꼭 알려주십시오."
 					, "알림"
@@ -791,7 +792,7 @@ namespace Lanrerel
 			}
 
 			// labelDataTime 출력			
-			DateTime	ldt_lastModify	= System.IO.File.GetLastWriteTime(System.Windows.Forms.Application.StartupPath + "\\yuritdata.mdb");
+			DateTime	ldt_lastModify	= System.IO.File.GetLastWriteTime(System.Windows.Forms.Application.StartupPath + "\\lanrerelData.mdb");
 			labelDataTime.Text		= ldt_lastModify.ToShortDateString() + " " + ldt_lastModify.ToShortTimeString();
 
 			MessageBox.Show("내 컴퓨터에 백업된 자료로 복원이 완료되었습니다."

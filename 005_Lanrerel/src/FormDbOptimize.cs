@@ -1019,7 +1019,7 @@ namespace Lanrerel
 							li_tryCount += 1;
 							try
 							{	
-								System.IO.File.Copy(appPath + "\\yuritdata.mdb", as_target + "\\yuritdata.mdb", true);
+								System.IO.File.Copy(appPath + "\\lanrerelData.mdb", as_target + "\\lanrerelData.mdb", true);
 								System.IO.File.Copy(appPath + "\\lanrerelLoan.mdb", as_target + "\\lanrerelLoan.mdb", true);
 								System.IO.File.Copy(appPath + "\\lanrerelBankData.mdb", as_target + "\\lanrerelBankData.mdb", true);
 								System.IO.File.Copy(appPath + "\\soldaNixNote.mdb", as_target + "\\soldaNixNote.mdb", true);
@@ -1055,8 +1055,8 @@ namespace Lanrerel
 					long ll_size2 = 0;
 					bool lb_tryCopy = true;
 
-					ll_size1 = this.GetFileByte(appPath + "\\yuritdata.mdb");
-					ll_size2 = this.GetFileByte(as_target + "\\yuritdata.mdb");
+					ll_size1 = this.GetFileByte(appPath + "\\lanrerelData.mdb");
+					ll_size2 = this.GetFileByte(as_target + "\\lanrerelData.mdb");
 					if (ll_size1 != ll_size2)
 						lb_tryCopy = false;
 
@@ -1228,11 +1228,11 @@ namespace Lanrerel
 
 			try
 			{
-				System.IO.File.Copy(appPath + "\\yuritdata.mdb",ls_source + "\\yuritdata.mdb",true);
+				System.IO.File.Copy(appPath + "\\lanrerelData.mdb",ls_source + "\\lanrerelData.mdb",true);
 			}
 			catch(System.Exception e)
 			{
-				System.Windows.Forms.MessageBox.Show("yuritdata.mdb 를 복사하는데 문제가 발생했습니다.\r\n\r\n하드 디스크의 여유공간 또는 상태를 확인해주십시오.\r\n\r\n다른 문제가 없다면 고객센터에 꼭 알려주십시오.","유리트", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
+				System.Windows.Forms.MessageBox.Show("lanrerelData.mdb 를 복사하는데 문제가 발생했습니다.\r\n\r\n하드 디스크의 여유공간 또는 상태를 확인해주십시오.\r\n\r\n다른 문제가 없다면 고객센터에 꼭 알려주십시오.","유리트", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
 				return;
 			}
 			try
@@ -1312,8 +1312,8 @@ namespace Lanrerel
 			long ll_size1 = 0;
 			long ll_size2 = 0;
 			bool lb_copy = true;
-			ll_size1 = this.GetFileByte(appPath + "\\yuritdata.mdb");
-			ll_size2 = this.GetFileByte(ls_source + "\\yuritdata.mdb");
+			ll_size1 = this.GetFileByte(appPath + "\\lanrerelData.mdb");
+			ll_size2 = this.GetFileByte(ls_source + "\\lanrerelData.mdb");
 			if (ll_size1 != ll_size2)
 				lb_copy = false;
 
@@ -1524,7 +1524,7 @@ namespace Lanrerel
 			{
 				ls_date += "#1";
 				lg_size += this.GetFileSize(appPath + "\\lanrerel.mdb");
-				lg_size += this.GetFileSize(appPath + "\\yuritdata.mdb");
+				lg_size += this.GetFileSize(appPath + "\\lanrerelData.mdb");
 				lg_size += this.GetFileSize(appPath + "\\lanrerelLoan.mdb");
 			}
 			
@@ -1646,15 +1646,14 @@ namespace Lanrerel
 
 			as_sourceList1.Clear();
 			as_targetFileName.Clear();
+			ar_file.Add(ls_userID + ".smv");
+			System.IO.File.Copy( appPath + "\\" + ls_userID + ".smv",appPath + "\\updateFile\\" + ls_userID + ".smv",true);
 			if (lb_ftp1)
 			{
-				ar_file.Add(ls_userID + ".smv");
-				System.IO.File.Copy( appPath + "\\" + ls_userID + ".smv",appPath + "\\updateFile\\" + ls_userID + ".smv",true);
-			
 				ar_file.Add(ls_userID + "_yuritdata.mdb");
-				as_sourceList1.Add("yuritdata.mdb");
+				as_sourceList1.Add("lanrerelData.mdb");
 				as_targetFileName.Add(ls_userID + "_yuritdata.mdb");
-				System.IO.File.Copy( appPath + "\\yuritdata.mdb",appPath + "\\updateFile\\" + ls_userID + "_yuritdata.mdb",true);
+				System.IO.File.Copy( appPath + "\\lanrerelData.mdb",appPath + "\\updateFile\\" + ls_userID + "_yuritdata.mdb",true);
 
 				ar_file.Add(ls_userID + "_lanrerelLoan.mdb");
 				as_sourceList1.Add("lanrerelLoan.mdb");
@@ -3254,7 +3253,7 @@ namespace Lanrerel
 				ls_sql = " delete from ";
 				ls_sql += "		deletedNoteID ";
 				ls_sql += "	where ";
-				ls_sql += "		noteID = " + lreader.GetInt32(0).ToString();
+				ls_sql += "		noteID = " + lreader.GetInt32(0).ToString() + " and chk = 'noteDetail' ";
 				this.oleDbCommand2 = new OleDbCommand(ls_sql, this.oleDbConnection3);
 				this.oleDbCommand2.ExecuteNonQuery();
 				this.oleDbCommand2.Dispose();
@@ -3338,7 +3337,7 @@ namespace Lanrerel
 				ls_sql = " delete from ";
 				ls_sql += "		deletedNoteID ";
 				ls_sql += "	where ";
-				ls_sql += "		noteID = " + lreader.GetInt32(0).ToString();
+				ls_sql += "		noteID = " + lreader.GetInt32(0).ToString() + " and chk = 'treeTable' ";
 				this.oleDbCommand2 = new OleDbCommand(ls_sql, this.oleDbConnection3);
 				this.oleDbCommand2.ExecuteNonQuery();
 				this.oleDbCommand2.Dispose();
@@ -3398,7 +3397,7 @@ namespace Lanrerel
 			this.labelShareTitle.Text = "고정 지출의 삭제된 자료를 동기화중입니다.";
 			while( lreader.Read() )
 			{
-				this.sendToIPhoneServerDelete(lreader.GetInt32(0), "fixedOutput");
+				this.sendToIPhoneServerDelete(lreader.GetInt32(0), "fixedTable");
 				ls_status = ld_total.ToString("n");
 				this.labelNCount.Text = ls_status.Substring(0, ls_status.Length - 3) + " 건";
 				this.labelNTime.Text = li_time.ToString() + " 초";
@@ -3411,7 +3410,7 @@ namespace Lanrerel
 				ls_sql = " delete from ";
 				ls_sql += "		deletedNoteID ";
 				ls_sql += "	where ";
-				ls_sql += "		noteID = " + lreader.GetInt32(0).ToString();
+				ls_sql += "		noteID = " + lreader.GetInt32(0).ToString() + " and chk = 'fixedOutput' ";
 				this.oleDbCommand2 = new OleDbCommand(ls_sql, this.oleDbConnection3);
 				this.oleDbCommand2.ExecuteNonQuery();
 				this.oleDbCommand2.Dispose();
@@ -3484,7 +3483,7 @@ namespace Lanrerel
 				ls_sql = " delete from ";
 				ls_sql += "		deletedNoteID ";
 				ls_sql += "	where ";
-				ls_sql += "		noteID = " + lreader.GetInt32(0).ToString();
+				ls_sql += "		noteID = " + lreader.GetInt32(0).ToString() + " and chk = 'bankTable' ";
 				this.oleDbCommand2 = new OleDbCommand(ls_sql, this.oleDbConnection3);
 				this.oleDbCommand2.ExecuteNonQuery();
 				this.oleDbCommand2.Dispose();
@@ -3656,7 +3655,7 @@ namespace Lanrerel
 				ls_sql = " delete from ";
 				ls_sql += "		deletedNoteID ";
 				ls_sql += "	where ";
-				ls_sql += "		noteID = " + lreader.GetInt32(0).ToString();
+				ls_sql += "		noteID = " + lreader.GetInt32(0).ToString() + " and chk = 'cardTable' ";
 				this.oleDbCommand2 = new OleDbCommand(ls_sql, this.oleDbConnection3);
 				this.oleDbCommand2.ExecuteNonQuery();
 				this.oleDbCommand2.Dispose();
@@ -3774,7 +3773,7 @@ namespace Lanrerel
 				ls_sql = " delete from ";
 				ls_sql += "		deletedNoteID ";
 				ls_sql += "	where ";
-				ls_sql += "		noteID = " + lreader.GetInt32(0).ToString();
+				ls_sql += "		noteID = " + lreader.GetInt32(0).ToString() + " and chk = 'bankDetail' ";
 				this.oleDbCommand2 = new OleDbCommand(ls_sql, this.oleDbConnection3);
 				this.oleDbCommand2.ExecuteNonQuery();
 				this.oleDbCommand2.Dispose();

@@ -49,9 +49,18 @@ namespace Lanrerel
 		/// <summary>
 		/// 메뉴 이름 -> 여는 것. Control 은 uc_main 안의 화면, Form 은 대화상자, string 은 웹 주소(브라우저).
 		/// 화면 하나를 더하려면 한 줄: { "가계부 분석", m => new mideNix.uc_noteAnalysys() },
+		/// 화면을 띄운 뒤 자료를 읽게 하려면 { "대차대조표", m => m.screen(new mideNix.uc_balanceSheet(), s => s.readData()) },
 		/// 표에 없는 메뉴는 "준비중" 으로 알립니다.
 		/// </summary>
 		public static readonly Dictionary<string, Func<FormLanrerelMain, object>> menuTable = new Dictionary<string, Func<FormLanrerelMain, object>> {
+			{ "거래처 관리", m => m.screen(new mideNix.uc_acquaintanceManager(), s => s.loadList()) },
+			{ "거래처별 분석", m => new mideNix.uc_acquaintanceAnalysis() },
+			{ "거래처별 현황", m => new mideNix.uc_acquaintanceStatus() },
+			{ "대차대조표", m => m.screen(new mideNix.uc_balanceSheet(), s => s.readData()) },
+			{ "예산 지출 비교", m => m.screen(new mideNix.uc_budgetCompare(), s => { s.setData(1); s.setStartDay(); s.readData(); }) },
+			{ "카드 지출 분석", m => m.screen(new mideNix.uc_cardAnalysis(), s => s.readData()) },
+			{ "신용 카드 결제금", m => m.screen(new mideNix.uc_cardPay(), s => s.readDw()) },
+			{ "현금 통계", m => m.screen(new mideNix.uc_cashStas(), s => s.readData()) },
 			{ "건의사항", m => homePage }, { "공개 가계부", m => homePage }, { "공지사항", m => homePage },
 			{ "생활 정보", m => homePage }, { "스킨 공유실", m => homePage }, { "우리 사는 이야기", m => homePage },
 			{ "obsatec 경험담", m => homePage }, { "obsatec 앨범", m => homePage }, { "obsatec 장터", m => homePage },
@@ -122,9 +131,13 @@ namespace Lanrerel
 			this.menuStrip1 = new MenuStrip();
 			ToolStripMenuItem lmi_menu = new ToolStripMenuItem("메뉴");
 			lmi_menu.DropDownItems.Add("메인 현황판", null, delegate { this.iform_accountMain.closeScreen(); this.iform_accountMain.BringToFront(); });
-			foreach ( string ls_name in menuNames )
+			// 메뉴가 화면 높이를 넘지 않도록 15 개씩 나눠 담습니다.
+			for ( int i = 0; i < menuNames.Length; i += 15 )
 			{
-				lmi_menu.DropDownItems.Add(ls_name, null, this.menuItem_Click);
+				ToolStripMenuItem lmi_part = new ToolStripMenuItem(menuNames[i] + " ~ " + menuNames[Math.Min(i + 14, menuNames.Length - 1)]);
+				for ( int j = i; j < i + 15 && j < menuNames.Length; j++ )
+					lmi_part.DropDownItems.Add(menuNames[j], null, this.menuItem_Click);
+				lmi_menu.DropDownItems.Add(lmi_part);
 			}
 			ToolStripMenuItem lmi_setup = new ToolStripMenuItem("설정");
 			lmi_setup.DropDownItems.Add("환경설정", null, delegate { openSetup(); });
@@ -204,7 +217,7 @@ namespace Lanrerel
 				if ( lw_sub is FormToolbarManager && ((FormToolbarManager)lw_sub).checkSaved() ) loadToolbar();
 				iform_accountMain.setStatus();
 			}
-			else if ( ao_open is Control && ao_open != iform_accountMain )
+			else if ( ao_open is Control && ((Control)ao_open).Parent != iform_accountMain && ao_open != iform_accountMain )
 			{
 				iform_accountMain.BringToFront();
 				iform_accountMain.showScreen((Control)ao_open);
@@ -213,6 +226,15 @@ namespace Lanrerel
 			{
 				((Control)ao_open).BringToFront();
 			}
+		}
+
+		/// <summary> 화면을 uc_main 에 띄운 뒤(부모가 있어야 하는 화면이 많습니다) 자료를 읽게 합니다. </summary>
+		public T screen<T>(T ac_screen, Action<T> af_load) where T : Control
+		{
+			iform_accountMain.BringToFront();
+			iform_accountMain.showScreen(ac_screen);
+			af_load(ac_screen);
+			return ac_screen;
 		}
 
 		private void iform_accountMain_propertySetting(object sender, EventArgs e)

@@ -852,7 +852,7 @@ namespace Lanrerel
 
             if (is_passwordTmp != textBoxPreviousPassword.Text)
             {
-                oleDbConnection2.Close();
+                oleDbConnection5.Close();
 
                 MessageBox.Show("이전 암호가 틀립니다.\r\n\r\n확인후 다시 입력해주십시오.", "알림", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 

@@ -643,7 +643,7 @@ namespace Lanrerel
 									li_retry++;
 									try
 									{		  
-										File.Copy ( ls_usbData + "\\yuritdata.mdb", ls_lanrerelDataPath + "\\yuritdata.mdb", true);
+										File.Copy ( ls_usbData + "\\lanrerelData.mdb", ls_lanrerelDataPath + "\\lanrerelData.mdb", true);
 										File.Copy ( ls_usbData + "\\lanrerelLoan.mdb", ls_lanrerelDataPath + "\\lanrerelLoan.mdb", true);
 
 										if ( File.Exists ( ls_usbData + "\\lanrerelBankData.mdb") )
@@ -907,7 +907,7 @@ namespace Lanrerel
 			      
 			if ( ls_localVerTotal.IndexOf("#1", 0) > 0 )
 			{
-				File.Copy ( ls_lanrerelDataPath + "\\updateFile\\" + this.is_userID + "_yuritdata.mdb", ls_lanrerelDataPath + "\\yuritdata.mdb", true);	
+				File.Copy ( ls_lanrerelDataPath + "\\updateFile\\" + this.is_userID + "_yuritdata.mdb", ls_lanrerelDataPath + "\\lanrerelData.mdb", true);	
 				File.Copy ( ls_lanrerelDataPath + "\\updateFile\\" + this.is_userID + "_lanrerelLoan.mdb", ls_lanrerelDataPath + "\\lanrerelLoan.mdb", true);	
 			}
 			if ( ls_localVerTotal.IndexOf("#2", 0) > 0 )
@@ -986,6 +986,8 @@ namespace Lanrerel
 
 		private void textBoxID_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
 		{
+			// Enter 도 [로그인] 단추와 같은 길로 (시작 유형 확인, serverFTP 저장, startFlag = 1)
+			if ( e.KeyCode == Keys.Return ) { this.labelLogin_Click(sender, e); return; }
 			if ( e.KeyCode == Keys.Return )
 			{
 				if ( this.textBoxID.Text.Trim() == "" )
@@ -1058,6 +1060,8 @@ namespace Lanrerel
 
 		private void textBoxPw_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
 		{
+			// Enter 도 [로그인] 단추와 같은 길로 (시작 유형 확인, serverFTP 저장, startFlag = 1)
+			if ( e.KeyCode == Keys.Return ) { this.labelLogin_Click(sender, e); return; }
 			if ( e.KeyCode == Keys.Return )
 			{
 				if ( this.textBoxID.Text.Trim() == "" )
@@ -1771,7 +1775,7 @@ namespace Lanrerel
 				if( Directory.Exists(ls_checkPath + "\\LanrerelData") )
 				{
 					lb_usb = true;
-					ls_usbPath = ls_checkPath + "\\LanrerelData\\yuritdata.mdb";
+					ls_usbPath = ls_checkPath + "\\LanrerelData\\lanrerelData.mdb";
 					if ( !File.Exists(ls_usbPath) )
 					{
 						this.labelDateUSB.Text = "(USB 메모리 자료 없음)";

@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Data;
 using System.Data.OleDb;
+using Image = Lanrerel.ImageFile;
 
 namespace Lanrerel
 {

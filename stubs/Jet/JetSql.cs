@@ -1,6 +1,7 @@
 // Stand-in for the Jet/ACE OLE DB provider: connection-string parsing and the Access SQL forms the code
-// sends, rewritten for SQLite (text "+", TOP n [PERCENT], positional ? and @name parameters (and a bare name in VALUES), SUM as Double,
-// Jet DDL types and ALTER TABLE ... ADD/DROP), and the value types Jet hands back (Long as Int32).
+// sends, rewritten for SQLite (text "+", TOP n [PERCENT], positional ? and @name parameters and a bare
+// name in VALUES, SUM as Double, Jet DDL types and ALTER TABLE ... ADD/DROP), and the value types Jet
+// hands back (Long as Int32).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -46,6 +47,8 @@ namespace System.Data.OleDb
 		{
 			if (v == null)
 				return DBNull.Value;
+			if (v is decimal || v is float)
+				v = Convert.ToDouble(v);
 			if (v is double && Math.Floor((double)v) == (double)v && Math.Abs((double)v) < 1e15)
 				return (long)(double)v;
 			return v;

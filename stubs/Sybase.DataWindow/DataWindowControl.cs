@@ -31,8 +31,18 @@ namespace Sybase.DataWindow
 			public readonly List<DataWindowControl> Views = new List<DataWindowControl>();
 		}
 
-		readonly DataGridView grid = new DataGridView();
+		readonly Grid grid = new Grid();
 		readonly List<int> shown = new List<int>();
+		/// <summary>Hands every key pressed in the grid or its cell editor to DataWindowKeyDown and KeyDown first.</summary>
+		class Grid : DataGridView
+		{
+			public Func<KeyEventArgs, bool> Key;
+			protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+			{
+				return Key != null && Key(new KeyEventArgs(keyData)) || base.ProcessCmdKey(ref msg, keyData);
+			}
+		}
+
 		readonly Dictionary<string, string> props = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
 		readonly Dictionary<string, DataWindowChild> children = new Dictionary<string, DataWindowChild>(StringComparer.OrdinalIgnoreCase);
 		readonly HashSet<Control> editors = new HashSet<Control>();
@@ -61,6 +71,7 @@ namespace Sybase.DataWindow
 			grid.RowHeadersVisible = false;
 			grid.SelectionMode = DataGridViewSelectionMode.CellSelect;
 			grid.RowTemplate.Height = 24;
+			grid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
 			grid.BackgroundColor = SystemColors.Window;
 			grid.BorderStyle = System.Windows.Forms.BorderStyle.None;
 			grid.DefaultCellStyle.SelectionBackColor = SystemColors.Window;
@@ -71,7 +82,12 @@ namespace Sybase.DataWindow
 			grid.CurrentCellChanged += Grid_CurrentCellChanged;
 			grid.EditingControlShowing += Grid_EditingControlShowing;
 			grid.DataError += (s, e) => e.ThrowException = false;
-			grid.KeyDown += (s, e) => { if (DataWindowKeyDown != null) DataWindowKeyDown(this, e); if (!e.Handled) OnKeyDown(e); };
+			grid.Key = e =>
+			{
+				if (DataWindowKeyDown != null) DataWindowKeyDown(this, e);
+				if (!e.Handled) OnKeyDown(e);
+				return e.Handled;
+			};
 			grid.KeyUp += (s, e) => OnKeyUp(e);
 			grid.MouseDown += (s, e) => { mouse = e.Location; OnMouseDown(e); };
 			grid.MouseUp += (s, e) => { mouse = e.Location; OnMouseUp(e); };
@@ -170,6 +186,7 @@ namespace Sybase.DataWindow
 					gc.HeaderText = c.Head ?? c.Name;
 					gc.ReadOnly = c.Protect;
 					gc.SortMode = DataGridViewColumnSortMode.NotSortable;
+					gc.MinimumWidth = 60;
 					if (c.IsNumber) gc.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
 					grid.Columns.Add(gc);
 					shown.Add(i);
@@ -178,6 +195,12 @@ namespace Sybase.DataWindow
 			}
 			finally { busy = false; }
 			Sync();
+		}
+
+		DataGridViewColumn GridColumn(string name)
+		{
+			foreach (DataGridViewColumn c in grid.Columns) if (string.Equals(c.Name, (name ?? "").Trim(), StringComparison.OrdinalIgnoreCase)) return c;
+			return null;
 		}
 
 		ColumnDef ShownDef(int gridColumn) { return store.Def.Columns[shown[gridColumn]]; }
@@ -200,7 +223,8 @@ namespace Sybase.DataWindow
 		void PlaceCell()
 		{
 			if (!redraw || current < 1 || current > grid.RowCount || grid.Columns.Count == 0) return;
-			int c = grid.Columns.Contains(column) ? grid.Columns[column].Index : (grid.CurrentCell != null ? grid.CurrentCell.ColumnIndex : 0);
+			DataGridViewColumn gc = GridColumn(column);
+			int c = gc != null ? gc.Index : (grid.CurrentCell != null ? grid.CurrentCell.ColumnIndex : 0);
 			bool was = busy;
 			busy = true;
 			try
@@ -208,7 +232,7 @@ namespace Sybase.DataWindow
 				if (grid.CurrentCell == null || grid.CurrentCell.RowIndex != current - 1 || grid.CurrentCell.ColumnIndex != c)
 					grid.CurrentCell = grid[c, current - 1];
 			}
-			catch (InvalidOperationException) { }
+			catch (Exception) { } // the grid refuses while it is being laid out; the row store stays right
 			finally { busy = was; }
 		}
 
@@ -264,12 +288,17 @@ namespace Sybase.DataWindow
 			e.CellStyle.ForeColor = e.CellStyle.SelectionForeColor = sel ? SystemColors.HighlightText : grid.DefaultCellStyle.ForeColor;
 		}
 
-		/// <summary>A user's edit: ItemChanged sees the new text before the row does; Reject keeps the old value.</summary>
 		void Grid_CellValuePushed(object sender, DataGridViewCellValueEventArgs e)
 		{
-			if (store == null || e.RowIndex >= store.P.Count || pushing) return;
-			ColumnDef c = ShownDef(e.ColumnIndex);
-			string text = e.Value == null ? "" : Convert.ToString(e.Value, CultureInfo.InvariantCulture);
+			Push(e.RowIndex, e.ColumnIndex, e.Value == null ? "" : Convert.ToString(e.Value, CultureInfo.InvariantCulture));
+		}
+
+		/// <summary>A user's edit: ItemChanged sees the new text before the row does; Reject keeps the old value.
+		/// Text that gives the value the row already holds raises nothing.</summary>
+		void Push(int rowIndex, int colIndex, string text)
+		{
+			if (store == null || rowIndex >= store.P.Count || colIndex >= shown.Count || pushing) return;
+			ColumnDef c = ShownDef(colIndex);
 			DataWindowChild ch;
 			if (children.TryGetValue(c.Name, out ch))
 			{
@@ -278,20 +307,19 @@ namespace Sybase.DataWindow
 					if (Convert.ToString(r[disp], CultureInfo.InvariantCulture) == text) { text = Convert.ToString(r[data], CultureInfo.InvariantCulture); break; }
 			}
 			else if (c.IsNumber) text = text.Replace(",", "");
-			var args = new ItemChangedEventArgs { RowNumber = e.RowIndex + 1, ColumnName = c.Name, Data = text, Action = ItemChangedAction.Accept };
+			Row row = store.P[rowIndex];
+			object value;
+			try { value = c.Convert(text); } catch (FormatException) { return; } // not a number: the old value stays
+			if (Expression.CompareValues(value, row.V[shown[colIndex]]) == 0 || (value as string == "" && row.V[shown[colIndex]] == null)) return;
+			var args = new ItemChangedEventArgs { RowNumber = rowIndex + 1, ColumnName = c.Name, Data = text, Action = ItemChangedAction.Accept };
 			pushing = true;
 			try
 			{
 				if (ItemChanged != null) ItemChanged(this, args);
-				if (args.Action == ItemChangedAction.Accept && e.RowIndex < store.P.Count)
-				{
-					Row row = store.P[e.RowIndex];
-					try { row.V[shown[e.ColumnIndex]] = c.Convert(text); row.Mod = true; }
-					catch (FormatException) { }
-				}
+				if (args.Action == ItemChangedAction.Accept) { row.V[shown[colIndex]] = value; row.Mod = true; }
 			}
 			finally { pushing = false; }
-			RowChanged(e.RowIndex + 1);
+			RowChanged(rowIndex + 1);
 		}
 
 		void Grid_CurrentCellChanged(object sender, EventArgs e)
@@ -320,6 +348,12 @@ namespace Sybase.DataWindow
 				if (EditChanged != null && grid.IsCurrentCellInEditMode && !pushing)
 					EditChanged(this, new EditChangedEventArgs { RowNumber = current, ColumnName = column, Data = ((Control)s).Text });
 			};
+		}
+
+		protected override void OnContextMenuChanged(EventArgs e)
+		{
+			base.OnContextMenuChanged(e);
+			grid.ContextMenu = ContextMenu; // a right click in the rows shows the control's menu
 		}
 
 		protected override void OnGotFocus(EventArgs e)
@@ -403,8 +437,8 @@ namespace Sybase.DataWindow
 
 		public void AcceptText()
 		{
-			if (pushing || !grid.IsCurrentCellInEditMode || !grid.IsCurrentCellDirty) return;
-			grid.CommitEdit(DataGridViewDataErrorContexts.Commit);
+			if (pushing || !grid.IsCurrentCellInEditMode || grid.EditingControl == null) return;
+			Push(grid.CurrentCell.RowIndex, grid.CurrentCell.ColumnIndex, grid.EditingControl.Text);
 		}
 
 		public void SetRedrawOff() { redraw = false; }
@@ -559,7 +593,7 @@ namespace Sybase.DataWindow
 
 		void ChildChanged(string name, DataWindowChild ch)
 		{
-			var combo = grid.Columns.Contains(name) ? grid.Columns[name] as DataGridViewComboBoxColumn : null;
+			var combo = GridColumn(name) as DataGridViewComboBoxColumn;
 			if (combo != null)
 			{
 				int disp = DisplayColumn(ch, DataColumn(ch));
@@ -617,11 +651,9 @@ namespace Sybase.DataWindow
 			props[key] = value;
 			int dot = key.LastIndexOf('.');
 			string name = dot < 0 ? key : key.Substring(0, dot), prop = dot < 0 ? "" : key.Substring(dot + 1).ToLowerInvariant();
-			if (grid.Columns.Contains(name))
-			{
-				if (prop == "protect") grid.Columns[name].ReadOnly = value.StartsWith("1");
-				if (prop == "visible") grid.Columns[name].Visible = !value.StartsWith("0");
-			}
+			DataGridViewColumn gc = GridColumn(name);
+			if (gc != null && prop == "protect") gc.ReadOnly = value.StartsWith("1");
+			if (gc != null && prop == "visible") gc.Visible = !value.StartsWith("0");
 			return "";
 		}
 
@@ -634,12 +666,13 @@ namespace Sybase.DataWindow
 			if (props.TryGetValue(key, out value)) return value;
 			int dot = key.LastIndexOf('.');
 			string name = dot < 0 ? key : key.Substring(0, dot);
-			if (lower.EndsWith(".x") && grid.Columns.Contains(name))
+			DataGridViewColumn gc = GridColumn(name);
+			if (lower.EndsWith(".x") && gc != null)
 			{
 				int x = grid.RowHeadersVisible ? grid.RowHeadersWidth : 0;
 				foreach (DataGridViewColumn c in grid.Columns)
 				{
-					if (c.Name == grid.Columns[name].Name) break;
+					if (c == gc) break;
 					if (c.Visible) x += c.Width;
 				}
 				return (x - grid.HorizontalScrollingOffset).ToString();

@@ -953,7 +953,7 @@ namespace valteRen {
 
         private void label2_Click(object sender, System.EventArgs e) {
             // Opens the same detail view as labelIncome_Click, for the current period.
-            valteRen.mideNix.FormMiniNote fordail = new mideNix.FormMiniNote("C", 1, is_thisMonthFrom, is_thisMonthTo);
+            mideNix.FormMiniNote fordail = new mideNix.FormMiniNote("C", 1, is_thisMonthFrom, is_thisMonthTo);
             fordail.Show();
         }
 
@@ -2223,7 +2223,7 @@ namespace valteRen {
                 }
 
                 int li_idx = System.Convert.ToInt32(this.dw_prevMonthList.GetItemDouble(li_row, "treeid"));
-                valteRen.mideNix.FormMiniNote fordail = new mideNix.FormMiniNote("C", 	this.dw_prevMonthList.GetItemString(li_row, "treename"), System.Convert.ToInt32(this.dw_prevMonthList.GetItemDouble(li_row, "treeid")), this.is_prevMonthFrom, this.is_prevMonthTo);
+                mideNix.FormMiniNote fordail = new mideNix.FormMiniNote("C", 	this.dw_prevMonthList.GetItemString(li_row, "treename"), System.Convert.ToInt32(this.dw_prevMonthList.GetItemDouble(li_row, "treeid")), this.is_prevMonthFrom, this.is_prevMonthTo);
 
                 // The "[그외]" row has treeid 0. Its detail view is given the ids of rows 1 to 11,
                 // the categories already listed one by one, so it can set them apart.
@@ -2241,25 +2241,25 @@ namespace valteRen {
 
         private void labelIncome_Click(object sender, System.EventArgs e) {
 
-            valteRen.mideNix.FormMiniNote fordail = new mideNix.FormMiniNote("C", 1, is_thisMonthFrom, is_thisMonthTo);
+            mideNix.FormMiniNote fordail = new mideNix.FormMiniNote("C", 1, is_thisMonthFrom, is_thisMonthTo);
             fordail.Show();
 
         }
 
         private void labelOutput_Click(object sender, System.EventArgs e) {
-            valteRen.mideNix.FormMiniNote fordail = new mideNix.FormMiniNote("C", 10, is_thisMonthFrom, is_thisMonthTo);
+            mideNix.FormMiniNote fordail = new mideNix.FormMiniNote("C", 10, is_thisMonthFrom, is_thisMonthTo);
             fordail.Show();
         }
 
         private void labelFixed_Click(object sender, System.EventArgs e) {
 
-            valteRen.mideNix.FormMiniNote fordail = new mideNix.FormMiniNote("C", 19, is_thisMonthFrom, is_thisMonthTo);
+            mideNix.FormMiniNote fordail = new mideNix.FormMiniNote("C", 19, is_thisMonthFrom, is_thisMonthTo);
             fordail.Show();
 
         }
 
         private void labelInsure_Click(object sender, System.EventArgs e) {
-            valteRen.mideNix.FormMiniNote fordail = new mideNix.FormMiniNote("C", 20, is_thisMonthFrom, is_thisMonthTo);
+            mideNix.FormMiniNote fordail = new mideNix.FormMiniNote("C", 20, is_thisMonthFrom, is_thisMonthTo);
             fordail.Show();
         }
 
@@ -2278,7 +2278,7 @@ namespace valteRen {
             }
 
             int li_idx = System.Convert.ToInt32(this.dw_thisMonthList.GetItemDouble(li_row, "treeid"));
-            valteRen.mideNix.FormMiniNote fordail = new mideNix.FormMiniNote("C", 	this.dw_thisMonthList.GetItemString(li_row, "treename"), System.Convert.ToInt32(this.dw_thisMonthList.GetItemDouble(li_row, "treeid")), this.is_thisMonthFrom, this.is_thisMonthTo);
+            mideNix.FormMiniNote fordail = new mideNix.FormMiniNote("C", 	this.dw_thisMonthList.GetItemString(li_row, "treename"), System.Convert.ToInt32(this.dw_thisMonthList.GetItemDouble(li_row, "treeid")), this.is_thisMonthFrom, this.is_thisMonthTo);
 
             if (li_idx == 0) {
                 for (int i = 1; i < 12; i++) {
@@ -2315,12 +2315,12 @@ namespace valteRen {
         }
 
         private void labelOutputTitle_Click(object sender, System.EventArgs e) {
-            valteRen.mideNix.FormMiniNote fordail = new mideNix.FormMiniNote("C", 10, is_thisMonthFrom, is_thisMonthTo);
+            mideNix.FormMiniNote fordail = new mideNix.FormMiniNote("C", 10, is_thisMonthFrom, is_thisMonthTo);
             fordail.Show();
         }
 
         private void labelFixedTitle_Click(object sender, System.EventArgs e) {
-            valteRen.mideNix.FormMiniNote fordail = new mideNix.FormMiniNote("C", 19, is_thisMonthFrom, is_thisMonthTo);
+            mideNix.FormMiniNote fordail = new mideNix.FormMiniNote("C", 19, is_thisMonthFrom, is_thisMonthTo);
             fordail.Show();
         }
 
@@ -2330,7 +2330,7 @@ namespace valteRen {
         }
 
         private void labelInsureTitle_Click(object sender, System.EventArgs e) {
-            valteRen.mideNix.FormMiniNote fordail = new mideNix.FormMiniNote("C", 20, is_thisMonthFrom, is_thisMonthTo);
+            mideNix.FormMiniNote fordail = new mideNix.FormMiniNote("C", 20, is_thisMonthFrom, is_thisMonthTo);
             fordail.Show();
         }
 

@@ -5,7 +5,6 @@ using System.Text;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Data.OleDb;
-using WebControl;  
 #endregion
  
 namespace valteRen 

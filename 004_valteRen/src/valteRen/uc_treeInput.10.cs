@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Data;
 using System.Data.OleDb;
-using WBHelper;
 using Microsoft.Win32;
 using System.Web;
 using Sybase.DataWindow;

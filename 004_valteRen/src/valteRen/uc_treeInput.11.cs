@@ -8,7 +8,6 @@ using Microsoft.Win32;
 using Sybase.DataWindow;
 using AxSHDocVw;
 
-using WBHelper;
 
 
 namespace valteRen

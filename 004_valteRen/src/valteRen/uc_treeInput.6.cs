@@ -24,7 +24,7 @@ namespace valteRen
 
             // This must run before _info_month is read, because both the day check and the month
             // sum below use it for Year.
-            this.febdays(Year);
+            febdays(Year);
             if (Day < 1 || _info_month[Month - 1] < Day) {
                 MessageBox.Show("1 ~ " + _info_month[Month - 1].ToString() + " 사이의 날짜를 입력하십시오.", "알림");
                 return false;

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Net.NetworkInformation;
 using Sybase.DataWindow;
 using System.Data.OleDb;
-using WBHelper_NET;
 using mshtml;
 
 namespace valteRen

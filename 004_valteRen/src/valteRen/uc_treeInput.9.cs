@@ -4,8 +4,6 @@ using System.Windows.Forms;
 using System.Data.OleDb;
 using Sybase.DataWindow;
 using System.Runtime.InteropServices;
-using DataWindow;		// nvo function
-using WBHelper;
 using System.Drawing.Printing;
 using System.Text;
 

@@ -1,0 +1,266 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Sybase.DataWindow;
+using Xunit;
+
+namespace Tests
+{
+	// The screens read lanrerelData.mdb from the program folder: they run alone and put the file back afterwards.
+	[CollectionDefinition("MideNixScreens1", DisableParallelization = true)]
+	public class MideNixScreens1Collection { }
+
+	// 001 screens, first half (issue 10), each opened inside mideNix.uc_main as the main window does.
+	[Collection("MideNixScreens1")]
+	public class MideNixScreens1Tests : IDisposable
+	{
+		const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
+		static readonly string db = Path.Combine(Application.StartupPath, "lanrerelData.mdb");
+		readonly string saved = Path.GetTempFileName();
+		readonly Form window = new Form { Size = new System.Drawing.Size(1250, 620) };
+		readonly string today = DateTime.Today.ToString("yyyyMMdd");
+
+		public MideNixScreens1Tests() { File.Copy(db, saved, true); }
+
+		public void Dispose()
+		{
+			window.Dispose();
+			File.Copy(saved, db, true);
+			File.Delete(saved);
+		}
+
+		static T Field<T>(object o, string name) { return (T)o.GetType().GetField(name, Any).GetValue(o); }
+
+		static object Call(object o, string name, params object[] args) { return o.GetType().GetMethod(name, Any).Invoke(o, args); }
+
+		static void Click(object o, string handler) { Call(o, handler, null, EventArgs.Empty); }
+
+		// The screen as the main window shows it: a direct child of uc_main.
+		T Open<T>(T screen) where T : Control
+		{
+			var main = new mideNix.uc_main("tester") { Dock = DockStyle.Fill };
+			window.Controls.Add(main);
+			window.Show();
+			main.showScreen(screen);
+			Application.DoEvents();
+			return screen;
+		}
+
+		// Runs `run` while a timer answers every message box with OK/Yes (or its first button).
+		static void AsUser(Action run)
+		{
+			var timer = new Timer { Interval = 50 };
+			timer.Tick += (s, e) =>
+			{
+				foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Name == "MessageBoxForm").ToArray())
+				{
+					var buttons = f.Controls.OfType<Button>().ToList();
+					(buttons.FirstOrDefault(b => b.Text == "OK" || b.Text == "Yes") ?? buttons[0]).PerformClick();
+				}
+			};
+			timer.Start();
+			try { run(); } finally { timer.Dispose(); }
+		}
+
+		static object Sql(string sql)
+		{
+			Assembly asm = typeof(mideNix.uc_main).Assembly;
+			var con = Activator.CreateInstance(asm.GetType("System.Data.OleDb.OleDbConnection"), "Data Source=" + db);
+			Call(con, "Open");
+			try { return Call(Activator.CreateInstance(asm.GetType("System.Data.OleDb.OleDbCommand"), sql, con), "ExecuteScalar"); }
+			finally { Call(con, "Close"); }
+		}
+
+		static long Id(string sql) { return Convert.ToInt64(Sql(sql)); }
+
+		// A category under 수입 or 지출; returns its treeID.
+		static long Category(string name, string type)
+		{
+			long root = Id("select treeID from treeTable where treeName = '" + type + "' and treeParent = 0");
+			Sql("insert into treeTable (treeName, treeType, treeParent, treePath) values ('" + name + "', '" + type + "', " + root + ", '0_" + root + "')");
+			return Id("select max(treeID) from treeTable");
+		}
+
+		// A ledger entry; paytype 0 cash, 3 a credit card charge.
+		static void Note(long node, int money, string date, int payType = 0, long card = 0, string who = " ", string payDate = null)
+		{
+			payDate = payDate ?? date;
+			Sql("insert into noteDetail (nodeID, noteValue, noteDate, noteDateDay, payType, cardID, acquaintance, noteMemo, payDate, payDateDay, payID) values (" + node + ", " + money + ", '" + date.Substring(0, 6) + "', '" + date.Substring(6) + "', " + payType + ", " + card + ", '" + who + "', ' ', '" + payDate.Substring(0, 6) + "', '" + payDate.Substring(6) + "', 0)");
+		}
+
+		static int Find(DataWindowControl dw, string column, string value)
+		{
+			for (int i = 1; i <= dw.RowCount; i++) if (dw.GetItemString(i, column) == value) return i;
+			return 0;
+		}
+
+		[Fact]
+		public void AcquaintanceAddedAndSavedIsListed()
+		{
+			var screen = Open(new mideNix.uc_acquaintanceManager());
+			var list = Field<DataWindowControl>(screen, "dw_list");
+			Click(screen, "labelAdd_Click");
+			list.SetItemString(list.RowCount, "acquaintance", "동네마트");
+			list.SetItemString(list.RowCount, "a_tel", "02-123-4567");
+			AsUser(() => Click(screen, "labelSave_Click"));
+
+			Assert.Equal(1L, Id("select count(*) from acquaintanceTable where acquaintance = '동네마트' and a_tel = '02-123-4567'"));
+			screen.loadList();
+			Assert.True(Find(list, "acquaintance", "동네마트") > 0);
+		}
+
+		[Fact]
+		public void AcquaintanceStatusTotalsEntriesPerPartner()
+		{
+			long food = Category("식비", "지출");
+			Sql("insert into acquaintanceTable (acquaintance, a_memo, a_tel, a_address) values ('동네마트', ' ', ' ', ' ')");
+			Note(food, 3000, today, who: "동네마트");
+			Note(food, 7000, today, who: "동네마트");
+			var screen = Open(new mideNix.uc_acquaintanceStatus());
+			screen.loadList();
+
+			var list = Field<DataWindowControl>(screen, "dw_list");
+			int row = Find(list, "acquaintance", "동네마트");
+			Assert.Equal(2, list.GetItemDouble(row, "a_count"));
+			Assert.Equal(10000, list.GetItemDouble(row, "a_amount"));
+			Assert.Equal(2, Field<DataWindowControl>(screen, "dw_detail").RowCount);
+		}
+
+		[Fact]
+		public void BalanceSheetTotalsKnownEntries()
+		{
+			Sql("insert into bankTable (bankName, bankdate, accountType, bankVisible, bankStatus) values ('저축통장', '" + today + "', 0, 1, 'Y')");
+			long bank = Id("select max(bankID) from bankTable");
+			Sql("insert into bankDetail (bankID, bankDate, bankDateDay, bankMoney, bankType, cardid) values (" + bank + ", '" + today.Substring(0, 6) + "', '01', 500000, 1, -1)");
+			Sql("insert into bankDetail (bankID, bankDate, bankDateDay, bankMoney, bankType) values (" + bank + ", '" + today.Substring(0, 6) + "', '01', 120000, 2)");
+			Note(Category("월급", "수입"), 50000, today);
+			Note(Category("식비", "지출"), 20000, today);
+			var screen = Open(new mideNix.uc_balanceSheet());
+			screen.readData();
+
+			var list = Field<DataWindowControl>(screen, "dw_list");
+			Assert.Equal(380000, list.GetItemDouble(Find(list, "notename", "저축통장"), "notemoney"));
+			Assert.Equal(30000, list.GetItemDouble(Find(list, "group3", "현금"), "notemoney"));
+		}
+
+		[Fact]
+		public void CardPayListsComingPaymentOfCreditCard()
+		{
+			Sql("insert into bankTable (bankName, accountType, bankVisible, bankStatus) values ('결제통장', 0, 1, 'Y')");
+			long bank = Id("select max(bankID) from bankTable");
+			Sql("insert into cardTable (cardName, cardMemo, cardType, bankID, cardVisible, cardStatus, cardPayDay) values ('신용', '우리카드', 2, " + bank + ", 1, 'Y', '25')");
+			long card = Id("select max(cardid) from cardTable");
+			long food = Category("식비", "지출");
+			string pay = DateTime.Today.AddMonths(1).ToString("yyyyMM") + "25";
+			Note(food, 12000, today, 3, card, payDate: pay);
+			Note(food, 8000, today, 3, card, payDate: pay);
+			var screen = Open(new mideNix.uc_cardPay());
+			screen.readDw();
+
+			var list = Field<DataWindowControl>(screen, "dw_cardList");
+			Assert.Equal(1, list.RowCount);
+			Assert.Equal(pay, list.GetItemString(1, "paydate"));
+			Assert.Equal(20000, list.GetItemDouble(1, "realpay"));
+			Assert.Equal(2, Field<DataWindowControl>(screen, "dw_cardDetail").RowCount);
+		}
+
+		[Fact]
+		public void CardAnalysisChartsLargestCardsAndCategories()
+		{
+			long food = Category("식비", "지출");
+			for (int c = 1; c <= 9; c++)
+			{
+				Sql("insert into cardTable (cardName, cardMemo, cardType, cardVisible, cardOrder) values ('카드', '카드" + c + "', 2, 1, " + c + ")");
+				Note(food, c * 1000, today, 3, Id("select max(cardid) from cardTable"));
+			}
+			long top = Id("select max(cardid) from cardTable");
+			for (int k = 1; k <= 13; k++) Note(Category("항목" + k, "지출"), k * 100, today, 3, top);
+			var screen = Open(new mideNix.uc_cardAnalysis());
+			screen.readData();
+
+			var pie = Field<DataWindowControl>(screen, "dw_cardGraph");
+			Assert.Equal(" 카드9 ", pie.GetItemString(1, "title1"));
+			Assert.Equal("[기타]", pie.GetItemString(9, "title1"));
+			Assert.Equal(1000, pie.GetItemDouble(9, "data1"));
+			var bars = Field<DataWindowControl>(screen, "dw_cardDetail");
+			Assert.Equal(9000, bars.GetItemDouble(1, "data1"));
+			Assert.Equal("[기타]", bars.GetItemString(bars.RowCount, "title1"));
+			Assert.Equal(300, bars.GetItemDouble(bars.RowCount, "data1"));
+		}
+
+		[Fact]
+		public void CashStatsRunsDailyCashBalance()
+		{
+			Note(Category("월급", "수입"), 50000, today);
+			Note(Category("식비", "지출"), 20000, today);
+			var screen = Open(new mideNix.uc_cashStas());
+			screen.readData();
+
+			var list = Field<DataWindowControl>(screen, "dw_list");
+			int row = Find(list, "cdate", today);
+			Assert.Equal(DateTime.Today.Day, list.RowCount);
+			Assert.Equal(50000, list.GetItemDouble(row, "cin"));
+			Assert.Equal(20000, list.GetItemDouble(row, "cout"));
+			Assert.Equal(30000, list.GetItemDouble(row, "cremain"));
+		}
+
+		[Fact]
+		public void BudgetCompareShowsBudgetBesideSpending()
+		{
+			long food = Category("식비", "지출");
+			Sql("insert into budgetList (treeID, byear, bmonth" + DateTime.Today.Month + ") values (" + food + ", " + DateTime.Today.Year + ", 300000)");
+			Note(food, 45000, today);
+			var screen = Open(new mideNix.uc_budgetCompare());
+			screen.setData(1);
+			screen.setStartDay();
+			screen.readData();
+
+			var list = Field<DataWindowControl>(screen, "dw_list");
+			int row = Find(list, "treename", "식비");
+			Assert.Equal(300000, list.GetItemDouble(row, "budget"));
+			Assert.Equal(45000, list.GetItemDouble(row, "datavalue"));
+		}
+
+		[Fact]
+		public void CardStatementImportedLandsInLedgerUnderPickedCategory()
+		{
+			Sql("insert into bankTable (bankName, accountType, bankVisible, bankStatus) values ('결제통장', 0, 1, 'Y')");
+			long bank = Id("select max(bankID) from bankTable");
+			Sql("insert into cardTable (cardName, cardMemo, cardType, cardCompany, bankID, cardVisible, cardStatus) values ('씨티', '씨티체크', 1, 11, " + bank + ", 1, 'Y')");
+			long food = Category("식비", "지출");
+			string file = Path.Combine(Path.GetTempPath(), "m001b_city" + Guid.NewGuid().ToString("N") + ".xls");
+			string day = DateTime.Today.ToString("yyyy-MM-dd");
+			File.WriteAllText(file, "<table><tr><td>이용일</td><td>카드</td><td>가맹점</td><td>금액</td><td>-</td><td>구분</td></tr>"
+				+ "<tr><td>합계</td><td></td><td></td><td>0</td><td></td><td></td></tr>"
+				+ "<tr><td>" + day + "</td><td>1234</td><td>동네마트</td><td>12,300</td><td></td><td>일반</td></tr>"
+				+ "<tr><td>" + day + "</td><td>1234</td><td>빵집</td><td>4,500</td><td></td><td>일반</td></tr></table>");
+			var screen = Open(new mideNix.uc_autoCard());
+			screen.loadCardData();
+			Field<ComboBox>(screen, "comboBoxCard").SelectedIndex = 1;
+			var dialog = Field<OpenFileDialog>(screen, "openFileDialog1");
+			var timer = new Timer { Interval = 100 };
+			timer.Tick += (s, e) =>
+			{
+				var name = (ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Any).GetValue(dialog);
+				if (!name.Visible) return;
+				name.Text = file;
+				((Button)typeof(FileDialog).GetField("openSaveButton", Any).GetValue(dialog)).PerformClick();
+			};
+			timer.Start();
+			try { AsUser(() => Click(screen, "labelRegisterCardData_Click")); } finally { timer.Dispose(); File.Delete(file); }
+
+			var list = Field<DataWindowControl>(screen, "dw_list");
+			Assert.Equal(2, list.RowCount);
+			Field<ComboBox>(screen, "comboBoxBatchType").SelectedIndex = 1;
+			Field<TextBox>(screen, "textBoxBatchData").Text = "식비";
+			Field<TextBox>(screen, "textBoxBatchDataID").Text = food.ToString();
+			AsUser(() => Click(screen, "labelBatchApply_Click"));
+			AsUser(() => Click(screen, "labelSave_Click"));
+
+			Assert.Equal(16800L, Id("select sum(noteValue) from noteDetail where nodeID = " + food + " and cardID > 0 and noteDate = '" + today.Substring(0, 6) + "'"));
+			Assert.Equal(2L, Id("select count(*) from cardHistoryTable"));
+		}
+	}
+}
