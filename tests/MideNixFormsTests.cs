@@ -56,6 +56,8 @@ namespace Tests
 			finally { Call(con, "Close"); }
 		}
 
+		static int Id(string dir, string bank) { return Convert.ToInt32(Scalar(dir, "select bankID from bankTable where bankName = '" + bank + "'")); }
+
 		[Fact]
 		public void FixedDayKeepsMonthlyDayAndStartDatePickedInCalendar()
 		{
@@ -98,7 +100,7 @@ namespace Tests
 				Field<TextBox>(form, "textBoxPayMoney").Text = "1,000";
 				AsUser(() => Click(form, "labelOK_Click"), f => Answer(f, DialogResult.Yes));
 				Assert.Equal(spending, (long)form.getTreeID());
-				Assert.Equal(1, form.getBankID());
+				Assert.Equal(Id(dir, "급여통장"), form.getBankID());
 				Assert.Equal(50000, form.getCashMoney());
 				Assert.Equal(spending, Convert.ToInt64(Scalar(dir, "select bankOutputMoneyTreeID from lanrerelSetupTable")));
 			}
@@ -118,7 +120,7 @@ namespace Tests
 				Field<TextBox>(form, "textBoxMoney").Text = "300,000";
 				Field<TextBox>(form, "textBoxCheckMoney").Text = "500";
 				Click(form, "label3_Click");
-				Assert.Equal(new[] { 1, 2, 300000, 500, 7 }, new[] { form.getSelectedOutputBank(), form.getSelectedInputBank(), form.getMoney(), form.getCheckMoney(), form.getTreeID() });
+				Assert.Equal(new[] { Id(dir, "급여통장"), Id(dir, "적금통장"), 300000, 500, 7 }, new[] { form.getSelectedOutputBank(), form.getSelectedInputBank(), form.getMoney(), form.getCheckMoney(), form.getTreeID() });
 			}
 		}
 
@@ -138,7 +140,7 @@ namespace Tests
 				Assert.False(form.checkSave());
 				AsUser(() => Click(form, "labelOK_Click"), f => Answer(f, DialogResult.Yes));
 				Assert.True(form.checkSave());
-				Assert.Equal(new[] { 1, 200000, 3000, 7 }, new[] { form.getCardID(), form.getCardCashMoney(), form.getCarCashPayMoneyI(), form.getTreeID() });
+				Assert.Equal(new[] { Convert.ToInt32(Scalar(dir, "select cardID from cardTable where cardMemo = '생활카드'")), 200000, 3000, 7 }, new[] { form.getCardID(), form.getCardCashMoney(), form.getCarCashPayMoneyI(), form.getTreeID() });
 			}
 		}
 

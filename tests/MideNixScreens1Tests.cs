@@ -54,6 +54,7 @@ namespace Tests
 			var timer = new Timer { Interval = 50 };
 			timer.Tick += (s, e) =>
 			{
+				foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Name.StartsWith("FormShowHelpMemo")).ToArray()) f.Close();
 				foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Name == "MessageBoxForm").ToArray())
 				{
 					var buttons = f.Controls.OfType<Button>().ToList();
@@ -62,6 +63,21 @@ namespace Tests
 			};
 			timer.Start();
 			try { run(); } finally { timer.Dispose(); }
+		}
+
+		// Runs `run` (message boxes answered) while the user types `file` into the file dialog, or cancels it (null).
+		static void PickFile(FileDialog dialog, string file, Action run)
+		{
+			var timer = new Timer { Interval = 100 };
+			timer.Tick += (s, e) =>
+			{
+				var name = (ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Any).GetValue(dialog);
+				if (!name.Visible) return;
+				name.Text = file;
+				((Button)typeof(FileDialog).GetField(file == null ? "cancelButton" : "openSaveButton", Any).GetValue(dialog)).PerformClick();
+			};
+			timer.Start();
+			try { AsUser(run); } finally { timer.Dispose(); }
 		}
 
 		static object Sql(string sql)
@@ -239,17 +255,7 @@ namespace Tests
 			var screen = Open(new mideNix.uc_autoCard());
 			screen.loadCardData();
 			Field<ComboBox>(screen, "comboBoxCard").SelectedIndex = 1;
-			var dialog = Field<OpenFileDialog>(screen, "openFileDialog1");
-			var timer = new Timer { Interval = 100 };
-			timer.Tick += (s, e) =>
-			{
-				var name = (ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Any).GetValue(dialog);
-				if (!name.Visible) return;
-				name.Text = file;
-				((Button)typeof(FileDialog).GetField("openSaveButton", Any).GetValue(dialog)).PerformClick();
-			};
-			timer.Start();
-			try { AsUser(() => Click(screen, "labelRegisterCardData_Click")); } finally { timer.Dispose(); File.Delete(file); }
+			try { PickFile(Field<OpenFileDialog>(screen, "openFileDialog1"), file, () => Click(screen, "labelRegisterCardData_Click")); } finally { File.Delete(file); }
 
 			var list = Field<DataWindowControl>(screen, "dw_list");
 			Assert.Equal(2, list.RowCount);
@@ -261,6 +267,111 @@ namespace Tests
 
 			Assert.Equal(16800L, Id("select sum(noteValue) from noteDetail where nodeID = " + food + " and cardID > 0 and noteDate = '" + today.Substring(0, 6) + "'"));
 			Assert.Equal(2L, Id("select count(*) from cardHistoryTable"));
+		}
+
+		[Fact]
+		public void BankAddedIsSavedWithOpeningBalance()
+		{
+			var screen = Open(new mideNix.uc_allProperty());
+			screen.readDw();
+			var banks = Field<DataWindowControl>(screen, "dw_listBank");
+			AsUser(() => Click(screen, "labelBankAdd_Click"));
+			int row = banks.CurrentRow;
+			banks.SetItemString(row, "bankName", "급여통장");
+			banks.SetItemDouble(row, "bankMoney", 250000);
+			banks.SetItemDouble(row, "accountType", 0);
+			banks.SetItemString(row, "bankStatus", "Y");
+			AsUser(() => Click(screen, "labelBankSave_Click"));
+
+			long bank = Id("select bankID from bankTable where bankName = '급여통장' and bankVisible = 1");
+			Assert.Equal(250000L, Id("select sum(bankMoney) from bankDetail where bankID = " + bank));
+			Assert.Equal(250000, banks.GetItemDouble(Find(banks, "bankName", "급여통장"), "bankMoney"));
+		}
+
+		[Fact]
+		public void CheckCardSavedCanBeRenamedAndSavedAgain()
+		{
+			Sql("insert into bankTable (bankName, bankMoney, accountType, bankVisible, bankStatus, bankOrder, bankAccountNumber, bankMemo, bankdate) values ('결제통장', 0, 0, 1, 'Y', 1, ' ', ' ', '" + today + "')");
+			long bank = Id("select max(bankID) from bankTable");
+			var screen = Open(new mideNix.uc_allProperty());
+			screen.readDw();
+			var cards = Field<DataWindowControl>(screen, "dw_listCard");
+			AsUser(() => Click(screen, "labelCardAdd_Click"));
+			int row = cards.CurrentRow;
+			cards.SetItemString(row, "cardmemo", "생활체크");
+			cards.SetItemDouble(row, "cardtype", 1);
+			cards.SetItemDouble(row, "cardpaybank", bank);
+			cards.SetItemDouble(row, "cardcompany", 11);
+			AsUser(() => Click(screen, "labelCardSave_Click"));
+			Assert.Equal(1L, Id("select count(*) from cardTable where cardMemo = '생활체크' and cardType = 1"));
+
+			row = Find(cards, "cardmemo", "생활체크");
+			cards.SetItemString(row, "cardmemo", "장보기체크");
+			cards.SetItemString(row, "row_status", "U");
+			AsUser(() => Click(screen, "labelCardSave_Click"));
+			Assert.Equal(1L, Id("select count(*) from cardTable where cardMemo = '장보기체크'"));
+		}
+
+		[Fact]
+		public void AcquaintanceAnalysisListsPartnersAndTheirCategories()
+		{
+			long food = Category("식비", "지출"), snack = Category("간식", "지출");
+			Sql("insert into acquaintanceTable (acquaintance, a_memo, a_tel, a_address) values ('동네마트', ' ', ' ', ' ')");
+			Note(food, 9000, today, who: "동네마트");
+			Note(snack, 1000, today, who: "동네마트");
+			var screen = Open(new mideNix.uc_acquaintanceAnalysis());
+			screen.loadList();
+
+			var list = Field<DataWindowControl>(screen, "dw_list");
+			Assert.Equal(10000, list.GetItemDouble(Find(list, "acquaintance", "동네마트"), "a_amount"));
+			Assert.Equal(2, Field<DataWindowControl>(screen, "dw_detailGraph").RowCount);
+		}
+
+		[Fact]
+		public void CashFlowSplitsOnlyCashByCategory()
+		{
+			Note(Category("월급", "수입"), 50000, today);
+			long food = Category("식비", "지출");
+			Note(food, 20000, today);
+			Note(Category("교통", "지출"), 10000, today);
+			Note(food, 7000, today, 3, 1);
+			var screen = Open(new mideNix.uc_cashFlow());
+			screen.readData();
+
+			var output = Field<DataWindowControl>(screen, "dw_cashOutList");
+			Assert.Equal(2, output.RowCount);
+			Assert.Equal(20000, output.GetItemDouble(Find(output, "treeName", "식비"), "notemoney"));
+			Assert.Equal(50000, Field<DataWindowControl>(screen, "dw_cashInList").GetItemDouble(1, "notemoney"));
+		}
+
+		[Fact]
+		public void AcquaintanceGroupAddedIsSavedAndOffered()
+		{
+			var screen = Open(new mideNix.uc_acquaintanceManager());
+			var group = Field<DataWindowControl>(screen, "dw_group");
+			int offered = Field<DataWindowControl>(screen, "dw_list").GetChild("agno").RowCount;
+			Click(screen, "label7_Click");
+			group.SetItemString(1, "agname", "동창회");
+			AsUser(() => Click(screen, "label5_Click"));
+
+			Assert.Equal(1L, Id("select count(*) from acquaintanceGroup where agName = '동창회'"));
+			Assert.True(Find(group, "agname", "동창회") > 0);
+			Assert.Equal(offered + 1, Field<DataWindowControl>(screen, "dw_list").GetChild("agno").RowCount);
+		}
+
+		[Fact]
+		public void CashStatsExcelIsWrittenOnlyToTheNamedFile()
+		{
+			Note(Category("월급", "수입"), 50000, today);
+			var screen = Open(new mideNix.uc_cashStas());
+			screen.readData();
+			var dialog = Field<SaveFileDialog>(screen, "saveFileDialog1");
+			string unnamed = Path.Combine(Environment.CurrentDirectory, dialog.FileName), file = Path.Combine(Path.GetTempPath(), "m001b" + Guid.NewGuid().ToString("N") + ".xls");
+			PickFile(dialog, null, () => Click(screen, "labelSaveExcel_Click"));
+			Assert.False(File.Exists(unnamed));
+
+			PickFile(dialog, file, () => Click(screen, "labelSaveExcel_Click"));
+			try { Assert.Contains("50000", File.ReadAllText(file)); } finally { File.Delete(file); }
 		}
 	}
 }

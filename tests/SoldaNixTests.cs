@@ -43,19 +43,15 @@ namespace Tests
 
 		static DataWindowControl Dw(object form, string name) { return Field<DataWindowControl>(form, name); }
 
-		// Runs `run` while a timer plays the user: message boxes are answered "yes" (or their only button),
-		// other windows go to `user`.
+		// Runs `run` while a timer plays the user: Mono's message boxes are answered "yes", other windows go to `user`.
 		static void AsUser(Action run, Action<Form> user = null)
 		{
 			var timer = new Timer { Interval = 50 };
 			timer.Tick += (s, e) =>
 			{
 				foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
-				{
-					var buttons = f.Controls.OfType<Button>().Where(b => b.DialogResult != DialogResult.None).ToList();
-					if (buttons.Count > 0) (buttons.FirstOrDefault(b => b.DialogResult == DialogResult.Yes) ?? buttons[0]).PerformClick();
+					if (f.GetType().Name == "MessageBoxForm") f.DialogResult = DialogResult.Yes;
 					else if (f.Visible && user != null) user(f);
-				}
 			};
 			timer.Start();
 			try { run(); } finally { timer.Dispose(); }
@@ -141,6 +137,7 @@ namespace Tests
 				Assert.Equal(first, fuel.GetItemString(1, "fueldate"));
 				fuel.SetItemDouble(1, "oilbank", 1);
 				fuel.SetItemDouble(1, "fuelkm", 1500);
+				fuel.SetItemString(1, "oilmemo", "가득");
 				Edit(form, "dw_fuel", 1, "payperliter", 1500);
 				Edit(form, "dw_fuel", 1, "oil_money", 60000);
 				Assert.Equal(40, fuel.GetItemDouble(1, "oilamount"));
@@ -178,14 +175,19 @@ namespace Tests
 		}
 
 		[Fact]
-		public void CheckItemIsAddedAndItsHistoryMovesTheLastCheck()
+		public void CheckListSortsAndItsNewItemAndHistoryAreSaved()
 		{
 			using (var form = Start("모닝"))
 			{
 				Click(form, "pictureBoxBt4_Click");
 				var check = Dw(form, "dw_check");
+				Field<ComboBox>(form, "comboBoxCheckSort").SelectedIndex = 2;
+				Field<ComboBox>(form, "comboBoxCheckSort2").SelectedIndex = 1;
+				Assert.Equal("타이밍벨트", check.GetItemString(1, "c_name"));
 				Click(form, "labelCheckAdd_Click");
+				check.SetItemString(22, "c_type", "점검");
 				check.SetItemString(22, "c_name", "브레이크액");
+				check.SetItemString(22, "c_each", "km");
 				check.SetItemDouble(22, "c_amount", 40000);
 				AsUser(() => Click(form, "labelCheckSave_Click"));
 				Assert.Equal(1, Sql("select count(*) from checkTable where c_name = '브레이크액' and c_amount = 40000"));
@@ -193,7 +195,8 @@ namespace Tests
 				Call(form, "dw_check_ItemFocusChanged", check, new ItemFocusChangedEventArgs { RowNumber = oil, ColumnName = "c_check" });
 				var history = Application.OpenForms.OfType<FormCheckHistory>().Single();
 				Click(history, "labelAdd_Click");
-				Dw(history, "dw_list").SetItemString(1, "h_company", "동네카센터");
+				foreach (string column in new[] { "h_company", "h_tel", "h_memo" })
+					Dw(history, "dw_list").SetItemString(1, column, "동네카센터");
 				AsUser(() => Click(history, "labelSave_Click"));
 				history.Close();
 				Assert.Equal(1000, Sql("select h_km from checkHistoryTable where h_company = '동네카센터'"));
@@ -215,7 +218,8 @@ namespace Tests
 				Click(form, "pictureBoxBt5_Click");
 				var output = Dw(form, "dw_output");
 				Click(form, "labelOutputAdd_Click");
-				output.SetItemString(1, "b_type", "수리비");
+				foreach (string column in new[] { "b_type", "b_note", "b_memo" })
+					output.SetItemString(1, column, "수리비");
 				output.SetItemDouble(1, "b_money", 120000);
 				AsUser(() => Click(form, "labelOutputSave_Click"));
 				Assert.Equal(120000, Sql("select b_money from carOutputTable where b_type = '수리비' and b_date = '" + Today + "'"));
@@ -253,6 +257,49 @@ namespace Tests
 				Field<DateTimePicker>(form, "dateTimePickerFuelFrom").Value = DateTime.Today.AddDays(1);
 				Assert.Equal(0, byStation.RowCount);
 			}
+		}
+
+		[Fact]
+		public void MainAsksTheVersionStandInAndRunsFormMainWhenCurrent()
+		{
+			var free = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+			free.Start();
+			int port = ((System.Net.IPEndPoint)free.LocalEndpoint).Port;
+			free.Stop();
+			var server = Process.Start(new ProcessStartInfo("mono", "HomeServer.exe " + port + " homeserver") { WorkingDirectory = Application.StartupPath, UseShellExecute = false, RedirectStandardOutput = true });
+			var proxy = System.Net.WebRequest.DefaultWebProxy;
+			try
+			{
+				server.StandardOutput.ReadLine();
+				System.Net.WebRequest.DefaultWebProxy = new System.Net.WebProxy("127.0.0.1", port);
+				bool shown = false;
+				AsUser(() => typeof(FormMain).GetMethod("Main", Any).Invoke(null, null), f => { if (f is FormMain) { shown = true; f.Close(); } });
+				Assert.True(shown);
+				Assert.Contains("soldaNixVersion.htm -> 200", server.StandardOutput.ReadLine());
+			}
+			finally { server.Kill(); System.Net.WebRequest.DefaultWebProxy = proxy; }
+		}
+
+		[Fact]
+		public void BannerAndAboutLinksStartTheBrowser()
+		{
+			string dir = Path.Combine(Path.GetTempPath(), "soldanix" + Guid.NewGuid().ToString("N")), log = Path.Combine(dir, "log");
+			Directory.CreateDirectory(dir);
+			File.WriteAllText(Path.Combine(dir, "iexplore"), "#!/bin/sh\necho \"$@\" >> '" + log + "'\n");
+			Process.Start("chmod", "+x " + Path.Combine(dir, "iexplore")).WaitForExit();
+			string path = Environment.GetEnvironmentVariable("PATH");
+			Environment.SetEnvironmentVariable("PATH", dir + ":" + path);
+			try
+			{
+				using (var form = Start())
+				{
+					Click(form, "pictureBoxBanner_Click");
+					AsUser(() => Click(form, "pictureBox1_Click"), f => { if (f is FormAboutSoldaNix) { Click(f, "label2_Click"); f.Close(); } });
+				}
+				for (int i = 0; i < 100 && (!File.Exists(log) || File.ReadAllLines(log).Length < 2); i++) System.Threading.Thread.Sleep(50);
+				Assert.Equal(new[] { "http://www.narae.example", "http://www.sample-works.example" }, File.ReadAllLines(log).Distinct().OrderBy(s => s));
+			}
+			finally { Environment.SetEnvironmentVariable("PATH", path); Directory.Delete(dir, true); }
 		}
 
 		[Fact]

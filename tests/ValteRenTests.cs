@@ -1,6 +1,9 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Diagnostics;
 using System.Reflection;
 using System.Windows.Forms;
 using Sybase.DataWindow;
@@ -43,6 +46,7 @@ namespace Tests
 			var timer = new Timer { Interval = 50 };
 			timer.Tick += (s, e) =>
 			{
+				foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Name == "FormShowHelpMemo").ToArray()) f.Close();
 				foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Name == "MessageBoxForm").ToArray())
 				{
 					var buttons = f.Controls.OfType<Button>().ToList();
@@ -101,6 +105,95 @@ namespace Tests
 			note.setMenuView(3);
 			var status = Field<valteRen.uc_firstStatus>(note, "uc_firstStatus1");
 			Assert.Contains("8,000", Field<Label>(status, "labelOutput").Text);
+		}
+
+		[Fact]
+		public void EasyEntryIsSavedToNoteDetailAndBank()
+		{
+			Sql("insert into bankTable (bankName, bankdate, accountType, bankVisible, bankStatus, bankOrder) values ('생활통장', '" + today + "', 0, 1, 'Y', 1)");
+			long bank = Id("select max(bankID) from bankTable");
+			long salary = Id("select treeID from treeTable where treeName = '수입' and treeParent = 0");
+			var note = Open();
+			var entry = Field<valteRen.uc_noteInput>(note, "uc_noteInput1");
+			var tree = Field<ComboBox>(entry, "comboBoxTree");
+			tree.SelectedIndex = tree.Items.IndexOf("[수입] 수입");
+			Field<ComboBox>(entry, "comboBoxPay").SelectedItem = "생활통장";
+			Field<TextBox>(entry, "textBoxNoteMemo").Text = "월급";
+			Field<TextBox>(entry, "textBoxMoney").Text = "2,500,000";
+			Click(entry, "labelSave_Click");
+
+			Assert.Equal(2500000L, Id("select noteValue from noteDetail where nodeID = " + salary + " and payType = 1 and bankID = " + bank + " and noteDate + noteDateDay = '" + today + "'"));
+			Assert.Equal(1L, Id("select count(*) from bankDetail where bankID = " + bank + " and bankType = 1 and bankMoney = 2500000 and treeID = (select max(noteID) from noteDetail)"));
+			Assert.Equal("월급", Field<ListView>(entry, "listViewNote").Items[0].SubItems[1].Text);
+		}
+
+		[Fact]
+		public void BankAccountIsAddedInMiniBankManager()
+		{
+			var form = new valteRen.FormMiniBankManager();
+			form.Show();
+			Application.DoEvents();
+			var list = Field<DataWindowControl>(form, "dw_listBank");
+			Click(form, "labelBankAdd_Click");
+			list.SetItemString(1, "bankName", "월급통장");
+			list.SetItemString(1, "bankAccountNumber", "110-123");
+			list.SetItemDouble(1, "bankMoney", 300000);
+			AsUser(() => Click(form, "labelBankSave_Click"));
+			form.Close();
+
+			long bank = Id("select bankID from bankTable where bankName = '월급통장' and bankAccountNumber = '110-123'");
+			Assert.Equal(300000L, Id("select sum(bankMoney) from bankDetail where bankType = 1 and bankID = " + bank));
+			Assert.True(form.checkSave());
+		}
+
+		[Fact]
+		public void CheckCardIsAddedInMiniCardManager()
+		{
+			Sql("insert into bankTable (bankName, bankdate, accountType, bankVisible, bankStatus, bankOrder) values ('결제통장', '" + today + "', 0, 1, 'Y', 1)");
+			long bank = Id("select max(bankID) from bankTable");
+			var form = new valteRen.FormMiniCardManager();
+			form.Show();
+			Application.DoEvents();
+			var list = Field<DataWindowControl>(form, "dw_listCard");
+			AsUser(() => Click(form, "labelCardAdd_Click"));
+			list.SetItemString(1, "cardmemo", "생활체크");
+			list.SetItemDouble(1, "cardtype", 0);
+			list.SetItemDouble(1, "cardcompany", 1);
+			list.SetItemDouble(1, "cardpaybank", bank);
+			AsUser(() => Click(form, "labelCardSave_Click"));
+			form.Close();
+
+			Assert.Equal(bank, Id("select bankID from cardTable where cardMemo = '생활체크' and cardType = 0"));
+		}
+
+		[Fact]
+		public void SyncResetOfPcDataIsSentToServer()
+		{
+			string dir = Path.Combine(Path.GetTempPath(), "valteRenHs" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(dir);
+			var l = new TcpListener(IPAddress.Loopback, 0);
+			l.Start();
+			int port = ((IPEndPoint)l.LocalEndpoint).Port;
+			l.Stop();
+			var server = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(Application.StartupPath, "HomeServer.exe") + "\" " + port + " \"" + dir + "\"") { UseShellExecute = false, RedirectStandardOutput = true });
+			try
+			{
+				server.StandardOutput.ReadLine();
+				WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", port);
+				Sql("update treeTable set n_share = 'U'");
+				var note = Open();
+				note.sUD("family", "family1234");
+				note.setMenuView(99);
+				AsUser(() => Click(Field<valteRen.uc_syncManager>(note, "uc_syncManager1"), "labelResetPC_Click"));
+
+				Assert.Contains("controlType=deleteSyncServer", File.ReadAllText(Path.Combine(dir, "posts.txt")));
+				Assert.Equal(0L, Id("select count(*) from treeTable where n_share <> 'I'"));
+			}
+			finally
+			{
+				server.Kill();
+				Directory.Delete(dir, true);
+			}
 		}
 	}
 }

@@ -118,6 +118,7 @@ namespace mideNix
 		private void labelSave_Click(object sender, EventArgs e)
 		{
 			dw_detail.EndEdit();
+			this.BindingContext[idt_detail].EndCurrentEdit();
 			DataTable ldt_changed = idt_detail.GetChanges(DataRowState.Modified);
 			if (ldt_changed == null) return;
 			oleDbConnection1.Open();

@@ -1865,7 +1865,7 @@ namespace mideNix
 			ls_params = ls_params + "no=&sidx=&category=&";
 			ls_params = ls_params + "content=" + this.encodeFormValue(ls_registryData);
 
-			this.requestWeb(ls_params);
+			if (!this.requestWeb(ls_params)) return;
 				
 			// The list is cleared after posting, so a second post needs a new query.
 			dw_list.Reset();

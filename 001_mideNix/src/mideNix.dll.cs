@@ -206,7 +206,7 @@ namespace mideNix
             this.dw_detail.Size = new Size(0x1d8, 200);
             this.dw_detail.TabIndex = 0x42;
             this.dw_detail.Text = "dataWindowControl1";
-            this.dw_detail.ItemChanged += new ItemChangedEventHandler(this.dw_detail_ItemChanged);
+            this.dw_detail.ItemChanged += new Sybase.DataWindow.ItemChangedEventHandler(this.dw_detail_ItemChanged);
             this.dw_detail.ItemFocusChanged += new ItemFocusChangedEventHandler(this.dw_detail_ItemFocusChanged);
             this.dw_detail.MouseDown += new MouseEventHandler(this.dw_detail_MouseDown);
             this.dw_detail.RowFocusChanged += new RowFocusChangedEventHandler(this.dw_detail_RowFocusChanged);
@@ -221,7 +221,7 @@ namespace mideNix
             this.dw_list.Size = new Size(0x2cd, 0xcc);
             this.dw_list.TabIndex = 0x41;
             this.dw_list.Text = "dataWindowControl1";
-            this.dw_list.ItemChanged += new ItemChangedEventHandler(this.dw_list_ItemChanged);
+            this.dw_list.ItemChanged += new Sybase.DataWindow.ItemChangedEventHandler(this.dw_list_ItemChanged);
             this.dw_list.ItemFocusChanged += new ItemFocusChangedEventHandler(this.dw_list_ItemFocusChanged);
             this.dw_list.Click += new EventHandler(this.dw_list_Click);
             this.dw_list.MouseDown += new MouseEventHandler(this.dw_list_MouseDown);

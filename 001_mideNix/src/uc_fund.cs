@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Data;
 using System.IO;
-using WBHelper;
 using System.Diagnostics;
 using System.Data.OleDb;
 

@@ -1,4 +1,3 @@
-using DW;
 using System;
 using System.Data;
 using System.Data.OleDb;

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Resources;
 using System.Text;
 using System.Windows.Forms;
-using System.Data.SqlClient;
 using System.Data.OleDb;
 
 namespace mideNix

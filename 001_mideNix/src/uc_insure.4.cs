@@ -2,7 +2,6 @@ using System;
 using System.Data.OleDb;
 using System.Data;
 using System.Windows.Forms;
-using Excel = Microsoft.Office.Interop.Excel;
 using System.Diagnostics;						//  프로세스  정보 확인
 
 namespace mideNix

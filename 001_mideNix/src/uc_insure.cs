@@ -1,11 +1,9 @@
 using System;
 using System.Data.OleDb;
 using System.Windows.Forms;
-using System.Data.SqlClient;
 using System.Data;
 using System.Drawing.Drawing2D;
 using System.Text;
-using Excel = Microsoft.Office.Interop.Excel;
 using Sybase.DataWindow;
 namespace mideNix
 {

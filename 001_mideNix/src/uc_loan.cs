@@ -7,9 +7,7 @@ using System.Data.OleDb;
 using System.Windows.Forms;
 using System.IO;
 using System.Text;
-using System.Data.SqlClient;
 using Lanrerel;
-using Excel = Microsoft.Office.Interop.Excel;
 using Sybase.DataWindow;
 
 namespace mideNix
@@ -1222,8 +1220,8 @@ namespace mideNix
                 // The ratio is rounded to two decimals before it is scaled, so the percent is
                 // always a whole number. Example: 0.3456 rounds to 0.35 and shows as 35.
                 lr_calcPercent = System.Math.Round(lr_calcPercent, 2) * 100;
-                this.labelIncomePercent.Text = "(수입중 " + lr_calcPercent.ToString() + " % 대출 상환)";
             }
+            this.labelIncomePercent.Text = "(수입중 " + lr_calcPercent.ToString() + " % 대출 상환)";
 
             // 지출 총합
             ls_sql = " select ";
@@ -1258,8 +1256,8 @@ namespace mideNix
             {
                 lr_calcPercent = System.Convert.ToDouble(li_totalLoan) / System.Convert.ToDouble(li_TotalOutput);
                 lr_calcPercent = System.Math.Round(lr_calcPercent, 2) * 100;
-                this.labelOutputPernect.Text = "(지출중 " + lr_calcPercent.ToString() + " % 대출 상환)";
             }
+            this.labelOutputPernect.Text = "(지출중 " + lr_calcPercent.ToString() + " % 대출 상환)";
             this.oleDbConnection1.Close();                                        
             this.oleDbConnection2.Close();
         }
@@ -1396,6 +1394,7 @@ namespace mideNix
 
                 this.readDetail();
                 this.readFixedOutput();
+                this.showStatus();
             }
             this.ib_retrieveChk = false;
             
@@ -1701,6 +1700,7 @@ namespace mideNix
 
             this.readDetail();
             this.readFixedOutput();
+            this.showStatus();
         }
 
         private void saveDetail()
@@ -2672,6 +2672,7 @@ namespace mideNix
             this.oleDbCommand2.ExecuteNonQuery();
             this.oleDbCommand2.Dispose();
             this.oleDbConnection2.Close();
+            this.showStatus();
         }
 
         private void checkBoxAllLoan_CheckedChanged(object sender, System.EventArgs e)
@@ -2702,6 +2703,7 @@ namespace mideNix
             this.oleDbCommand2.ExecuteNonQuery();
             this.oleDbCommand2.Dispose();
             this.oleDbConnection2.Close();
+            this.showStatus();
         }
 
         private void checkBoxFixedOutput_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)

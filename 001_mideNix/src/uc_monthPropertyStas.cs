@@ -467,7 +467,7 @@ namespace mideNix {
 					}
 				}
 
-				displayDate = nYear.ToString() + "/" + tempStr;
+				displayDate = nYear.ToString() + "/" + fromDate.Substring(4, 2);
 
 				// 현금
 				strQuery =  " select ";

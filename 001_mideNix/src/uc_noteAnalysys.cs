@@ -7,7 +7,6 @@ using System.Windows;
 using System.IO;
 using System.Data.OleDb;
 
-using Microsoft.Win32 ;
 
 namespace mideNix
 {
@@ -822,6 +821,7 @@ namespace mideNix
 				return;
 			}
 			panel2.Visible = true;
+			dw_report.Visible = true;
 			// Preview is switched off and redraw is suspended while hundreds of rows are inserted,
 			// then both are restored at the end.
 			dw_report.Modify("DataWindow.Print.Preview=No") ;

@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Text;
 
-using WBHelper;
 
 namespace mideNix
 {

@@ -4,7 +4,6 @@ using System.IO;
 using System.Windows.Forms;
 using Sybase.DataWindow;
 using System.Data.OleDb;
-using Excel = Microsoft.Office.Interop.Excel;
 
 namespace garreDex
 {

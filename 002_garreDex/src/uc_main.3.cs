@@ -6,7 +6,6 @@ using System.IO;
 
 
 using Sybase.DataWindow;
-using AxSHDocVw;
 using System.Data.Common;
 
 using System.Collections;

@@ -300,7 +300,7 @@ namespace garreDex
                     // Names are collected only for non-transfer rows when the option is checked;
                     // the count check keeps acquaintanceTable free of duplicates, and a blank name
                     // is stored as a single space.
-                    if (checkBoxAcquaintance.Checked && dw_list.GetItemDouble(i, "t_bankid") == 0.0)
+                    if (checkBoxAcquaintance2.Checked && dw_list.GetItemDouble(i, "t_bankid") == 0.0)
                     {
                         sqlCommand = " select ";
                         sqlCommand += "\t\tcount(*) ";

@@ -13,51 +13,8 @@ namespace garreDex
 	/// dw_list with ledger rows and offers dw_client_mini as a counterparty picker while the
 	/// acquaintance column is edited.
 	/// </summary>
-	public class uc_main : UserControl
+	public partial class uc_main : UserControl
 	{
-		private ListBox listBoxStatus;
-		private Sybase.DataWindow.DataWindowControl dw_list;
-
-		private bool ib_textBoxTree;
-		
-		private bool ib_ieLoaded = false;
-		
-		private int ii_bankID;
-		
-		private bool ib_ready = false;
-		
-		/// <summary>
-		/// True while rows are being filled in code. EditChanged and the memo radio handlers check
-		/// it so filling does not open the picker or write the memo setting.
-		/// </summary>
-		private bool ib_retrieve = false;
-
-		private System.Data.OleDb.OleDbConnection oleDbConnection1;
-		private System.Data.OleDb.OleDbCommand oleDbCommand1;
-		
-		private valteRen.uc_itemTree uc_itemTree1;
-		private Sybase.DataWindow.DataWindowControl dw_client_mini;
-		
-		private System.Windows.Forms.RadioButton radioButton1;
-		private System.Windows.Forms.RadioButton radioButton2;
-		
-		private System.Windows.Forms.TextBox textBoxBatchDataType;
-		private System.Windows.Forms.TextBox textBoxBatchDataID;
-		private System.Windows.Forms.TextBox textBoxBatchData;
-		private System.Windows.Forms.ComboBox comboBoxBatchType;
-		private RadioButton radioButtonTypeExcel;
-		private RadioButton radioButtonTypeOnline;
-		
-		/// <summary>
-		/// Read and cleared by dw_list_MouseDown; the picker is hidden on a click only when this is
-		/// true.
-		/// </summary>
-		private bool ib_moveChk = false;
-		
-		private string is_bankAccount;
-		private string is_sn;
-		private string is_bankPassword;
-		private string is_bankName;
 
 		#region 제일은행
 

@@ -10,15 +10,6 @@ namespace garreDex
 
     public partial class uc_main : UserControl
     {
-        private DataWindowControl dw_list;
-        private int ii_bankID;
-        private OleDbCommand oleDbCommand1;
-        private RadioButton radioButtonNoteMemo;
-        private RadioButton radioButtonAcquaintance;
-        private OpenFileDialog openFileDialog1;
-        private OleDbConnection oleDbConnection3;
-        private RadioButton radioButtonBoth;
-        private string is_bank;
 
         /// <summary>
         /// Reads a CU statement saved as HTML. The second table is copied into a Unicode temp file,

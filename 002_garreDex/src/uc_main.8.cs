@@ -1,4 +1,3 @@
-using Microsoft.Win32;
 using Sybase.DataWindow;
 using System;
 using System.Data;
@@ -6,7 +5,6 @@ using System.Data.OleDb;
 using System.Diagnostics;
 using System.IO;
 using System.Reflection;
-using System.Security.Principal;
 using System.Text;
 using System.Windows.Forms;
 using System.Xml;

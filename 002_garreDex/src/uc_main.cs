@@ -141,6 +141,10 @@ namespace garreDex
 		private bool ib_wdappLoad=false;	/// for dw
 		private bool ib_ready =false;		/// for dw
 
+		/// <summary>
+		/// True while rows are being filled in code. EditChanged and the memo radio handlers check
+		/// it so filling does not open the picker or write the memo setting.
+		/// </summary>
 		private bool ib_retrieve=false;
 
 		private int ii_tick=0;
@@ -179,6 +183,8 @@ namespace garreDex
 			// objects are assigned.
 			this.dw_list.SetRedrawOn();
 			this.dw_client_mini.SetRedrawOn();
+			// The counterparty picker opens over the grid.
+			this.dw_client_mini.BringToFront();
 			
 			
 			// The tree shows only the items checked for the note.

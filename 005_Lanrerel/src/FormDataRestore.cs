@@ -333,7 +333,7 @@ namespace Lanrerel
 			comboBoxHddTime.Items.Clear();
 			for (i = 0; i < ls_backUpDir.Length; i++)
 			{
-				li_tmp = ls_backUpDir[i].LastIndexOf("\\");
+				li_tmp = ls_backUpDir[i].LastIndexOf(Path.DirectorySeparatorChar);
 				ls_tmp = ls_backUpDir[i].Substring(li_tmp+1, ls_backUpDir[i].Length - li_tmp - 1);
 				comboBoxHddTime.Items.Add(ls_tmp.Substring(0,4)	+ " 년 " +
 										  ls_tmp.Substring(4,2)	+ " 월 " +

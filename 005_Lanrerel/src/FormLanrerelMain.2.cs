@@ -16,6 +16,9 @@ namespace Lanrerel
 			this.iform_easyNote.Dock = DockStyle.Fill;
 			this.iform_easyNote.setUserClass(is_userClass);
 			this.panelBody.Controls.Add(this.iform_easyNote);
+			this.iform_easyNote.makeUCmainStatus += delegate { this.iform_accountMain.setStatus(); };
+			this.iform_easyNote.goToHopePurpose += delegate { openMenu("목적 자금 관리"); };
+			this.iform_easyNote.goToOpenNote += delegate { openMenu("가계부 결산"); };
 			menuTable["가계부 입력"] = m => m.iform_easyNote;
 			// 시작 유형: 유리트(메인 현황판) 또는 간편 입력
 			if ( ib_runType ) this.iform_accountMain.BringToFront();

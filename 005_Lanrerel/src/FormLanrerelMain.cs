@@ -61,6 +61,8 @@ namespace Lanrerel
 			{ "카드 지출 분석", m => m.screen(new mideNix.uc_cardAnalysis(), s => s.readData()) },
 			{ "신용 카드 결제금", m => m.screen(new mideNix.uc_cardPay(), s => s.readDw()) },
 			{ "현금 통계", m => m.screen(new mideNix.uc_cashStas(), s => s.readData()) },
+			{ "통장 카드 간편관리", m => { new valteRen.FormMiniBankManager().ShowDialog(m); return new valteRen.FormMiniCardManager(); } },
+			{ "은행 거래 가져오기", m => m.screen(new garreDex.uc_main(), s => s.makeUCmainStatus += delegate { m.iform_accountMain.setStatus(); }) },
 			{ "건의사항", m => homePage }, { "공개 가계부", m => homePage }, { "공지사항", m => homePage },
 			{ "생활 정보", m => homePage }, { "스킨 공유실", m => homePage }, { "우리 사는 이야기", m => homePage },
 			{ "obsatec 경험담", m => homePage }, { "obsatec 앨범", m => homePage }, { "obsatec 장터", m => homePage },

@@ -142,7 +142,7 @@ namespace Lanrerel
 				MessageBox.Show("윈도우 시작시 유리트 가계부가 자동 실행됩니다.", "알림", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				// The Run entry points at lanrerel.exe in the startup folder, so it only works if
 				// the executable keeps that name.
-				RegistryKey registryKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run", writable: true);
+				RegistryKey registryKey = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run");
 				string value = Application.StartupPath + @"\lanrerel.exe";
 				registryKey.SetValue("lanrerelHomeAccountNote", value);
 			}

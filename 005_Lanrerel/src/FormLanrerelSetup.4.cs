@@ -123,7 +123,6 @@ namespace Lanrerel
 		private System.Windows.Forms.PictureBox pictureBoxSetLockTime;
 		private System.Windows.Forms.PictureBox pictureBoxSetLockBgImage;
 		private System.Windows.Forms.Label label21;
-		private System.Drawing.Size ClientSize;
 		private Point ipt_mousePoint;
 		private bool ib_usbComboxChk = false;
 		private bool ib_load = false;

@@ -81,6 +81,7 @@ namespace Sybase.DataWindow
 			grid.CellFormatting += Grid_CellFormatting;
 			grid.CurrentCellChanged += Grid_CurrentCellChanged;
 			grid.EditingControlShowing += Grid_EditingControlShowing;
+			grid.CurrentCellDirtyStateChanged += (s, e) => { if (grid.IsCurrentCellDirty && grid.CurrentCell is DataGridViewCheckBoxCell) grid.CommitEdit(DataGridViewDataErrorContexts.Commit); }; // a click on a check box is an edit at once
 			grid.DataError += (s, e) => e.ThrowException = false;
 			grid.Key = e =>
 			{
@@ -181,7 +182,8 @@ namespace Sybase.DataWindow
 					int i = sd.Find(c.Name);
 					if (c.Hidden || i < 0) continue;
 					bool dddw = own.Library.ContainsKey(own.Name + "." + c.Name);
-					DataGridViewColumn gc = dddw ? (DataGridViewColumn)new DataGridViewComboBoxColumn { DisplayStyle = DataGridViewComboBoxDisplayStyle.Nothing, FlatStyle = FlatStyle.Flat } : new DataGridViewTextBoxColumn();
+					DataGridViewColumn gc = dddw ? new DataGridViewComboBoxColumn { DisplayStyle = DataGridViewComboBoxDisplayStyle.Nothing, FlatStyle = FlatStyle.Flat }
+						: c.On != null ? new DataGridViewCheckBoxColumn() : (DataGridViewColumn)new DataGridViewTextBoxColumn();
 					gc.Name = c.Name;
 					gc.HeaderText = c.Head ?? c.Name;
 					gc.ReadOnly = c.Protect;
@@ -277,7 +279,9 @@ namespace Sybase.DataWindow
 		void Grid_CellValueNeeded(object sender, DataGridViewCellValueEventArgs e)
 		{
 			if (store == null || e.RowIndex >= store.P.Count || e.ColumnIndex >= shown.Count) return;
-			e.Value = Display(ShownDef(e.ColumnIndex), store.P[e.RowIndex].V[shown[e.ColumnIndex]]);
+			ColumnDef c = ShownDef(e.ColumnIndex);
+			object v = store.P[e.RowIndex].V[shown[e.ColumnIndex]];
+			e.Value = c.On != null ? (object)Equals(v, c.Convert(c.On)) : Display(c, v);
 		}
 
 		void Grid_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
@@ -307,6 +311,7 @@ namespace Sybase.DataWindow
 					if (Convert.ToString(r[disp], CultureInfo.InvariantCulture) == text) { text = Convert.ToString(r[data], CultureInfo.InvariantCulture); break; }
 			}
 			else if (c.IsNumber) text = text.Replace(",", "");
+			if (c.On != null) text = text == "True" ? c.On : c.Off; // a check box pushes its state
 			Row row = store.P[rowIndex];
 			object value;
 			try { value = c.Convert(text); } catch (FormatException) { return; } // not a number: the old value stays

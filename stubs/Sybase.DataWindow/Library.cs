@@ -9,10 +9,11 @@ using System.Windows.Forms;
 
 namespace Sybase.DataWindow
 {
-	/// <summary>A column (Kind "string" or "number") or a graphic object (text, graph, line...).</summary>
+	/// <summary>A column (Kind "string" or "number") or a graphic object (text, graph, line...).
+	/// On/Off: the values of a check box column (checkbox=ON/OFF).</summary>
 	internal class ColumnDef
 	{
-		public string Name, Kind = "string", Head, Over, Initial;
+		public string Name, Kind = "string", Head, Over, Initial, On, Off;
 		public bool Hidden, Protect;
 		public bool IsNumber { get { return Kind == "number"; } }
 
@@ -137,6 +138,7 @@ namespace Sybase.DataWindow
 						else if (key == "head") c.Head = val;
 						else if (key == "over") c.Over = val;
 						else if (key == "initial") c.Initial = val;
+						else if (key == "checkbox") { c.On = val.Split('/')[0]; c.Off = val.Substring(c.On.Length).TrimStart('/'); }
 					}
 					if (t[0] == "column") obj.Columns.Add(c); else obj.Gobs.Add(c);
 				}

@@ -523,7 +523,7 @@ namespace valteRen
 				
 				try
 				{
-					pictureBoxPhoto.Image = Image.FromFile(ls_root + "\\photo\\" + dr.GetString(2));
+					pictureBoxPhoto.Image = Image.FromStream(File.OpenRead(ls_root + "\\photo\\" + dr.GetString(2)));
 					is_fileName	= dr.GetString(2);
 
 					labelGuide1.Visible	= false;
@@ -937,7 +937,7 @@ namespace valteRen
 				this.labelGuide2.Visible	= false;
 			}
 
-			pictureBoxPhoto.Image = Image.FromFile(ls_root + "\\photo\\" + this.is_fileName);
+			pictureBoxPhoto.Image = Image.FromStream(File.OpenRead(ls_root + "\\photo\\" + this.is_fileName));
 
 		}
 
@@ -1122,10 +1122,10 @@ namespace valteRen
 			int	li_maxHeight;
 			int	li_min;
 
-			Bitmap image = new Bitmap(Image.FromFile(ls_root + "\\" + "photo\\"+ this.is_fileName));
+			Bitmap image = new Bitmap(Image.FromStream(File.OpenRead(ls_root + "\\" + "photo\\"+ this.is_fileName)));
 
 			
-			Image limage = Image.FromFile(ls_root + "\\"+ "photo\\" +this.is_fileName); 
+			Image limage = Image.FromStream(File.OpenRead(ls_root + "\\"+ "photo\\" +this.is_fileName)); 
 			li_width = limage.Size.Width; 
 			li_height = limage.Size.Height; 
 			// The photo is fit into a 262-pixel box: an 800x600 image gives 262x197; a 600x800

@@ -4,6 +4,7 @@ namespace mideNix
     using System.Drawing;
     using System.ComponentModel;
     using System.Windows.Forms;
+    using System.Linq;
     using System.Data;
     using System.Data.OleDb;
     using System.Resources;
@@ -1076,9 +1077,8 @@ namespace mideNix
 
             ls_name = this.treeView1.SelectedNode.Text;
 
-            // ListView.Items.IndexOf compares item instances, so a newly built item is never
-            // found. This name check therefore never blocks the toggle.
-            if (this.listView1.Items.IndexOf(new ListViewItem(ls_name)) > -1)
+            // A name already in the favourites list is refused when it is being added.
+            if (!this.menuItemFavorite.Checked && this.listView1.Items.Cast<ListViewItem>().Any(li => li.Text == ls_name))
             {
                 MessageBox.Show("자주 사용하는 항목에 같은 이름이 존재합니다.\r\n\r\n탐색기에서 다른 이름으로 변경후 자주 사용하는 항목으로 설정하십시오.", "알림",
                     MessageBoxButtons.OK, MessageBoxIcon.Exclamation);

@@ -85,6 +85,8 @@ namespace valteRen
 				dw_list.DataWindowObject = "dw_mininote_bank";
 				labelTitle.Text = "펀드/주식 계좌별 잔액 목록"; 
 			}
+			// 잔액 목록(21, 22)은 보기만 한다: 추가, 삭제, 저장(spotTable 에 쓴다)을 감춘다.
+			labelAdd.Visible = labelDelete.Visible = labelSave.Visible = false;
 
 			oleDbConnection1.ConnectionString = "Provider=\"Microsoft.Jet.OLEDB.4.0\";" +
 				"Data Source=\"" + href + "\\lanrerelData.mdb\";User ID=Admin";

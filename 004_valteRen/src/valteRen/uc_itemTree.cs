@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
+using System.Linq;
 using System.Data.OleDb;
 
 namespace valteRen
@@ -1061,7 +1062,7 @@ namespace valteRen
 			string strNodeName = treeView1.SelectedNode.Text;
 
 			// The favourite list is checked for a clashing name before anything is written.
-			if (listView1.Items.IndexOf(new ListViewItem(strNodeName)) > -1) {
+			if (!menuItemFavorite.Checked && listView1.Items.Cast<ListViewItem>().Any(li => li.Text == strNodeName)) {
 				MessageBox.Show("자주 사용하는 항목에 같은 이름이 존재합니다.\r\n\r\n탐색기에서 다른 이름으로 변경후 자주 사용하는 항목으로 설정하십시오.", "알림", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				return;
 			}

@@ -14,7 +14,7 @@ namespace valteRen
 	public class uc_noteInput : System.Windows.Forms.UserControl
 	{
 		private OleDbConnection oleDbConnection1 = new OleDbConnection();
-		private Label labelPrevDay, labelDay, labelNextDay, labelDaySelected, labelTreeInput, labelFirstStatus;
+		private Label labelPrevDay, labelDay, labelNextDay, labelDaySelected, labelTreeInput, labelFirstStatus, labelGraph;
 		private ComboBox comboBoxTree, comboBoxPay;
 		private TextBox textBoxNoteMemo, textBoxMoney;
 		private Label labelSave, labelDelete;
@@ -35,6 +35,7 @@ namespace valteRen
 			labelPrevDay = makeLabel("◀", 8, 8, 24); labelDay = makeLabel("", 34, 8, 170); labelNextDay = makeLabel("▶", 206, 8, 24);
 			labelDaySelected = makeLabel("새로 읽기", 240, 8, 80);
 			labelTreeInput = makeLabel("분류별 입력", 330, 8, 90); labelFirstStatus = makeLabel("이번달 현황", 430, 8, 90);
+			labelGraph = makeLabel("이번달 그래프", 530, 8, 100);
 			comboBoxTree = new ComboBox(); comboBoxTree.DropDownStyle = ComboBoxStyle.DropDownList;
 			comboBoxTree.Location = new Point(8, 40); comboBoxTree.Size = new Size(160, 20);
 			textBoxNoteMemo = new TextBox(); textBoxNoteMemo.Location = new Point(176, 40); textBoxNoteMemo.Size = new Size(260, 21);
@@ -52,6 +53,7 @@ namespace valteRen
 			labelDaySelected.Click += new EventHandler(labelDaySelected_Click);
 			labelTreeInput.Click += new EventHandler(labelTreeInput_Click);
 			labelFirstStatus.Click += new EventHandler(labelFirstStatus_Click);
+			labelGraph.Click += new EventHandler(labelGraph_Click);
 			labelSave.Click += new EventHandler(labelSave_Click);
 			labelDelete.Click += new EventHandler(labelDelete_Click);
 			textBoxMoney.KeyDown += new KeyEventHandler(textBoxMoney_KeyDown);
@@ -211,6 +213,14 @@ namespace valteRen
 		private void labelFirstStatus_Click(object sender, System.EventArgs e)
 		{
 			((UserControl1)this.Parent).setMenuView(3);
+		}
+
+		/// <summary>
+		/// 보이는 날이 든 달의 분류별 지출 그래프를 크게 본다.
+		/// </summary>
+		private void labelGraph_Click(object sender, System.EventArgs e)
+		{
+			new FormGraphZoom(1, is_date.Substring(0, 4), is_date.Substring(4, 2), is_date.Substring(6, 2), "지출").Show();
 		}
 
 		private void textBoxMoney_KeyDown(object sender, KeyEventArgs e)

@@ -366,7 +366,7 @@ namespace valteRen
 				System.Windows.Forms.MessageBox.Show("동기화 서버의 초기화에 문제가 있습니다.\r\n\r\n서버와의 연결이 원활하지 않습니다.\r\n\r\n잠시 후 다시 동기화 관리를 해주십시오.", "알림", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				return;
 			}
-			System.Windows.Forms.MessageBox.Show("PC 의 유리트 가계부 자료들을 재동기화할 수 있도록 초기화하였습니다.\r\n\r\n유리트 가계부를 종료시에 자료가 동기화 서버로 모두 전송되며 자료의 양에 따라 수초에서 수분 정도 걸릴 수 있습니다.", "알림", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+			System.Windows.Forms.MessageBox.Show("동기화 서버에서 아이폰에서 작성한 자료들의 동기화 설정을 초기화하였습니다.\r\n\r\nPC 유리트를 다시 실행하시면 아이폰에서 작성한 모든 자료들을 다시 내려받습니다.", "알림", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 		}
 
 		private void labelResetServerPC_Click(object sender, System.EventArgs e)
@@ -379,7 +379,7 @@ namespace valteRen
 				System.Windows.Forms.MessageBox.Show("동기화 서버의 초기화에 문제가 있습니다.\r\n\r\n서버와의 연결이 원활하지 않습니다.\r\n\r\n잠시 후 다시 동기화 관리를 해주십시오.", "알림", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				return;
 			}
-			System.Windows.Forms.MessageBox.Show("PC 의 유리트 가계부 자료들을 재동기화할 수 있도록 초기화하였습니다.\r\n\r\n유리트 가계부를 종료시에 자료가 동기화 서버로 모두 전송되며 자료의 양에 따라 수초에서 수분 정도 걸릴 수 있습니다.", "알림", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+			System.Windows.Forms.MessageBox.Show("동기화 서버에서 PC 유리트에서 작성한 자료들의 동기화 설정을 초기화하였습니다.\r\n\r\n아이폰에서 유리트를 다시 실행하시면 PC 에서 작성한 모든 자료들을 다시 내려받습니다.", "알림", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 		}
 
 		private bool controlSyncServer(string as_id, string as_pw, string as_controlType)

@@ -154,6 +154,10 @@ namespace valteRen
 			this.dw_list.LibraryList = ls_path + "\\yuritdw.pbl";
 			this.dw_bankList.LibraryList = ls_path + "\\yuritdw.pbl";
 			this.dw_client_mini.LibraryList = ls_path + "\\yuritdw.pbl";
+
+			// 그림 목록(ImageStream)의 그림은 없다: 라벨과 분류 아이콘이 고르는 번호마다 빈 그림을 둔다.
+			foreach (ImageList il in new ImageList[] { imageList1, imageList2, imageListAuto, imageListGuide1, imageListGuide2, imageListTop1, imageListTop2, imageListTop3 })
+				while (il.Images.Count < 256) il.Images.Add(new Bitmap(il.ImageSize.Width, il.ImageSize.Height));
 		}
 
 		protected override void Dispose( bool disposing )

@@ -655,8 +655,8 @@ namespace valteRen
 					dw_list.SelectRow(dw_list.CurrentRow, false);
 					ib_retrieveChk = true;
 					ib_resetChk = true;
-
-
+					dw_list.SetSort("noteEval " + is_sortType + ", noteid " + is_sortType);
+					dw_list.Sort();
 					ib_resetChk = false;
 					ib_retrieveChk = false;
 

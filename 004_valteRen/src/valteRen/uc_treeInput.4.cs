@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using System.Linq;
 using System.Data.OleDb;
 using System.Windows;
 
@@ -325,9 +326,8 @@ namespace valteRen
 			    bool lb_open=false;
 			    ls_req=this.treeView1.SelectedNode.Text;
 
-			    // ListViewItem equality is by reference, so this lookup with a new item is never
-			    // found by text.
-			    if(this.listView1.Items.IndexOf(new ListViewItem(ls_req))>-1)
+			    // A name already in the favourites list is refused when it is being added.
+			    if(!this.menuItemFavorite.Checked && this.listView1.Items.Cast<ListViewItem>().Any(li => li.Text == ls_req))
 			    {
 				
 				    MessageBox.Show("자주 사용하는 항목에 같은 이름이 존재합니다.\r\n\r\n"+

@@ -1,0 +1,242 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Windows.Forms;
+using Lanrerel;
+using Xunit;
+
+namespace Tests
+{
+	// The web stand-in (out/HomeServer.exe) with one user, reached as the programs reach it: as the HTTP proxy.
+	public class LanrerelServer : IDisposable
+	{
+		readonly Process server;
+		readonly string dir = Path.Combine(Path.GetTempPath(), "lanrerelHs" + Guid.NewGuid().ToString("N"));
+
+		public LanrerelServer()
+		{
+			Directory.CreateDirectory(dir);
+			File.WriteAllText(Path.Combine(dir, "users.txt"), "tester\tpw1234\tB\t1234\n");
+			var l = new TcpListener(IPAddress.Loopback, 0);
+			l.Start();
+			int port = ((IPEndPoint)l.LocalEndpoint).Port;
+			l.Stop();
+			server = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(Application.StartupPath, "HomeServer.exe") + "\" " + port + " \"" + dir + "\"") { UseShellExecute = false, RedirectStandardOutput = true });
+			server.StandardOutput.ReadLine();
+			WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", port);
+		}
+
+		public void Dispose()
+		{
+			server.Kill();
+			Directory.Delete(dir, true);
+		}
+	}
+
+	// lanrerel.exe (issue 9): the forms made and joined as Main and FormLanrerelMain make them. They read their
+	// databases from the program folder, so each test works there on the files it changes and puts them back.
+	public class LanrerelTests : IClassFixture<LanrerelServer>, IDisposable
+	{
+		const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
+		static readonly string[] Kept = { "lanrerel.mdb", "lanrerelData.mdb", "lanrerelSkin.mdb" };
+		readonly string keep = Path.Combine(Path.GetTempPath(), "lanrerelKeep" + Guid.NewGuid().ToString("N"));
+
+		public LanrerelTests(LanrerelServer server)
+		{
+			Directory.CreateDirectory(keep);
+			foreach (string f in Kept) File.Copy(Path.Combine(Application.StartupPath, f), Path.Combine(keep, f));
+			Sql("lanrerel.mdb", "update lanrerelUser set ownerID = '', autoLogin = 0");
+		}
+
+		public void Dispose()
+		{
+			foreach (string f in Kept) File.Copy(Path.Combine(keep, f), Path.Combine(Application.StartupPath, f), true);
+			Directory.Delete(keep, true);
+		}
+
+		static T Field<T>(object o, string name) { return (T)o.GetType().GetField(name, Any).GetValue(o); }
+
+		static object Call(object o, string name, params object[] args) { return o.GetType().GetMethod(name, Any).Invoke(o, args); }
+
+		static void Click(object form, string handler) { Call(form, handler, null, EventArgs.Empty); }
+
+		// Runs `run` while a timer plays the user: message boxes get `answer` (or their only button), other windows go to `user`.
+		static void AsUser(Action run, Action<Form> user = null, string answer = "Yes")
+		{
+			var timer = new Timer { Interval = 50 };
+			timer.Tick += (s, e) =>
+			{
+				foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+				{
+					if (f.GetType().Name == "MessageBoxForm")
+					{
+						var buttons = f.Controls.OfType<Button>().ToList();
+						(buttons.FirstOrDefault(b => b.Text == answer) ?? buttons[0]).PerformClick();
+					}
+					else if (f.Visible && user != null) user(f);
+				}
+			};
+			timer.Start();
+			try { run(); } finally { timer.Dispose(); }
+		}
+
+		static object Sql(string db, string sql)
+		{
+			Assembly asm = typeof(FormLogin).Assembly;
+			var con = Activator.CreateInstance(asm.GetType("System.Data.OleDb.OleDbConnection"), "Data Source=" + Path.Combine(Application.StartupPath, db));
+			Call(con, "Open");
+			try { return Call(Activator.CreateInstance(asm.GetType("System.Data.OleDb.OleDbCommand"), sql, con), "ExecuteScalar"); }
+			finally { Call(con, "Close"); }
+		}
+
+		static FormLogin SignIn(string id, string pw)
+		{
+			var login = new FormLogin();
+			login.Show();
+			Field<TextBox>(login, "textBoxID").Text = id;
+			Field<TextBox>(login, "textBoxPw").Text = pw;
+			AsUser(() => Click(login, "labelLogin_Click"));
+			return login;
+		}
+
+		static FormLanrerelMain OpenMain()
+		{
+			var main = new FormLanrerelMain("tester", "pw1234", "1234", "B", "tester", true);
+			main.Show();
+			return main;
+		}
+
+		[Fact]
+		public void SignInThroughWebStandInRefusesWrongPasswordAndAcceptsTheUserAsOwner()
+		{
+			FormLogin refused = SignIn("tester", "wrong");
+			Assert.False(refused.checkLogin());
+			refused.Dispose();
+
+			FormLogin login = SignIn("tester", "pw1234");
+			Assert.True(login.checkLogin());
+			Assert.Equal("1234", login.getUserNumber());
+			Assert.Equal("B", login.getUserClass());
+			Assert.Equal("tester", Sql("lanrerel.mdb", "select ownerID from lanrerelUser").ToString().Trim());
+			Assert.Equal("1", Sql("lanrerelData.mdb", "select startFlag from lanrerelSetupTable").ToString());
+		}
+
+		[Fact]
+		public void MainWindowOpensMenuScreenInsideUcMainAndToolbarFromToolbarTable()
+		{
+			using (FormLanrerelMain main = OpenMain())
+			{
+				main.openMenu("대차대조표");
+				Control screen = main.iform_accountMain.getScreen();
+				Assert.IsType<mideNix.uc_balanceSheet>(screen);
+				Assert.Same(main.iform_accountMain, screen.Parent);
+				var toolbar = Field<ToolStrip>(main, "toolStrip1");
+				Assert.Equal(Convert.ToInt32(Sql("lanrerelData.mdb", "select count(*) from toolbarTable where tMenu <> '툴바사용안함'")), toolbar.Items.Count);
+				Assert.Equal("tester", FormLanrerelMain.getUserID());
+			}
+		}
+
+		[Fact]
+		public void ExitDialogCancelKeepsMainWindowAndCloseMakesHddBackup()
+		{
+			Sql("lanrerelData.mdb", "update lanrerelSetupTable set startFlag = 1, transferToServer = 0, serverSyncType = 0, updateDate = 'N'");
+			FormLanrerelMain main = OpenMain();
+			AsUser(() => main.Close(), f => { if (f is FormDbOptimize) Click(f, "labelCancel_Click"); });
+			Assert.False(main.IsDisposed);
+
+			string today = Path.Combine(Application.StartupPath, "BackUp", DateTime.Now.ToString("yyyyMMdd"));
+			AsUser(() => main.Close(), f => { if (f is FormDbOptimize) Click(f, "labelClose_Click"); });
+			Assert.True(main.IsDisposed);
+			Assert.True(File.Exists(Path.Combine(today, "lanrerelData.mdb")));
+			Assert.Equal("0", Sql("lanrerelData.mdb", "select startFlag from lanrerelSetupTable").ToString());
+		}
+
+		[Fact]
+		public void RestoreWizardPutsBackTheChosenHddBackup()
+		{
+			string dir = Path.Combine(Application.StartupPath, "BackUp", "20000101");
+			Directory.CreateDirectory(dir);
+			foreach (string f in new[] { "lanrerelData.mdb", "lanrerelLoan.mdb", "soldaNixNote.mdb", "lanrerel.mdb", "lanrerelDiary.mdb", "lanrerelCalendar.mdb", "lanrerelBook.mdb", "lanrerelPostIt.mdb" })
+				File.Copy(Path.Combine(Application.StartupPath, f), Path.Combine(dir, f), true);
+			Sql("lanrerelData.mdb", "update lanrerelSetupTable set photoMemo = 'after backup'");
+			try
+			{
+				FormDataRestore restore = null;
+				AsUser(() => { restore = new FormDataRestore("tester", "pw1234"); restore.Show(); });
+				var when = Field<ComboBox>(restore, "comboBoxHddTime");
+				when.SelectedIndex = when.Items.IndexOf("2000 년 01 월 01 일");
+				AsUser(() => Click(restore, "buttonHDDRestore_Click"));
+				Assert.NotEqual("after backup", Sql("lanrerelData.mdb", "select photoMemo from lanrerelSetupTable").ToString());
+			}
+			finally
+			{
+				Directory.Delete(dir, true);
+				File.Delete(Path.Combine(Application.StartupPath, "tester.smv"));
+			}
+		}
+
+		[Fact]
+		public void SetupSavesLockTimeAndMainWindowArmsItsLockTimer()
+		{
+			using (FormLanrerelMain main = OpenMain())
+			using (var setup = new FormLanrerelSetup { Owner = main })
+			{
+				setup.Show();
+				Field<TextBox>(setup, "textBoxLockTime").Text = "5";
+				AsUser(() => Click(setup, "pictureBoxSetLockTime_Click"));
+				Assert.Equal("5", Sql("lanrerelData.mdb", "select lockTime from lanrerelSetupTable").ToString());
+				Assert.True(Field<Timer>(main, "timerLock").Enabled);
+			}
+		}
+
+		[Fact]
+		public void SetupResetClearsCheckedAreaAndOptimizes()
+		{
+			Sql("lanrerelData.mdb", "insert into fixedOutput (noteMemo, noteValue) values ('월세', 500000)");
+			using (FormLanrerelMain main = OpenMain())
+			using (var setup = new FormLanrerelSetup { Owner = main })
+			{
+				setup.Show();
+				Field<CheckBox>(setup, "checkBoxCycleOutput").Checked = true;
+				AsUser(() => Click(setup, "pictureBoxReset_Click"), f => { if (f is valteRen.FormMiniBankManager || f is valteRen.FormMiniCardManager) f.Close(); });
+			}
+			Assert.Equal("0", Sql("lanrerelData.mdb", "select count(*) from fixedOutput").ToString());
+		}
+
+		[Fact]
+		public void SkinManagerAddsNewSkinWithItsImage()
+		{
+			string image = Path.Combine(Path.GetTempPath(), "sea.png");
+			File.Copy(Path.Combine(Application.StartupPath, "skin", "skinDefault.PNG"), image, true);
+			using (var skin = new FormSetSkin())
+			{
+				skin.Show();
+				skin.GetType().GetField("ib_newSkin", Any).SetValue(skin, true);
+				skin.GetType().GetField("is_selectedFile", Any).SetValue(skin, image);
+				Field<TextBox>(skin, "textBoxSkinTitle").Text = "바다";
+				AsUser(() => Click(skin, "pictureBoxSkinSave_Click"));
+			}
+			string file = Sql("lanrerelSkin.mdb", "select skinFile from skinTable where skinName = '바다'").ToString();
+			Assert.True(File.Exists(Path.Combine(Application.StartupPath, "skin", file)));
+			File.Delete(Path.Combine(Application.StartupPath, "skin", file));
+		}
+
+		[Fact]
+		public void ToolbarManagerSavesSlotNames()
+		{
+			using (var toolbar = new FormToolbarManager())
+			{
+				toolbar.Show();
+				var dw = Field<Sybase.DataWindow.DataWindowControl>(toolbar, "dw_list");
+				dw.SetItemString(1, "tName", "입력");
+				AsUser(() => Click(toolbar, "labelSave_Click"));
+				Assert.True(toolbar.checkSaved());
+			}
+			Assert.Equal("입력", Sql("lanrerelData.mdb", "select tName from toolbarTable where tNo = 1"));
+		}
+	}
+}
