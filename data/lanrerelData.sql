@@ -146,7 +146,7 @@ CREATE TABLE insureTable (
 	icompany TEXT COLLATE NOCASE,
 	imonth INTEGER DEFAULT 0,
 	iname TEXT COLLATE NOCASE,
-	insureStatus INTEGER DEFAULT 0,
+	insureStatus INTEGER DEFAULT 1,
 	insuretype INTEGER DEFAULT 0,
 	itotal INTEGER DEFAULT 0,
 	itreeid INTEGER DEFAULT 0

@@ -1,6 +1,9 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Windows.Forms;
 using Sybase.DataWindow;
@@ -44,12 +47,13 @@ namespace Tests
 			return screen;
 		}
 
-		// Runs `run` while a timer answers every message box with OK/Yes.
-		static void AsUser(Action run)
+		// Runs `run` while a timer answers every message box with OK/Yes and hands a dialog of type `dialog` to `answer`.
+		static void AsUser(Action run, string dialog = null, Action<Form> answer = null)
 		{
 			var timer = new Timer { Interval = 50 };
 			timer.Tick += (s, e) =>
 			{
+				foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Name == dialog).ToArray()) answer(f);
 				foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Name == "MessageBoxForm").ToArray())
 				{
 					var buttons = f.Controls.OfType<Button>().ToList();
@@ -119,6 +123,147 @@ namespace Tests
 			AsUser(() => Click(screen, "labelLoanDetailSave_Click"));
 			Assert.Equal(300000L, Id("select sum(noteValue) from noteDetail where loanID = " + loan + " and nodeID = " + tree));
 			Assert.Equal("300,000", Field<Label>(screen, "labelTotalLoan").Text);
+		}
+
+		// Selects the category named `name`, opening the tree down to it as the user does.
+		static void Select(TreeView tree, string name)
+		{
+			TreeNode found = null;
+			Action<TreeNodeCollection> walk = null;
+			walk = nodes => { foreach (TreeNode n in nodes) { if (found != null) return; if (n.Text == name) { found = n; return; } n.Expand(); walk(n.Nodes); } };
+			walk(tree.Nodes);
+			tree.SelectedNode = found;
+		}
+
+		// FormItemTree: picks the category named `name` and applies it.
+		static Action<Form> PickTree(string name)
+		{
+			return f => { Select(Field<TreeView>(f, "treeView1"), name); Click(f, "labelApply_Click"); };
+		}
+
+		[Fact]
+		public void CategoryAddedUnderSpending()
+		{
+			var screen = Open(new mideNix.uc_nodeManager());
+			Select(Field<TreeView>(screen, "treeView2"), "지출");
+			AsUser(() => Click(screen, "labelAdd_Click"), "FormTreeViewSetName", f => { Field<TextBox>(f, "textBoxName").Text = "외식"; Click(f, "buttonOK_Click"); });
+			Assert.Equal(1L, Id("select count(*) from treeTable where treeName = '외식' and treeType = '지출' and treeParent = (select treeID from treeTable where treeName = '지출' and treeParent = 0)"));
+			Select(Field<TreeView>(screen, "treeView2"), "외식");
+			Assert.NotNull(Field<TreeView>(screen, "treeView2").SelectedNode);
+		}
+
+		[Fact]
+		public void EntriesMovedToAnotherCategory()
+		{
+			long from = Category("간식", "지출"), to = Category("식비", "지출");
+			Note(from, 5000, today);
+			Note(from, 7000, today);
+			var screen = Open(new mideNix.uc_moveNode());
+			Select(Field<TreeView>(screen, "treeView1"), "간식");
+			Select(Field<TreeView>(screen, "treeView2"), "식비");
+			AsUser(() => Click(screen, "labelMoveData_Click"));
+			Assert.Equal(0L, Id("select count(*) from noteDetail where nodeID = " + from));
+			Assert.Equal(12000L, Id("select sum(noteValue) from noteDetail where nodeID = " + to));
+		}
+
+		[Fact]
+		public void InsuranceSavedWithPaymentAddsToItsTotal()
+		{
+			long tree = Category("보험료", "지출");
+			var screen = Open(new mideNix.uc_insure());
+			screen.loadBankList();
+			screen.loadCardList();
+			screen.readInsureList();
+			var list = Field<DataWindowControl>(screen, "dw_list");
+			var detail = Field<DataWindowControl>(screen, "dw_detail");
+			Click(screen, "labelLoanAdd_Click");
+			Edit(list, 1, "iname", "실손 보험");
+			Edit(list, 1, "icompany", "한화생명");
+			AsUser(() => list.SetColumn("itreename"), "FormItemTree", PickTree("보험료"));
+			Assert.Equal(tree, (long)list.GetItemDouble(1, "itreeid"));
+			AsUser(() => Click(screen, "labelLoanSave_Click"));
+			long iid = Id("select iid from insureTable where iname = '실손 보험' and itreeid = " + tree);
+			Assert.Equal(1, list.RowCount);
+
+			Click(screen, "labelLoanDetailAdd_Click");
+			Edit(detail, 1, "detaildate", today);
+			Edit(detail, 1, "paytype", 0);
+			Edit(detail, 1, "detailmoney", 45000);
+			AsUser(() => Click(screen, "labelLoanDetailSave_Click"));
+			Assert.Equal(45000L, Id("select sum(noteValue) from noteDetail where insureID = " + iid + " and nodeID = " + tree));
+			Assert.Equal(45000L, Id("select itotal from insureTable where iid = " + iid));
+			Assert.Equal(1, detail.RowCount);
+		}
+
+		static int Find(DataWindowControl dw, string column, string value)
+		{
+			for (int i = 1; i <= dw.RowCount; i++) if (dw.GetItemString(i, column) == value) return i;
+			return 0;
+		}
+
+		[Fact]
+		public void StatisticsRankCategoriesByAmountAndCount()
+		{
+			long food = Category("식비", "지출"), bus = Category("교통", "지출");
+			Note(food, 5000, today);
+			Note(food, 4000, today);
+			Note(bus, 20000, today);
+			var screen = Open(new mideNix.uc_stastics());
+			var amounts = Field<DataWindowControl>(screen, "dw_valueList");
+			var counts = Field<DataWindowControl>(screen, "dw_treeList");
+			Assert.Equal(20000, amounts.GetItemDouble(Find(amounts, "datatitle", "교통"), "datavalue"));
+			Assert.Equal(9000, amounts.GetItemDouble(Find(amounts, "datatitle", "식비"), "datavalue"));
+			Assert.Equal(2, counts.GetItemDouble(Find(counts, "datatitle", "식비"), "datavalue"));
+		}
+
+		// The settlement of this month, then its post to the public ledger board: refused while the board can't be
+		// reached (the sheet stays), done through the web stand-in.
+		[Fact]
+		public void SettlementTotalsAndBoardPost()
+		{
+			long food = Category("식비", "지출"), pay = Category("월급", "수입");
+			Note(food, 5000, today);
+			Note(food, 4000, today);
+			Note(pay, 2000000, today);
+			Console.Error.WriteLine("S1");
+			var screen = Open(new mideNix.uc_openNote());
+			Console.Error.WriteLine("S2");
+			screen.queryDW(false);
+			Console.Error.WriteLine("S3");
+			var list = Field<DataWindowControl>(screen, "dw_list");
+			Assert.Equal(9000, list.GetItemDouble(Find(list, "treename", "식비"), "money"));
+			Assert.Equal(2000000, list.GetItemDouble(Find(list, "treename", "월급"), "money"));
+
+			var memo = Field<TextBox>(screen, "textBoxMemo");
+			Field<TextBox>(screen, "textBoxTitle").Text = "이번 달 결산";
+			string dir = Path.Combine(Path.GetTempPath(), "m001cBoard"), before = memo.Text;
+			var proxy = WebRequest.DefaultWebProxy;
+			var l = new TcpListener(IPAddress.Loopback, 0);
+			l.Start();
+			int port = ((IPEndPoint)l.LocalEndpoint).Port;
+			l.Stop();
+			Directory.CreateDirectory(dir);
+			File.WriteAllText(Path.Combine(dir, "users.txt"), "");
+			WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", port);
+			try
+			{
+				AsUser(() => Click(screen, "labelRegister_Click"));
+				Assert.Equal(before, memo.Text);
+				Assert.True(list.RowCount > 0);
+				using (var server = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(Application.StartupPath, "HomeServer.exe") + "\" " + port + " \"" + dir + "\"") { UseShellExecute = false, RedirectStandardOutput = true }))
+				{
+					server.StandardOutput.ReadLine();
+					AsUser(() => Click(screen, "labelRegister_Click"));
+					server.Kill();
+				}
+				Assert.Contains("subject=[결산] 이번 달 결산", File.ReadAllText(Path.Combine(dir, "posts.txt")));
+				Assert.Contains("공개 가계부 게시판에 등록하였습니다", memo.Text);
+			}
+			finally
+			{
+				WebRequest.DefaultWebProxy = proxy;
+				Directory.Delete(dir, true);
+			}
 		}
 
 		[Fact]

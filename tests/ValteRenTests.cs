@@ -79,14 +79,18 @@ namespace Tests
 			return note;
 		}
 
-		[Fact]
-		public void TreeEntryIsSavedAndShownInFirstStatus()
+		// A spending category 식비 under 지출; returns its treeID.
+		static long Food()
 		{
 			long root = Id("select treeID from treeTable where treeName = '지출' and treeParent = 0");
 			Sql("update treeTable set treeChild = 1 where treeID = " + root);
 			Sql("insert into treeTable (treeName, treeMemo, treeIcon, treeType, treeParent, treePath) values ('식비', ' ', 0, '지출', " + root + ", '0_" + root + "')");
-			long food = Id("select max(treeID) from treeTable");
-			var note = Open();
+			return Id("select max(treeID) from treeTable");
+		}
+
+		// The tree entry panel (menu 2) with 지출 > 식비 chosen in its tree.
+		valteRen.uc_treeInput TreeEntry(valteRen.UserControl1 note)
+		{
 			note.setMenuView(2);
 			var tree = Field<valteRen.uc_treeInput>(note, "uc_treeInput1");
 			var view = Field<TreeView>(tree, "treeView1");
@@ -94,7 +98,15 @@ namespace Tests
 			node.Expand();
 			view.SelectedNode = node.Nodes.Cast<TreeNode>().First(n => n.Text == "식비");
 			Application.DoEvents();
+			return tree;
+		}
 
+		[Fact]
+		public void TreeEntryIsSavedAndShownInFirstStatus()
+		{
+			long food = Food();
+			var note = Open();
+			var tree = TreeEntry(note);
 			var list = Field<DataWindowControl>(tree, "dw_list");
 			Click(tree, "pictureBoxAdd_Click");
 			list.SetItemString(1, "noteMemo", "점심");
@@ -105,6 +117,38 @@ namespace Tests
 			note.setMenuView(3);
 			var status = Field<valteRen.uc_firstStatus>(note, "uc_firstStatus1");
 			Assert.Contains("8,000", Field<Label>(status, "labelOutput").Text);
+		}
+
+		[Fact]
+		public void SortByEvaluationOrdersTheEntries()
+		{
+			long food = Food();
+			foreach (int eval in new[] { 1, 3, 2 })
+				Sql("insert into noteDetail (nodeID, noteValue, noteEval, noteDate, noteDateDay, payType, noteMemo, payDate, payDateDay, payID, acquaintance) values (" + food + ", 1000, " + eval + ", '" + today.Substring(0, 6) + "', '" + today.Substring(6) + "', 0, '평가" + eval + "', '" + today.Substring(0, 6) + "', '" + today.Substring(6) + "', 0, ' ')");
+			var tree = TreeEntry(Open());
+			Click(tree, "menuItemSortEval_Click");
+
+			var list = Field<DataWindowControl>(tree, "dw_list");
+			Assert.Equal(new[] { 3.0, 2, 1 }, Enumerable.Range(1, 3).Select(r => list.GetItemDouble(r, "noteEval")));
+		}
+
+		[Fact]
+		public void FavouriteWithATakenNameIsRefused()
+		{
+			long food = Food();
+			Sql("update treeTable set treeFavorite = 'Y' where treeID = " + food);
+			long root = Id("select treeID from treeTable where treeName = '수입' and treeParent = 0");
+			Sql("update treeTable set treeChild = 1 where treeID = " + root);
+			Sql("insert into treeTable (treeName, treeMemo, treeIcon, treeType, treeParent, treePath) values ('식비', ' ', 0, '수입', " + root + ", '0_" + root + "')");
+			var tree = TreeEntry(Open());
+			var view = Field<TreeView>(tree, "treeView1");
+			TreeNode income = view.Nodes[0].Nodes.Cast<TreeNode>().First(n => n.Text == "수입");
+			income.Expand();
+			view.SelectedNode = income.Nodes[0];
+			Application.DoEvents();
+			AsUser(() => Click(tree, "menuItemFavorite_Click"));
+
+			Assert.Equal(1L, Id("select count(*) from treeTable where treeFavorite = 'Y'"));
 		}
 
 		[Fact]
@@ -175,6 +219,7 @@ namespace Tests
 			l.Start();
 			int port = ((IPEndPoint)l.LocalEndpoint).Port;
 			l.Stop();
+			IWebProxy proxy = WebRequest.DefaultWebProxy;
 			var server = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(Application.StartupPath, "HomeServer.exe") + "\" " + port + " \"" + dir + "\"") { UseShellExecute = false, RedirectStandardOutput = true });
 			try
 			{
@@ -192,6 +237,7 @@ namespace Tests
 			finally
 			{
 				server.Kill();
+				WebRequest.DefaultWebProxy = proxy;
 				Directory.Delete(dir, true);
 			}
 		}

@@ -376,7 +376,8 @@ namespace valteRen
 		}
 		private void treeView1_AfterSelect(object sender, System.Windows.Forms.TreeViewEventArgs e)
 		{
-			treeView1.Select();
+			// Under Mono, Select() raises Enter again even when the tree is already the active control, and Enter comes back here.
+			if (ActiveControl != treeView1) treeView1.Select();
 			treeSelect();
 			
 			treeView1.SelectedNode.Expand();
