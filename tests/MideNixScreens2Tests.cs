@@ -225,11 +225,8 @@ namespace Tests
 			Note(food, 5000, today);
 			Note(food, 4000, today);
 			Note(pay, 2000000, today);
-			Console.Error.WriteLine("S1");
 			var screen = Open(new mideNix.uc_openNote());
-			Console.Error.WriteLine("S2");
 			screen.queryDW(false);
-			Console.Error.WriteLine("S3");
 			var list = Field<DataWindowControl>(screen, "dw_list");
 			Assert.Equal(9000, list.GetItemDouble(Find(list, "treename", "식비"), "money"));
 			Assert.Equal(2000000, list.GetItemDouble(Find(list, "treename", "월급"), "money"));
@@ -266,17 +263,104 @@ namespace Tests
 			}
 		}
 
+		// With the settlement starting on the 15th, January's period (1/15 ~ 2/14) is labelled January in the chart.
 		[Fact]
-		public void Smoke()
+		public void MonthlyExpensesByPayTypeFollowTheSettlementDay()
 		{
-			AsUser(() =>
-			{
-				foreach (var s in new Control[] { new mideNix.uc_fund(), new mideNix.uc_hopePurpose(), new mideNix.uc_incomeOutputCompare(), new mideNix.uc_insure(), new mideNix.uc_loan(), new mideNix.uc_monthPropertyStas(), new mideNix.uc_moveNode(), new mideNix.uc_nodeManager(), new mideNix.uc_noteAnalysys(), new mideNix.uc_propertyAll(), new mideNix.uc_pureIncomeMonthly(), new mideNix.uc_stastics(), new mideNix.uc_totalProperty(), new mideNix.uc_openNote() })
-				{
-					Console.WriteLine("open " + s.GetType().Name);
-					Open(s);
-				}
-			});
+			string year = DateTime.Today.Year.ToString();
+			Sql("update lanrerelSetupTable set settleStartDay = '15'");
+			Note(Category("식비", "지출"), 7000, year + "0120");
+			var screen = Open(new mideNix.uc_monthPropertyStas());
+			var graph = Field<DataWindowControl>(screen, "dw_graph");
+			Assert.Equal(year + "/01", graph.GetItemString(1, "title1"));
+			Assert.Equal(7000, graph.GetItemDouble(1, "data1"));
+			Assert.Equal(year + "/12", graph.GetItemString(graph.RowCount, "title1"));
+		}
+
+		[Fact]
+		public void AnalysisOfTheSettlementMonthIsShown()
+		{
+			Note(Category("식비", "지출"), 7000, today);
+			Note(Category("월급", "수입"), 2000000, today);
+			var screen = Open(new mideNix.uc_noteAnalysys());
+			var report = Field<DataWindowControl>(screen, "dw_report");
+			Assert.True(report.Visible && report.RowCount > 0);
+		}
+
+		[Fact]
+		public void YearAndNetIncomeChartsTotalTheMonths()
+		{
+			int month = DateTime.Today.Month;
+			Note(Category("식비", "지출"), 7000, today);
+			Note(Category("월급", "수입"), 2000000, today);
+			var compare = Open(new mideNix.uc_incomeOutputCompare());
+			compare.setDate(1);
+			compare.readData();
+			var list = Field<DataWindowControl>(compare, "dw_list");
+			Assert.Equal(7000, list.GetItemDouble(month, "oMoney"));
+			Assert.Equal(2000000, list.GetItemDouble(month, "iMoney"));
+
+			var net = Open(new mideNix.uc_pureIncomeMonthly());
+			net.setMonth(((mideNix.uc_main)net.Parent).getSettleDayFrom());
+			net.readData();
+			Assert.Equal(1993000, Field<DataWindowControl>(net, "dw_graph").GetItemDouble(1, "save" + month));
+		}
+
+		// A bank account; accountType 0 savings book, 3 fund.
+		static long Bank(string name, int type, int money)
+		{
+			Sql("insert into bankTable (bankName, accountType, bankMemo, bankMoney, bankAccountNumber, bankdate) values ('" + name + "', " + type + ", ' ', " + money + ", ' ', ' ')");
+			return Id("select max(bankID) from bankTable");
+		}
+
+		[Fact]
+		public void FundPurchaseSaved()
+		{
+			long fund = Bank("성장 펀드", 3, 1000000);
+			var screen = Open(new mideNix.uc_fund());
+			screen.readFundList();
+			var detail = Field<DataWindowControl>(screen, "dw_detail");
+			Click(screen, "labelIncomeAdd_Click");
+			Edit(detail, 1, "detaildate", today);
+			Edit(detail, 1, "fundmoney", 500000);
+			Edit(detail, 1, "fundamount", 40);
+			Edit(detail, 1, "fundincome", 3.5);
+			AsUser(() => Click(screen, "labelIncomeSave_Click"));
+			Assert.Equal(1L, Id("select count(*) from fundIncomeTable where fundID = " + fund + " and fundmoney = 500000 and fundamount = 40 and fundType = 0 and detaildate = '" + today + "'"));
+		}
+
+		[Fact]
+		public void SavingsGoalSavedAndShownOnTheMainBoard()
+		{
+			long bank = Bank("여행 통장", 0, 0);
+			var screen = Open(new mideNix.uc_hopePurpose());
+			screen.loadBankList();
+			var list = Field<DataWindowControl>(screen, "dw_list");
+			Click(screen, "labelAdd_Click");
+			Edit(list, 1, "hpname", "제주 여행");
+			Edit(list, 1, "hpto", DateTime.Today.AddMonths(6).ToString("yyyyMMdd"));
+			Edit(list, 1, "hpmoney", 1500000);
+			Edit(list, 1, "hpbank", "여행 통장");
+			AsUser(() => Click(screen, "labelSave_Click"));
+			Assert.Equal(1L, Id("select count(*) from hopePurposeTable where hpName = '제주 여행' and hpMoney = 1500000 and hpBank = " + bank));
+			Assert.Contains("제주 여행", Field<Label>(screen.Parent, "labelHopePurpose").Text);
+		}
+
+		[Fact]
+		public void AssetsAndDebtsAsOfToday()
+		{
+			long bank = Bank("급여 통장", 0, 0);
+			Sql("insert into bankDetail (bankID, bankDate, bankDateDay, bankMoney, bankType, bankMemo) values (" + bank + ", '" + today.Substring(0, 6) + "', '" + today.Substring(6) + "', 300000, 1, ' ')");
+			Sql("insert into loanList (loanName, loanCompany, loanOriginal, loanTotal, loanpaytotal, loanstatus, fixed) values ('전세 대출', '국민은행', 5000000, 0, 200000, 1, 'N')", "lanrerelLoan.mdb");
+			var all = Open(new mideNix.uc_propertyAll());
+			all.readData();
+			var banks = Field<DataWindowControl>(all, "dw_listBank");
+			Assert.Equal(300000, banks.GetItemDouble(Find(banks, "dataname", "급여 통장"), "datavalue"));
+			var loans = Field<DataWindowControl>(all, "dw_listLoan");
+			Assert.Equal(5200000, loans.GetItemDouble(Find(loans, "title1", "전세 대출"), "data1"));
+
+			var total = Open(new mideNix.uc_totalProperty());
+			Assert.Equal(300000, Field<DataWindowControl>(total, "dw_graph").GetItemDouble(1, "bank" + DateTime.Today.Month));
 		}
 	}
 }

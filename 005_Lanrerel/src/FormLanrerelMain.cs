@@ -47,7 +47,7 @@ namespace Lanrerel
 		private const string homePage = "http://www.homeledger.example";
 
 		/// <summary>
-		/// 메뉴 이름 -> 여는 것. Control 은 uc_main 안의 화면, Form 은 대화상자, string 은 웹 주소(브라우저).
+		/// 메뉴 이름 -> 여는 것. Control 은 uc_main 안의 화면, Form 은 대화상자, string 은 웹 주소(FormLogin 처럼 iexplore 로 엽니다).
 		/// 화면 하나를 더하려면 한 줄: { "가계부 분석", m => new mideNix.uc_noteAnalysys() },
 		/// 화면을 띄운 뒤 자료를 읽게 하려면 { "대차대조표", m => m.screen(new mideNix.uc_balanceSheet(), s => s.readData()) },
 		/// 표에 없는 메뉴는 "준비중" 으로 알립니다.
@@ -58,8 +58,8 @@ namespace Lanrerel
 			{ "가계부 분석", m => new mideNix.uc_noteAnalysys() },
 			{ "가계부 통계", m => new mideNix.uc_stastics() },
 			{ "거래처 관리", m => m.screen(new mideNix.uc_acquaintanceManager(), s => s.loadList()) },
-			{ "거래처별 분석", m => new mideNix.uc_acquaintanceAnalysis() },
-			{ "거래처별 현황", m => new mideNix.uc_acquaintanceStatus() },
+			{ "거래처별 분석", m => m.screen(new mideNix.uc_acquaintanceAnalysis(), s => s.loadList()) },
+			{ "거래처별 현황", m => m.screen(new mideNix.uc_acquaintanceStatus(), s => s.loadList()) },
 			{ "대차대조표", m => m.screen(new mideNix.uc_balanceSheet(), s => s.readData()) },
 			{ "예산 지출 비교", m => m.screen(new mideNix.uc_budgetCompare(), s => { s.setData(1); s.setStartDay(); s.readData(); }) },
 			{ "카드 지출 분석", m => m.screen(new mideNix.uc_cardAnalysis(), s => s.readData()) },
@@ -75,8 +75,19 @@ namespace Lanrerel
 			{ "분류 항목간 자료 이동", m => new mideNix.uc_moveNode() },
 			{ "전체 자산 현황", m => m.screen(new mideNix.uc_propertyAll(), s => s.readData()) },
 			{ "펀드/주식 수익율 관리", m => m.screen(new mideNix.uc_fund(), s => s.readFundList()) },
-			{ "예금/적금", m => new mideNix.uc_allProperty() },
-			{ "신용/체크/직불 카드", m => new mideNix.uc_allProperty() },
+			{ "예금/적금", m => m.screen(new mideNix.uc_allProperty(), s => s.readDw()) },
+			{ "신용/체크/직불 카드", m => m.screen(new mideNix.uc_allProperty(), s => s.readDw()) },
+			{ "예산 수입 통계", m => m.screen(new mideNix.uc_budgetCompare(), s => { s.setData(0); s.setStartDay(); s.readData(); }) },
+			{ "희망 목표", m => m.screen(new mideNix.uc_hopePurpose(), s => s.loadBankList()) },
+			{ "펀드 통장 관리", m => m.screen(new mideNix.uc_fund(), s => s.readFundList()) },
+			{ "고정 지출 관리", m => new mideNix.FormSetFixedDay("C") },
+			{ "교통/충전 카드", m => new mideNix.FormRechargeCardManager() },
+			{ "예산 관리", m => new mideNix.FormAutoBudget(DateTime.Now.Year, DateTime.Now.Month, m.iform_accountMain.getSettleDayFrom()) },
+			{ "오늘 가계부 검색", m => new mideNix.FormMiniNoteToday("C", m.iform_accountMain.getNowDay(), is_userID) },
+			{ "이번 결산월 검색", m => new mideNix.FormMiniNote("C", "전체", 0, m.iform_accountMain.getSettleDayFrom(), m.iform_accountMain.getSettleDayTo()) },
+			{ "이번 년도 검색", m => new mideNix.FormMiniNote("C", "전체", 0, DateTime.Now.Year + "0101", DateTime.Now.Year + "1231") },
+			{ "가계부 검색", m => new mideNix.FormMiniNote("C", "전체", 0, "00000000", "99999999") },
+			{ "모든 내용 검색", m => new mideNix.FormMiniNote("C", "전체", 0, "00000000", "99999999") },
 			{ "카드 거래 가져오기", m => m.screen(new mideNix.uc_autoCard(), s => { s.loadCardData(); s.makeUCmainStatus += delegate { m.iform_accountMain.setStatus(); }; }) },
 			{ "현금 잔액 맞추기", m => new mideNix.FormSetCash("0") },
 			{ "엑셀 파일 가져오기", m => { OpenFileDialog lw_file = new OpenFileDialog(); return lw_file.ShowDialog(m) == DialogResult.OK ? new mideNix.FormGetFromExcel(lw_file.FileName) : null; } },
@@ -96,6 +107,8 @@ namespace Lanrerel
 			{ "계산기", m => new FormCalculator() },
 			{ "자료 복원", m => new FormDataRestore(is_userID, m.is_userPW) },
 			{ "유리트 정보", m => new FormLanrerelVersion() },
+			{ "가계부 달력", m => new mideNix.FormNoteCalendar() },
+			{ "메인 화면 설정", m => new mideNix.FormSetMainStatus() },
 		};
 
 		public FormLanrerelMain(string as_userID, string as_userPW, string as_userNumber, string as_userClass, string as_code, bool ab_runType)
@@ -224,7 +237,7 @@ namespace Lanrerel
 			{
 				try
 				{
-					System.Diagnostics.Process.Start((string)ao_open);
+					System.Diagnostics.Process.Start("iexplore", (string)ao_open);
 				}
 				catch ( Exception lo_e )
 				{
