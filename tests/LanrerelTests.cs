@@ -28,6 +28,9 @@ namespace Tests
 			server = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(Application.StartupPath, "HomeServer.exe") + "\" " + port + " \"" + dir + "\"") { UseShellExecute = false, RedirectStandardOutput = true });
 			server.StandardOutput.ReadLine();
 			WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", port);
+			// The first start's upgrade of lanrerel.mdb (FormLogin's Load adds autoLogin and the other columns).
+			using (var login = new FormLogin())
+				typeof(FormLogin).GetMethod("FormLogin_Load", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(login, new object[] { null, EventArgs.Empty });
 		}
 
 		public void Dispose()

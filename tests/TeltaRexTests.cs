@@ -68,6 +68,7 @@ namespace Tests
 			var seen = new List<string>();
 			AsUser(() => Call(typeof(FormDiaryMain), "Main"), f =>
 			{
+				if (f.GetType().Assembly != typeof(FormDiaryMain).Assembly && !(f.GetType().Name == "MessageBoxForm")) return;	// other tests' windows
 				if (f is FormCheckPassword) { Field<TextBox>(f, "textBoxPassword").Text = typed; Field<Button>(f, "buttonOK").PerformClick(); return; }
 				seen.Add(f is FormDiaryMain ? "diary" : f.Text);
 				f.Close();
