@@ -46,7 +46,7 @@ namespace Tests
 			var timer = new Timer { Interval = 50 };
 			timer.Tick += (s, e) =>
 			{
-				foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Name == "FormShowHelpMemo").ToArray()) f.Close();
+				foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal && f.GetType().Name != "MessageBoxForm").ToArray()) f.Close();
 				foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Name == "MessageBoxForm").ToArray())
 				{
 					var buttons = f.Controls.OfType<Button>().ToList();
@@ -175,8 +175,7 @@ namespace Tests
 		public void BankAccountIsAddedInMiniBankManager()
 		{
 			var form = new valteRen.FormMiniBankManager();
-			form.Show();
-			Application.DoEvents();
+			AsUser(() => { form.Show(); Application.DoEvents(); });
 			var list = Field<DataWindowControl>(form, "dw_listBank");
 			Click(form, "labelBankAdd_Click");
 			list.SetItemString(1, "bankName", "월급통장");
