@@ -8,6 +8,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using Lanrerel;
 using Xunit;
+using static Tests.Reflect;
 
 namespace Tests
 {
@@ -44,7 +45,6 @@ namespace Tests
 	// databases from the program folder, so each test works there on the files it changes and puts them back.
 	public class LanrerelTests : IClassFixture<LanrerelServer>, IDisposable
 	{
-		const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
 		static readonly string[] Kept = { "lanrerel.mdb", "lanrerelData.mdb", "lanrerelSkin.mdb" };
 		readonly string keep = Path.Combine(Path.GetTempPath(), "lanrerelKeep" + Guid.NewGuid().ToString("N"));
 
@@ -60,12 +60,6 @@ namespace Tests
 			foreach (string f in Kept) File.Copy(Path.Combine(keep, f), Path.Combine(Application.StartupPath, f), true);
 			Directory.Delete(keep, true);
 		}
-
-		static T Field<T>(object o, string name) { return (T)o.GetType().GetField(name, Any).GetValue(o); }
-
-		static object Call(object o, string name, params object[] args) { return o.GetType().GetMethod(name, Any).Invoke(o, args); }
-
-		static void Click(object form, string handler) { Call(form, handler, null, EventArgs.Empty); }
 
 		// Runs `run` while a timer plays the user: message boxes get `answer` (or their only button), other windows go to `user`.
 		static void AsUser(Action run, Action<Form> user = null, string answer = "Yes")

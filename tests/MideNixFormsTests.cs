@@ -4,20 +4,13 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using static Tests.Reflect;
 
 namespace Tests
 {
 	// The 001 forms and shared dialogs (issues 7 and 12), driven the way their callers drive them.
 	public class MideNixFormsTests
 	{
-		const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
-
-		static T Field<T>(object o, string name) { return (T)o.GetType().GetField(name, Any).GetValue(o); }
-
-		static object Call(object o, string name, params object[] args) { return o.GetType().GetMethod(name, Any).Invoke(o, args); }
-
-		static void Click(object form, string handler) { Call(form, handler, null, EventArgs.Empty); }
-
 		// Runs `run` while a timer plays the user on every open window (modal dialogs, message boxes).
 		static void AsUser(Action run, Action<Form> user)
 		{

@@ -8,6 +8,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using Sybase.DataWindow;
 using Xunit;
+using static Tests.Reflect;
 
 namespace Tests
 {
@@ -15,7 +16,6 @@ namespace Tests
 	// They read lanrerelData.mdb and lanrerelLoan.mdb from the program folder: each test puts both files back afterwards.
 	public class MideNixScreens2Tests : IDisposable
 	{
-		const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
 		static readonly string[] dbs = { "lanrerelData.mdb", "lanrerelLoan.mdb" };
 		readonly Form window = new Form { Size = new System.Drawing.Size(1250, 620) };
 		readonly string today = DateTime.Today.ToString("yyyyMMdd");
@@ -29,12 +29,6 @@ namespace Tests
 		}
 
 		static string Db(string file) { return Path.Combine(Application.StartupPath, file); }
-
-		static T Field<T>(object o, string name) { return (T)o.GetType().GetField(name, Any).GetValue(o); }
-
-		static object Call(object o, string name, params object[] args) { return o.GetType().GetMethod(name, Any).Invoke(o, args); }
-
-		static void Click(object o, string handler) { Call(o, handler, null, EventArgs.Empty); }
 
 		// The screen as the main window shows it: a direct child of uc_main.
 		T Open<T>(T screen) where T : Control

@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using Sybase.DataWindow;
 using SoldaNix;
 using Xunit;
+using static Tests.Reflect;
 
 namespace Tests
 {
@@ -16,7 +17,6 @@ namespace Tests
 	// data/soldaNixNote.sql (as the build makes it) and puts the previous file back afterwards.
 	public class SoldaNixTests : IDisposable
 	{
-		const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
 		static readonly string Db = Path.Combine(Application.StartupPath, "soldaNixNote.mdb");
 		readonly string kept = Path.GetTempFileName();
 
@@ -34,12 +34,6 @@ namespace Tests
 		}
 
 		static string Script([CallerFilePath] string src = "") { return Path.Combine(Path.GetDirectoryName(src), "..", "data", "soldaNixNote.sql"); }
-
-		static T Field<T>(object o, string name) { return (T)o.GetType().GetField(name, Any).GetValue(o); }
-
-		static object Call(object o, string name, params object[] args) { return o.GetType().GetMethod(name, Any).Invoke(o, args); }
-
-		static void Click(object form, string handler) { Call(form, handler, null, EventArgs.Empty); }
 
 		static DataWindowControl Dw(object form, string name) { return Field<DataWindowControl>(form, name); }
 

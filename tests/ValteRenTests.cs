@@ -8,6 +8,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using Sybase.DataWindow;
 using Xunit;
+using static Tests.Reflect;
 
 namespace Tests
 {
@@ -19,7 +20,6 @@ namespace Tests
 	[Collection("ValteRen")]
 	public class ValteRenTests : IDisposable
 	{
-		const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
 		static readonly string db = Path.Combine(Application.StartupPath, "lanrerelData.mdb");
 		readonly string saved = Path.GetTempFileName();
 		readonly Form window = new Form { Size = new System.Drawing.Size(1250, 620) };
@@ -33,12 +33,6 @@ namespace Tests
 			File.Copy(saved, db, true);
 			File.Delete(saved);
 		}
-
-		static T Field<T>(object o, string name) { return (T)o.GetType().GetField(name, Any).GetValue(o); }
-
-		static object Call(object o, string name, params object[] args) { return o.GetType().GetMethod(name, Any).Invoke(o, args); }
-
-		static void Click(object o, string handler) { Call(o, handler, null, EventArgs.Empty); }
 
 		// Answers every message box with Yes/OK while `run` runs.
 		static void AsUser(Action run)
