@@ -150,6 +150,27 @@ namespace Tests
 		}
 
 		[Fact]
+		public void BoldTextOfASavedNoteIsStillBoldAtTheNextStart()
+		{
+			Form1 main = Start();
+			FormPostIt note = NewSavedNote(main, "bold plain");
+			Text(note).Select(0, 4);
+			Click(note, "menuBold_Click");
+			Answer(DialogResult.OK);
+			Click(note, "menuSave_Click");
+			Quit(main);
+
+			main = Start();
+			note = LastNote(main);
+			Text(note).Select(0, 1);
+			Assert.True(Text(note).SelectionFont.Bold);
+			Text(note).Select(5, 1);
+			Assert.False(Text(note).SelectionFont.Bold);
+			Assert.False(note.getSaveChk());
+			Quit(main);
+		}
+
+		[Fact]
 		public void SettingsAreSavedReloadedAndSetTheAutostartValue()
 		{
 			var setup = new FormSetUp();

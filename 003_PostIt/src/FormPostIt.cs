@@ -27,6 +27,7 @@ namespace PostIt {
 		private bool	ib_mouseDown;				// mousedown 실행하고 안하고에 대한 var
 
 		private long	il_postItID;				// ID
+		private string	is_memo;					// DB에서 가져온 rtf data
 		private int		ii_locationX;				// form x 원래 위치
 		private int		ii_locationY;				// form y 원래 위치
 		private int		ii_sizeWidth;				// 가로크기 원래 size
@@ -143,8 +144,8 @@ namespace PostIt {
 			// ID of the existing row; every update and delete in this form targets it.
 			il_postItID = al_postItID;
 
-			// DB에서 가져온 rtf data set
-			richTextBox1.Rtf = aob_memo;
+			// DB에서 가져온 rtf data : Load 에서 set (Mono의 RichTextBox는 창이 없을 때 받은 Rtf의 서식을 버림)
+			is_memo = aob_memo;
 
 			ii_locationX = al_x;			
 			ii_locationY = al_y;
@@ -1424,13 +1425,14 @@ namespace PostIt {
 			li_imgY = pictureBox1.Location.Y;
 
 			if (!ib_isNew) {
-				// Saved notes are placed at their stored position; new notes keep the default
-				// placement.
+				// Saved notes are placed at their stored position and get their saved text; new notes
+				// keep the default placement.
 				this.Location = new System.Drawing.Point(ii_locationX, ii_locationY);
+				this.richTextBox1.Rtf = is_memo;
 			}
 
 			iimg_labelResize = labelResize.Image;
-			// Setting Rtf in the constructor raises TextChanged, which sets the flag. It is
+			// Setting Rtf above raises TextChanged, which sets the flag. It is
 			// cleared here so a freshly opened note starts unchanged.
 			ib_saveChk = false;
 			li_width = this.Size.Width;
