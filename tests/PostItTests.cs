@@ -171,6 +171,23 @@ namespace Tests
 		}
 
 		[Fact]
+		public void CopiedWordIsPastedAsItWasCopied()
+		{
+			Form1 main = Start();
+			Click(main, "labelNew_Click");
+			FormPostIt note = LastNote(main);
+			Text(note).Text = "hello world";
+			Text(note).Select(6, 5);
+			Click(note, "menuBold_Click");
+			Text(note).Select(0, 5);
+			Click(note, "menuCopy_Click");
+			Text(note).Select(11, 0);
+			Click(note, "menuPaste_Click");
+			Assert.Equal("hello worldhello", Text(note).Text);
+			Quit(main);
+		}
+
+		[Fact]
 		public void SettingsAreSavedReloadedAndSetTheAutostartValue()
 		{
 			var setup = new FormSetUp();

@@ -49,7 +49,8 @@ namespace PostIt {
 				sb.Append(as_rtf[i++]);
 			}
 			i = sb.ToString().LastIndexOf("\\par");
-			return i < 0 ? sb.ToString() : sb.Remove(i, 4).ToString();
+			// 선택 영역의 RTF에는 마지막 \par 가 없을 수 있으므로, 뒤에 } 만 남는 \par 만 뺍니다 (\pard 의 \par 가 아님).
+			return i < 0 || sb.ToString().Substring(i + 4).Trim() != "}" ? sb.ToString() : sb.Remove(i, 4).ToString();
 		}
 	}
 }
