@@ -254,6 +254,22 @@ namespace Tests
 		}
 
 		[Fact]
+		public void DeletingTheNewestFillLeavesKmPerLitreOfTheFillsLeft()
+		{
+			using (var form = Start("모닝"))
+			{
+				string month = DateTime.Today.ToString("yyyyMM");
+				foreach (string fill in new[] { "01', 1000, 500", "02', 1500, 450", "03', 1950, 0" })
+					Sql("insert into oilTable (carid, oilBankID, oilAmount, moneyPerLiter, oilDate, carKM, carKMDistance, oilMemo, b_no) values (1, 2, 40, 1500, '" + month + fill + ", ' ', 0)");
+				Click(form, "pictureBoxBt3_Click");
+				Assert.Equal(1950, Dw(form, "dw_fuel").GetItemDouble(1, "fuelkm"));
+				AsUser(() => Click(form, "labelFuelDelete_Click"));
+				Click(form, "pictureBoxBt6_Click");
+				Assert.Equal("12.5 km / L", Field<Label>(form, "labelAvgFuel").Text);
+			}
+		}
+
+		[Fact]
 		public void MainAsksTheVersionStandInAndRunsFormMainWhenCurrent()
 		{
 			var free = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);

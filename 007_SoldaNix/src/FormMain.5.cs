@@ -507,6 +507,11 @@ public partial class FormMain:System.Windows.Forms.Form{
 		}
 		if(this.oleDbConnection1.State==System.Data.ConnectionState.Closed) oleDbConnection1.Open();
 		string ls_sql;
+		// 삭제한 주유까지 잰 거리가 바로 앞 주유에 남지 않도록, 이 차의 주유 간 거리를 지우고 아래 recalculFuel 에서 다시 계산합니다.
+		oleDbCommand1=new OleDbCommand(" update oilTable set carKMDistance = 0 where carid = (select carid from oilTable where oilid = ?)",oleDbConnection1);
+		oleDbCommand1.Parameters.AddWithValue("@oilid", dw_fuel.GetItemDouble(dw_fuel.CurrentRow,"fuelid"));
+		oleDbCommand1.ExecuteNonQuery();
+		oleDbCommand1.Dispose();
 		ls_sql=" delete ";
 		ls_sql+="		from oilTable ";
 		ls_sql+="	where ";
@@ -527,6 +532,9 @@ public partial class FormMain:System.Windows.Forms.Form{
 		}
 		oleDbConnection1.Close();
 		dw_fuel.DeleteRow(dw_fuel.CurrentRow);
+		// 남은 주유 사이의 거리를 다시 계산하고 (recalculFuel) 주유 일지를 다시 읽습니다.
+		recalculFuel();
+		readFuel();
 	}
 	private void labelFuelSave_Click(object sender, EventArgs e){
 		saveFuel();
