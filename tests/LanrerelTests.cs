@@ -45,7 +45,7 @@ namespace Tests
 	// databases from the program folder, so each test works there on the files it changes and puts them back.
 	public class LanrerelTests : IClassFixture<LanrerelServer>, IDisposable
 	{
-		static readonly string[] Kept = { "lanrerel.mdb", "lanrerelData.mdb", "lanrerelSkin.mdb" };
+		static readonly string[] Kept = { "lanrerel.mdb", "lanrerelData.mdb", "lanrerelSkin.mdb", "lanrerelLoan.mdb" };
 		readonly string keep = Path.Combine(Path.GetTempPath(), "lanrerelKeep" + Guid.NewGuid().ToString("N"));
 
 		public LanrerelTests(LanrerelServer server)
@@ -234,6 +234,21 @@ namespace Tests
 				Assert.True(toolbar.checkSaved());
 			}
 			Assert.Equal("입력", Sql("lanrerelData.mdb", "select tName from toolbarTable where tNo = 1"));
+		}
+
+		// Issue 18 item 7: leaving 대출 관리 (a loan listed) for another menu entry shows that entry.
+		[Fact]
+		public void LeavingLoanScreenShowsTheNextMenuScreen()
+		{
+			Sql("lanrerelLoan.mdb", "insert into loanList (loanName, loanCompany, loanPartnerName, loanPhone, loanOriginal, loanTotal, loanpaytotal, loanstatus, fixed, loandate) values ('전세 대출', '국민은행', ' ', ' ', 5000000, 0, 200000, 1, 'N', '20260101')");
+			using (FormLanrerelMain main = OpenMain())
+			{
+				main.openMenu("대출 관리");
+				Application.DoEvents();
+				Assert.Equal(1, Field<Sybase.DataWindow.DataWindowControl>(main.iform_accountMain.getScreen(), "dw_loanList").CurrentRow);
+				main.openMenu("대차대조표");
+				Assert.IsType<mideNix.uc_balanceSheet>(main.iform_accountMain.getScreen());
+			}
 		}
 	}
 }

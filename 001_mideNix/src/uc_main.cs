@@ -93,6 +93,8 @@ namespace mideNix
 		public void closeScreen()
 		{
 			if ( ic_screen == null ) return;
+			// 화면의 처리기(VisibleChanged 등)가 아직 uc_main 에 담긴 채로 돌도록 먼저 숨기고 나서 떼어냅니다.
+			ic_screen.Hide();
 			this.Controls.Remove(ic_screen);
 			ic_screen.Dispose();
 			ic_screen = null;
