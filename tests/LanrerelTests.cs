@@ -236,6 +236,31 @@ namespace Tests
 			Assert.Equal("입력", Sql("lanrerelData.mdb", "select tName from toolbarTable where tNo = 1"));
 		}
 
+		// Issue 18 item 2: the board sums ledger entries by their category's type (income 6, spending 7 are the shipped
+		// roots), on the entry date or, after 메인 화면 설정 → 결제일자, on the payment date.
+		[Fact]
+		public void MainBoardSumsEasyNoteEntriesByCategoryTypeAndFollowsMainStatusType()
+		{
+			string today = DateTime.Today.ToString("yyyyMMdd"), lastMonth = DateTime.Today.AddMonths(-1).ToString("yyyyMM");
+			Sql("lanrerelData.mdb", "insert into noteDetail (nodeID, noteMemo, noteDate, noteDateDay, noteValue, payType, payDate, payDateDay, cardID) values (7, '카드', '" + lastMonth + "', '01', 100000, 3, '" + today.Substring(0, 6) + "', '" + today.Substring(6) + "', 1)");
+			using (FormLanrerelMain main = OpenMain())
+			{
+				var note = Field<valteRen.uc_noteInput>(main.iform_easyNote, "uc_noteInput1");
+				foreach (string entry in new[] { "[수입] 수입=2500000", "[지출] 지출=39800" })
+				{
+					Field<ComboBox>(note, "comboBoxTree").SelectedItem = entry.Split('=')[0];
+					Field<TextBox>(note, "textBoxMoney").Text = entry.Split('=')[1];
+					Click(note, "labelSave_Click");
+				}
+				var status = Field<Label>(main.iform_accountMain, "labelStatus");
+				Assert.Contains("수입 : 2,500,000 원   지출 : 39,800 원", status.Text);
+
+				AsUser(() => Call(main, "setupItem_Click", new ToolStripMenuItem("메인 화면 설정"), EventArgs.Empty),
+					f => { if (f is mideNix.FormSetMainStatus) { Field<RadioButton>(f, "radioButtonMainStatusType2").Checked = true; Click(f, "labelApply_Click"); } });
+				Assert.Contains("지출 : 139,800 원", status.Text);
+			}
+		}
+
 		// Issue 18 item 7: leaving 대출 관리 (a loan listed) for another menu entry shows that entry.
 		[Fact]
 		public void LeavingLoanScreenShowsTheNextMenuScreen()

@@ -161,11 +161,12 @@ namespace mideNix
 			}
 		}
 
-		/// <summary> 메인 현황판: 이번 결산 기간의 수입, 지출 합계를 다시 읽습니다. </summary>
+		/// <summary> 메인 현황판: 이번 결산 기간의 수입, 지출(분류 항목의 treeType) 합계를 mainStatusType(0 내역일자, 1 결제일자)으로 다시 읽습니다. </summary>
 		public void setStatus()
 		{
 			string ls_from = getSettleDayFrom(), ls_to = getSettleDayTo();
-			string ls_sql = " select sum(noteValue) from noteDetail where noteType = ? and noteDate + noteDateDay between ? and ? ";
+			string ls_date = scalar(" select mainStatusType from lanrerelSetupTable ") == "1" ? "t1.payDate + t1.payDateDay" : "t1.noteDate + t1.noteDateDay";
+			string ls_sql = " select sum(t1.noteValue) from noteDetail t1, treeTable t2 where t2.treeType = ? and t1.nodeID = t2.treeID and " + ls_date + " between ? and ? ";
 			double ldb_income, ldb_output;
 			double.TryParse(scalar(ls_sql, "수입", ls_from, ls_to), out ldb_income);
 			double.TryParse(scalar(ls_sql, "지출", ls_from, ls_to), out ldb_output);
