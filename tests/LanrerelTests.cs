@@ -261,6 +261,39 @@ namespace Tests
 			}
 		}
 
+		// Issue 18 item 3: a goal added in 목적 자금 관리 is 진행중 and the board shows what it reached: the start amount plus
+		// the linked account's balance (or the linked category's sum in the goal's dates); stopped or done goals are not shown.
+		[Fact]
+		public void MainBoardShowsTheProgressOfGoalsInProgress()
+		{
+			string today = DateTime.Today.ToString("yyyyMMdd"), end = DateTime.Today.AddYears(1).ToString("yyyyMMdd");
+			Sql("lanrerelData.mdb", "insert into bankTable (bankName, accountType, bankMemo, bankMoney, bankAccountNumber, bankdate, bankVisible) values ('여행 통장', 0, ' ', 0, ' ', ' ', 1)");
+			long bank = Convert.ToInt64(Sql("lanrerelData.mdb", "select max(bankID) from bankTable"));
+			Sql("lanrerelData.mdb", "insert into bankDetail (bankID, bankDate, bankDateDay, bankMoney, bankType, bankMemo) values (" + bank + ", '" + today.Substring(0, 6) + "', '" + today.Substring(6) + "', 300000, 1, ' ')");
+			Sql("lanrerelData.mdb", "insert into bankDetail (bankID, bankDate, bankDateDay, bankMoney, bankType, bankMemo) values (" + bank + ", '" + today.Substring(0, 6) + "', '" + today.Substring(6) + "', 50000, 2, ' ')");
+			Sql("lanrerelData.mdb", "insert into noteDetail (nodeID, noteMemo, noteDate, noteDateDay, noteValue, payType, payDate, payDateDay) values (6, ' ', '" + today.Substring(0, 6) + "', '" + today.Substring(6) + "', 200000, 0, '" + today.Substring(0, 6) + "', '" + today.Substring(6) + "')");
+			Sql("lanrerelData.mdb", "insert into hopePurposeTable (hpName, hpMoney, hpStartMoney, hpBank, hpTree, hpFrom, hpTo, hpStatus, hpMemo) values ('노후 자금', 800000, 0, 0, 6, '" + today + "', '" + end + "', 'P', ' ')");
+			Sql("lanrerelData.mdb", "insert into hopePurposeTable (hpName, hpMoney, hpStartMoney, hpBank, hpTree, hpFrom, hpTo, hpStatus, hpMemo) values ('끝난 목표', 800000, 0, 0, 6, '" + today + "', '" + end + "', 'D', ' ')");
+			using (FormLanrerelMain main = OpenMain())
+			{
+				main.openMenu("목적 자금 관리");
+				var screen = (mideNix.uc_hopePurpose)main.iform_accountMain.getScreen();
+				var list = Field<Sybase.DataWindow.DataWindowControl>(screen, "dw_list");
+				Click(screen, "labelAdd_Click");
+				int row = list.RowCount;
+				list.SetItemString(row, "hpName", "제주 여행");
+				list.SetItemDouble(row, "hpMoney", 1000000);
+				list.SetItemDouble(row, "hpStartMoney", 100000);
+				list.SetItemDouble(row, "hpbank", bank);
+				list.SetItemString(row, "hpTo", end);
+				AsUser(() => Click(screen, "labelSave_Click"));
+				string board = Field<Label>(main.iform_accountMain, "labelHopePurpose").Text;
+				Assert.Contains("제주 여행 : 350,000 / 1,000,000 원 달성 35 %", board);
+				Assert.Contains("노후 자금 : 200,000 / 800,000 원 달성 25 %", board);
+				Assert.DoesNotContain("끝난 목표", board);
+			}
+		}
+
 		// Issue 18 item 7: leaving 대출 관리 (a loan listed) for another menu entry shows that entry.
 		[Fact]
 		public void LeavingLoanScreenShowsTheNextMenuScreen()

@@ -173,18 +173,22 @@ namespace mideNix
 			labelStatus.Text = "결산 기간 : " + ls_from + " ~ " + ls_to + "\r\n수입 : " + ldb_income.ToString("#,##0") + " 원   지출 : " + ldb_output.ToString("#,##0") + " 원   남은 돈 : " + (ldb_income - ldb_output).ToString("#,##0") + " 원";
 		}
 
-		/// <summary> 메인 현황판의 진행중인 목적 자금 목록을 다시 읽습니다. </summary>
+		/// <summary>
+		/// 메인 현황판의 진행중(hpStatus 'P')인 목적 자금 목록과 달성 현황을 다시 읽습니다. 달성 금액은 시작 금액 + 연동 분류 항목의
+		/// 기간(hpFrom ~ hpTo) 합계 + 연동 통장의 잔액(hpTo 와 오늘 중 이른 날까지, 입금 bankType 1 은 더하고 나머지는 뺍니다)입니다.
+		/// </summary>
 		public void setHopePurpose()
 		{
 			string ls_text = "목적 자금 :";
+			System.Collections.ArrayList lal_hope = new System.Collections.ArrayList();
 			try
 			{
 				if ( oleDbConnection1.State == System.Data.ConnectionState.Closed ) oleDbConnection1.Open();
-				oleDbCommand1 = new OleDbCommand(" select hpName, hpMoney, hpFrom, hpTo from hopePurposeTable order by hpNo ", oleDbConnection1);
+				oleDbCommand1 = new OleDbCommand(" select hpName, hpMoney, hpFrom, hpTo, hpStartMoney, hpTree, hpBank from hopePurposeTable where hpStatus = 'P' order by hpNo ", oleDbConnection1);
 				OleDbDataReader lo_reader = oleDbCommand1.ExecuteReader();
 				while ( lo_reader.Read() )
 				{
-					ls_text += "\r\n" + lo_reader.GetValue(0) + " : " + Convert.ToDouble(lo_reader.GetValue(1)).ToString("#,##0") + " 원 (" + lo_reader.GetValue(2) + " ~ " + lo_reader.GetValue(3) + ")";
+					lal_hope.Add(new object[] { lo_reader.GetValue(0), lo_reader.GetValue(1), lo_reader.GetValue(2), lo_reader.GetValue(3), lo_reader.GetValue(4), lo_reader.GetValue(5), lo_reader.GetValue(6) });
 				}
 				lo_reader.Close();
 				oleDbCommand1.Dispose();
@@ -193,6 +197,16 @@ namespace mideNix
 			{
 			}
 			oleDbConnection1.Close();
+			foreach ( object[] lo_hope in lal_hope )
+			{
+				string ls_to = String.CompareOrdinal(getNowDay(), lo_hope[3].ToString()) < 0 ? getNowDay() : lo_hope[3].ToString();
+				double ldb_tree, ldb_in, ldb_out;
+				double.TryParse(scalar(" select sum(noteValue) from noteDetail where nodeid = ? and noteDate + noteDateDay between ? and ? ", lo_hope[5], lo_hope[2], lo_hope[3]), out ldb_tree);
+				double.TryParse(scalar(" select sum(bankMoney) from bankDetail where bankID = ? and bankType = 1 and bankDate + bankDateDay between '00000000' and ? ", lo_hope[6], ls_to), out ldb_in);
+				double.TryParse(scalar(" select sum(bankMoney) from bankDetail where bankID = ? and bankType <> 1 and bankDate + bankDateDay between '00000000' and ? ", lo_hope[6], ls_to), out ldb_out);
+				double ldb_now = Convert.ToDouble(lo_hope[4]) + ldb_tree + ldb_in - ldb_out, ldb_money = Convert.ToDouble(lo_hope[1]);
+				ls_text += "\r\n" + lo_hope[0] + " : " + ldb_now.ToString("#,##0") + " / " + ldb_money.ToString("#,##0") + " 원 달성 " + (ldb_money > 0 ? Math.Max(0, Math.Min(100, ldb_now * 100 / ldb_money)) : 0).ToString("0") + " % (" + lo_hope[2] + " ~ " + lo_hope[3] + ")";
+			}
 			labelHopePurpose.Text = ls_text;
 		}
 
