@@ -45,7 +45,7 @@ namespace Tests
 	// databases from the program folder, so each test works there on the files it changes and puts them back.
 	public class LanrerelTests : IClassFixture<LanrerelServer>, IDisposable
 	{
-		static readonly string[] Kept = { "lanrerel.mdb", "lanrerelData.mdb", "lanrerelSkin.mdb" };
+		static readonly string[] Kept = { "lanrerel.mdb", "lanrerelData.mdb", "lanrerelSkin.mdb", "lanrerelLoan.mdb" };
 		readonly string keep = Path.Combine(Path.GetTempPath(), "lanrerelKeep" + Guid.NewGuid().ToString("N"));
 
 		public LanrerelTests(LanrerelServer server)
@@ -234,6 +234,79 @@ namespace Tests
 				Assert.True(toolbar.checkSaved());
 			}
 			Assert.Equal("입력", Sql("lanrerelData.mdb", "select tName from toolbarTable where tNo = 1"));
+		}
+
+		// Issue 18 item 2: the board sums ledger entries by their category's type (income 6, spending 7 are the shipped
+		// roots), on the entry date or, after 메인 화면 설정 → 결제일자, on the payment date.
+		[Fact]
+		public void MainBoardSumsEasyNoteEntriesByCategoryTypeAndFollowsMainStatusType()
+		{
+			string today = DateTime.Today.ToString("yyyyMMdd"), lastMonth = DateTime.Today.AddMonths(-1).ToString("yyyyMM");
+			Sql("lanrerelData.mdb", "insert into noteDetail (nodeID, noteMemo, noteDate, noteDateDay, noteValue, payType, payDate, payDateDay, cardID) values (7, '카드', '" + lastMonth + "', '01', 100000, 3, '" + today.Substring(0, 6) + "', '" + today.Substring(6) + "', 1)");
+			using (FormLanrerelMain main = OpenMain())
+			{
+				var note = Field<valteRen.uc_noteInput>(main.iform_easyNote, "uc_noteInput1");
+				foreach (string entry in new[] { "[수입] 수입=2500000", "[지출] 지출=39800" })
+				{
+					Field<ComboBox>(note, "comboBoxTree").SelectedItem = entry.Split('=')[0];
+					Field<TextBox>(note, "textBoxMoney").Text = entry.Split('=')[1];
+					Click(note, "labelSave_Click");
+				}
+				var status = Field<Label>(main.iform_accountMain, "labelStatus");
+				Assert.Contains("수입 : 2,500,000 원   지출 : 39,800 원", status.Text);
+
+				AsUser(() => Call(main, "setupItem_Click", new ToolStripMenuItem("메인 화면 설정"), EventArgs.Empty),
+					f => { if (f is mideNix.FormSetMainStatus) { Field<RadioButton>(f, "radioButtonMainStatusType2").Checked = true; Click(f, "labelApply_Click"); } });
+				Assert.Contains("지출 : 139,800 원", status.Text);
+			}
+		}
+
+		// Issue 18 item 3: a goal added in 목적 자금 관리 is 진행중 and the board shows what it reached: the start amount plus
+		// the linked account's balance (or the linked category's sum in the goal's dates); stopped or done goals are not shown.
+		[Fact]
+		public void MainBoardShowsTheProgressOfGoalsInProgress()
+		{
+			string today = DateTime.Today.ToString("yyyyMMdd"), end = DateTime.Today.AddYears(1).ToString("yyyyMMdd");
+			Sql("lanrerelData.mdb", "insert into bankTable (bankName, accountType, bankMemo, bankMoney, bankAccountNumber, bankdate, bankVisible) values ('여행 통장', 0, ' ', 0, ' ', ' ', 1)");
+			long bank = Convert.ToInt64(Sql("lanrerelData.mdb", "select max(bankID) from bankTable"));
+			Sql("lanrerelData.mdb", "insert into bankDetail (bankID, bankDate, bankDateDay, bankMoney, bankType, bankMemo) values (" + bank + ", '" + today.Substring(0, 6) + "', '" + today.Substring(6) + "', 300000, 1, ' ')");
+			Sql("lanrerelData.mdb", "insert into bankDetail (bankID, bankDate, bankDateDay, bankMoney, bankType, bankMemo) values (" + bank + ", '" + today.Substring(0, 6) + "', '" + today.Substring(6) + "', 50000, 2, ' ')");
+			Sql("lanrerelData.mdb", "insert into noteDetail (nodeID, noteMemo, noteDate, noteDateDay, noteValue, payType, payDate, payDateDay) values (6, ' ', '" + today.Substring(0, 6) + "', '" + today.Substring(6) + "', 200000, 0, '" + today.Substring(0, 6) + "', '" + today.Substring(6) + "')");
+			Sql("lanrerelData.mdb", "insert into hopePurposeTable (hpName, hpMoney, hpStartMoney, hpBank, hpTree, hpFrom, hpTo, hpStatus, hpMemo) values ('노후 자금', 800000, 0, 0, 6, '" + today + "', '" + end + "', 'P', ' ')");
+			Sql("lanrerelData.mdb", "insert into hopePurposeTable (hpName, hpMoney, hpStartMoney, hpBank, hpTree, hpFrom, hpTo, hpStatus, hpMemo) values ('끝난 목표', 800000, 0, 0, 6, '" + today + "', '" + end + "', 'D', ' ')");
+			using (FormLanrerelMain main = OpenMain())
+			{
+				main.openMenu("목적 자금 관리");
+				var screen = (mideNix.uc_hopePurpose)main.iform_accountMain.getScreen();
+				var list = Field<Sybase.DataWindow.DataWindowControl>(screen, "dw_list");
+				Click(screen, "labelAdd_Click");
+				int row = list.RowCount;
+				list.SetItemString(row, "hpName", "제주 여행");
+				list.SetItemDouble(row, "hpMoney", 1000000);
+				list.SetItemDouble(row, "hpStartMoney", 100000);
+				list.SetItemDouble(row, "hpbank", bank);
+				list.SetItemString(row, "hpTo", end);
+				AsUser(() => Click(screen, "labelSave_Click"));
+				string board = Field<Label>(main.iform_accountMain, "labelHopePurpose").Text;
+				Assert.Contains("제주 여행 : 350,000 / 1,000,000 원 달성 35 %", board);
+				Assert.Contains("노후 자금 : 200,000 / 800,000 원 달성 25 %", board);
+				Assert.DoesNotContain("끝난 목표", board);
+			}
+		}
+
+		// Issue 18 item 7: leaving 대출 관리 (a loan listed) for another menu entry shows that entry.
+		[Fact]
+		public void LeavingLoanScreenShowsTheNextMenuScreen()
+		{
+			Sql("lanrerelLoan.mdb", "insert into loanList (loanName, loanCompany, loanPartnerName, loanPhone, loanOriginal, loanTotal, loanpaytotal, loanstatus, fixed, loandate) values ('전세 대출', '국민은행', ' ', ' ', 5000000, 0, 200000, 1, 'N', '20260101')");
+			using (FormLanrerelMain main = OpenMain())
+			{
+				main.openMenu("대출 관리");
+				Application.DoEvents();
+				Assert.Equal(1, Field<Sybase.DataWindow.DataWindowControl>(main.iform_accountMain.getScreen(), "dw_loanList").CurrentRow);
+				main.openMenu("대차대조표");
+				Assert.IsType<mideNix.uc_balanceSheet>(main.iform_accountMain.getScreen());
+			}
 		}
 	}
 }
