@@ -51,6 +51,7 @@ namespace Sybase.DataWindow
 		Store store;
 		int current;
 		bool redraw = true, busy, pushing;
+		Action accept; // puts the edit being raised in ItemChanged into its row
 		Point mouse;
 		DataWindowScrollBars scrollBars = DataWindowScrollBars.Both;
 		DataWindowBorderStyle borderStyle = DataWindowBorderStyle.None;
@@ -297,7 +298,7 @@ namespace Sybase.DataWindow
 			Push(e.RowIndex, e.ColumnIndex, e.Value == null ? "" : Convert.ToString(e.Value, CultureInfo.InvariantCulture));
 		}
 
-		/// <summary>A user's edit: ItemChanged sees the new text before the row does; Reject keeps the old value.
+		/// <summary>A user's edit: ItemChanged sees the new text before the row does (AcceptText in it puts it in); Reject keeps the old value.
 		/// Text that gives the value the row already holds raises nothing.</summary>
 		void Push(int rowIndex, int colIndex, string text)
 		{
@@ -317,11 +318,12 @@ namespace Sybase.DataWindow
 			try { value = c.Convert(text); } catch (FormatException) { return; } // not a number: the old value stays
 			if (Expression.CompareValues(value, row.V[shown[colIndex]]) == 0 || (value as string == "" && row.V[shown[colIndex]] == null)) return;
 			var args = new ItemChangedEventArgs { RowNumber = rowIndex + 1, ColumnName = c.Name, Data = text, Action = ItemChangedAction.Accept };
+			accept = () => { row.V[shown[colIndex]] = value; row.Mod = true; };
 			pushing = true;
 			try
 			{
 				if (ItemChanged != null) ItemChanged(this, args);
-				if (args.Action == ItemChangedAction.Accept) { row.V[shown[colIndex]] = value; row.Mod = true; }
+				if (args.Action == ItemChangedAction.Accept) accept();
 			}
 			finally { pushing = false; }
 			RowChanged(rowIndex + 1);
@@ -442,6 +444,7 @@ namespace Sybase.DataWindow
 
 		public void AcceptText()
 		{
+			if (pushing) accept(); // inside ItemChanged: the row takes the edited value, no second ItemChanged
 			if (pushing || !grid.IsCurrentCellInEditMode || grid.EditingControl == null) return;
 			Push(grid.CurrentCell.RowIndex, grid.CurrentCell.ColumnIndex, grid.EditingControl.Text);
 		}
