@@ -338,6 +338,7 @@ namespace Tests
 			AsUser(() => Click(screen, "labelSave_Click"));
 			Assert.Equal(1L, Id("select count(*) from hopePurposeTable where hpName = '제주 여행' and hpMoney = 1500000 and hpBank = " + bank));
 			Assert.Contains("제주 여행", Field<Label>(screen.Parent, "labelHopePurpose").Text);
+			Assert.Equal(1, list.RowCount); // listed again under 진행중 (issue 19: hpStatus 'P' for a new goal)
 		}
 
 		[Fact]

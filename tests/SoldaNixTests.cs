@@ -305,5 +305,42 @@ namespace Tests
 			Assert.False(Directory.Exists(old));
 			Assert.True(File.Exists(Path.Combine(Application.StartupPath, "BackUp", Today, "soldaNixNote.mdb")));
 		}
+
+		// A user's typing in one cell, through the grid's own edit path (ItemChanged is raised by the DataWindow).
+		static void Typing(DataWindowControl dw, int row, string column, string text)
+		{
+			var grid = dw.Controls.OfType<DataGridView>().First();
+			Call(dw, "Push", row - 1, grid.Columns.Cast<DataGridViewColumn>().First(c => string.Equals(c.Name, column, StringComparison.OrdinalIgnoreCase)).Index, text);
+		}
+
+		// Issue 19: fuel typed into the grid. A row without km is refused; bought by money, its litres follow from money
+		// and price; bought by litres, its expense keeps 0 won; 통계 then gives km/L.
+		[Fact]
+		public void FuelTypedByMoneyOrByLitresIsSavedAndARowWithoutKmIsRefused()
+		{
+			using (var form = Start("모닝"))
+			{
+				Click(form, "pictureBoxBt3_Click");
+				var fuel = Dw(form, "dw_fuel");
+				Click(form, "labelFuelAdd_Click");
+				fuel.SetItemDouble(1, "oilbank", 1);
+				AsUser(() => Click(form, "labelFuelSave_Click"));
+				Assert.Equal(0, Sql("select count(*) from oilTable"));
+				Typing(fuel, 1, "fuelkm", "1000");
+				Typing(fuel, 1, "payperliter", "1500");
+				Typing(fuel, 1, "oil_money", "60000");
+				AsUser(() => Click(form, "labelFuelSave_Click"));
+				Click(form, "labelFuelAdd_Click");
+				fuel.SetItemDouble(1, "oilbank", 1);
+				Typing(fuel, 1, "fuelkm", "1500");
+				Typing(fuel, 1, "payperliter", "2000");
+				Typing(fuel, 1, "oilamount", "20");
+				AsUser(() => Click(form, "labelFuelSave_Click"));
+				Assert.Equal(40.0, Sql("select oilAmount from oilTable where carKM = 1000"));
+				Assert.Equal(0, Sql("select b_money from carOutputTable where b_no = (select max(b_no) from carOutputTable)"));
+				Click(form, "pictureBoxBt6_Click");
+				Assert.Equal("12.5 km / L", Field<Label>(form, "labelAvgFuel").Text);
+			}
+		}
 	}
 }
