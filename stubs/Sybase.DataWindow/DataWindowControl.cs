@@ -185,7 +185,7 @@ namespace Sybase.DataWindow
 					bool dddw = own.Library.ContainsKey(own.Name + "." + c.Name);
 					DataGridViewColumn gc = dddw ? new DataGridViewComboBoxColumn { DisplayStyle = DataGridViewComboBoxDisplayStyle.Nothing, FlatStyle = FlatStyle.Flat }
 						: c.On != null ? new DataGridViewCheckBoxColumn() : (DataGridViewColumn)new DataGridViewTextBoxColumn();
-					gc.Name = c.Name;
+					gc.Name = c.Name.ToLowerInvariant(); // names are reported in lower case, as the code compares them
 					gc.HeaderText = c.Head ?? c.Name;
 					gc.ReadOnly = c.Protect;
 					gc.SortMode = DataGridViewColumnSortMode.NotSortable;
@@ -317,7 +317,7 @@ namespace Sybase.DataWindow
 			object value;
 			try { value = c.Convert(text); } catch (FormatException) { return; } // not a number: the old value stays
 			if (Expression.CompareValues(value, row.V[shown[colIndex]]) == 0 || (value as string == "" && row.V[shown[colIndex]] == null)) return;
-			var args = new ItemChangedEventArgs { RowNumber = rowIndex + 1, ColumnName = c.Name, Data = text, Action = ItemChangedAction.Accept };
+			var args = new ItemChangedEventArgs { RowNumber = rowIndex + 1, ColumnName = c.Name.ToLowerInvariant(), Data = text, Action = ItemChangedAction.Accept };
 			accept = () => { row.V[shown[colIndex]] = value; row.Mod = true; };
 			pushing = true;
 			try
@@ -427,7 +427,7 @@ namespace Sybase.DataWindow
 
 		public void SetColumn(string col)
 		{
-			column = Def.Columns.Count > 0 ? Def.Columns[Def.Index(col)].Name : S.Def.Columns[S.Def.Index(col)].Name;
+			column = (Def.Columns.Count > 0 ? Def.Columns[Def.Index(col)].Name : S.Def.Columns[S.Def.Index(col)].Name).ToLowerInvariant();
 			PlaceCell();
 			if (current > 0 && ItemFocusChanged != null) ItemFocusChanged(this, new ItemFocusChangedEventArgs { RowNumber = current, ColumnName = column });
 		}
