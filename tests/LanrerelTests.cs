@@ -235,5 +235,23 @@ namespace Tests
 			}
 			Assert.Equal("입력", Sql("lanrerelData.mdb", "select tName from toolbarTable where tNo = 1"));
 		}
+
+		// Issue 19: a menu chosen for a slot in the grid's drop-down (the user's edit, ItemChanged "tmenu") becomes its label.
+		[Fact]
+		public void ToolbarSlotTakesTheLabelOfTheMenuChosenForIt()
+		{
+			using (var toolbar = new FormToolbarManager())
+			{
+				toolbar.Show();
+				var dw = Field<Sybase.DataWindow.DataWindowControl>(toolbar, "dw_list");
+				var grid = dw.Controls.OfType<DataGridView>().First();
+				int menu = grid.Columns.Cast<DataGridViewColumn>().First(c => string.Equals(c.Name, "tmenu", StringComparison.OrdinalIgnoreCase)).Index;
+				grid.CurrentCell = grid[menu, 0];
+				grid.BeginEdit(true); // the user's click into the drop-down cell
+				Call(dw, "Push", 0, menu, "공지사항");
+				AsUser(() => Click(toolbar, "labelSave_Click"));
+			}
+			Assert.Equal("공지사항", Sql("lanrerelData.mdb", "select tName from toolbarTable where tNo = 1"));
+		}
 	}
 }

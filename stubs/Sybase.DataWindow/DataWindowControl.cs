@@ -349,7 +349,7 @@ namespace Sybase.DataWindow
 
 		void Grid_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
 		{
-			if (!editors.Add(e.Control)) return;
+			if (e.Control == null || !editors.Add(e.Control)) return; // Mono shows a drop-down cell's first edit without its control
 			e.Control.TextChanged += (s, a) =>
 			{
 				if (EditChanged != null && grid.IsCurrentCellInEditMode && !pushing)
