@@ -34,13 +34,13 @@ namespace Tests
 			File.Delete(saved);
 		}
 
-		// Answers every message box with Yes/OK while `run` runs.
-		static void AsUser(Action run)
+		// Answers every message box with Yes/OK while `run` runs; other dialogs go to `dialog`, or are closed.
+		static void AsUser(Action run, Action<Form> dialog = null)
 		{
 			var timer = new Timer { Interval = 50 };
 			timer.Tick += (s, e) =>
 			{
-				foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal && f.GetType().Name != "MessageBoxForm").ToArray()) f.Close();
+				foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal && f.GetType().Name != "MessageBoxForm").ToArray()) if (dialog != null) dialog(f); else f.Close();
 				foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Name == "MessageBoxForm").ToArray())
 				{
 					var buttons = f.Controls.OfType<Button>().ToList();
@@ -233,6 +233,32 @@ namespace Tests
 				WebRequest.DefaultWebProxy = proxy;
 				Directory.Delete(dir, true);
 			}
+		}
+
+		// Issue 19: in 현금 입출금, 내역구분 2 typed into a new row opens the withdrawal dialog and 3 the transfer dialog;
+		// cancelled, the row goes and the grid's edit ends.
+		[Fact]
+		public void CashWithdrawalAndTransferOpenTheirDialogs()
+		{
+			var note = Open();
+			note.setMenuView(2);
+			var tree = Field<valteRen.uc_treeInput>(note, "uc_treeInput1");
+			var view = Field<TreeView>(tree, "treeView1");
+			view.SelectedNode = view.Nodes[0].Nodes.Cast<TreeNode>().First(n => n.Text == "현금 입출금");
+			var list = Field<DataWindowControl>(tree, "dw_list");
+			var grid = list.Controls.OfType<DataGridView>().First();
+			int pay = grid.Columns.Cast<DataGridViewColumn>().First(c => string.Equals(c.Name, "notepay", StringComparison.OrdinalIgnoreCase)).Index;
+			var opened = new System.Collections.Generic.List<string>();
+			foreach (string type in new[] { "2", "3" })
+			{
+				Click(tree, "pictureBoxAdd_Click");
+				grid.CurrentCell = grid[pay, 0];
+				grid.BeginEdit(true);
+				grid.EditingControl.Text = type;
+				AsUser(() => grid.EndEdit(), f => { opened.Add(f.GetType().Name); f.Close(); });
+				Assert.Equal(0, list.RowCount);
+			}
+			Assert.Equal(new[] { "FormBankOutput", "FormBankMove" }, opened.Distinct());
 		}
 	}
 }

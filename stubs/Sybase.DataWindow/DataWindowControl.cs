@@ -50,7 +50,7 @@ namespace Sybase.DataWindow
 		ObjectDef def;
 		Store store;
 		int current;
-		bool redraw = true, busy, pushing;
+		bool redraw = true, busy, pushing, resync;
 		Action accept; // puts the edit being raised in ItemChanged into its row
 		Point mouse;
 		DataWindowScrollBars scrollBars = DataWindowScrollBars.Both;
@@ -212,6 +212,7 @@ namespace Sybase.DataWindow
 		void Sync()
 		{
 			if (!redraw || grid.Columns.Count == 0) return;
+			if (pushing) { resync = true; return; } // rows changed in ItemChanged: Push brings the grid up after the grid's edit
 			busy = true;
 			try
 			{
@@ -326,6 +327,7 @@ namespace Sybase.DataWindow
 				if (args.Action == ItemChangedAction.Accept) accept();
 			}
 			finally { pushing = false; }
+			if (resync) { resync = false; if (IsHandleCreated) BeginInvoke(new MethodInvoker(Sync)); else Sync(); }
 			RowChanged(rowIndex + 1);
 		}
 
