@@ -357,5 +357,20 @@ namespace Tests
 			var total = Open(new mideNix.uc_totalProperty());
 			Assert.Equal(300000, Field<DataWindowControl>(total, "dw_graph").GetItemDouble(1, "bank" + DateTime.Today.Month));
 		}
+
+		// Issue 19: the user clicked a cell of an entry, then leaves the screen for another: no focus event, no calendar.
+		[Fact]
+		public void LeavingTheFundScreenOpensNoCalendar()
+		{
+			long fund = Bank("성장 펀드", 3, 1000000);
+			Sql("insert into fundIncomeTable (fundID, detaildate, fundmoney, fundamount, fundincome, fundType) values (" + fund + ", '" + today + "', 500000, 40, 0, 0)");
+			var screen = Open(new mideNix.uc_fund());
+			screen.readFundList();
+			var grid = Field<DataWindowControl>(screen, "dw_detail").Controls.OfType<DataGridView>().First();
+			grid.CurrentCell = grid[2, 0];
+			bool calendar = false;
+			AsUser(() => ((mideNix.uc_main)screen.Parent).showScreen(new mideNix.uc_loan()), "FormCalendar", f => { calendar = true; f.Close(); });
+			Assert.False(calendar);
+		}
 	}
 }

@@ -371,6 +371,16 @@ namespace Sybase.DataWindow
 			grid.Focus();
 		}
 
+		/// <summary>A new parent (the screen added or removed) makes the grid put its current cell back on the first cell:
+		/// no user moved, so no focus events.</summary>
+		protected override void OnBindingContextChanged(EventArgs e)
+		{
+			bool was = busy;
+			busy = true;
+			try { base.OnBindingContextChanged(e); }
+			finally { busy = was; }
+		}
+
 		public override void Refresh()
 		{
 			Sync();
