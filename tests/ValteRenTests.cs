@@ -235,6 +235,38 @@ namespace Tests
 			}
 		}
 
+		// Issue 19: a card cash service (내역구분 5 typed in the row, then FormCardCash2) is charged to the card's payment
+		// once, also when the next entry is saved; that entry, typed without a memo, is saved with a blank memo.
+		[Fact]
+		public void CardCashServiceIsChargedOnceAndAnEntryWithoutMemoSaves()
+		{
+			Sql("insert into bankTable (bankName, bankdate, accountType, bankVisible, bankStatus, bankOrder) values ('결제통장', '" + today + "', 0, 1, 'Y', 1)");
+			Sql("insert into cardTable (bankID, cardMemo, cardType, cardCompany, cardPayDay, cardCashFrom, cardCashTo, cardVisible, cardStatus, cardOrder) values ((select max(bankID) from bankTable), '신한 신용카드', 2, 0, '25', '015', '114', 1, 'Y', 1)");
+			long card = Id("select max(cardid) from cardTable"), food = Food();
+			var tree = TreeEntry(Open());
+			var list = Field<DataWindowControl>(tree, "dw_list");
+			var grid = list.Controls.OfType<DataGridView>().First();
+			Click(tree, "pictureBoxAdd_Click");
+			bool asked = false;
+			AsUser(() => Call(list, "Push", 0, grid.Columns.Cast<DataGridViewColumn>().First(c => string.Equals(c.Name, "notepay", StringComparison.OrdinalIgnoreCase)).Index, "5"), f =>
+			{
+				if (!(f is mideNix.FormCardCash2)) { f.Close(); return; }
+				if (asked) return;
+				asked = true;
+				Field<ComboBox>(f, "comboBox1").SelectedItem = "신한 신용카드";
+				Field<ComboBox>(f, "comboBoxType").SelectedIndex = 0;
+				Field<TextBox>(f, "textBoxCashMoney").Text = "100,000";
+				f.BeginInvoke(new MethodInvoker(() => Click(f, "labelOK_Click")));
+			});
+			Assert.Equal(100000L, Id("select sum(bankMoney) from bankDetail where cardid = " + card));
+
+			Click(tree, "pictureBoxAdd_Click");
+			list.SetItemDouble(1, "noteValue", 8000);
+			AsUser(() => Click(tree, "pictureBoxSave_Click"));
+			Assert.Equal(1L, Id("select count(*) from noteDetail where nodeID = " + food + " and noteValue = 8000 and noteMemo = ' '"));
+			Assert.Equal(100000L, Id("select sum(bankMoney) from bankDetail where cardid = " + card));
+		}
+
 		// Issue 19: in 현금 입출금, 내역구분 2 typed into a new row opens the withdrawal dialog and 3 the transfer dialog;
 		// cancelled, the row goes and the grid's edit ends.
 		[Fact]

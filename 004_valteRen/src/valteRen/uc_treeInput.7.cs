@@ -1100,6 +1100,8 @@ namespace valteRen {
                         // The connection is closed even when the dialog was cancelled and only the
                         // row was deleted.
                         oleDbConnection1.Close();
+                        // 현금 서비스는 이미 저장되어 'N' 이다. 아래에서 'U' 가 되면 저장시 결제금에 다시 더해진다.
+                        return;
                     }
 
                     // Cash types 0–2 are paid on the spot, so the payment date copies the note
