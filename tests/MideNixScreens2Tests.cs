@@ -338,6 +338,7 @@ namespace Tests
 			AsUser(() => Click(screen, "labelSave_Click"));
 			Assert.Equal(1L, Id("select count(*) from hopePurposeTable where hpName = '제주 여행' and hpMoney = 1500000 and hpBank = " + bank));
 			Assert.Contains("제주 여행", Field<Label>(screen.Parent, "labelHopePurpose").Text);
+			Assert.Equal(1, list.RowCount); // listed again under 진행중 (issue 19: hpStatus 'P' for a new goal)
 		}
 
 		[Fact]
@@ -355,6 +356,21 @@ namespace Tests
 
 			var total = Open(new mideNix.uc_totalProperty());
 			Assert.Equal(300000, Field<DataWindowControl>(total, "dw_graph").GetItemDouble(1, "bank" + DateTime.Today.Month));
+		}
+
+		// Issue 19: the user clicked a cell of an entry, then leaves the screen for another: no focus event, no calendar.
+		[Fact]
+		public void LeavingTheFundScreenOpensNoCalendar()
+		{
+			long fund = Bank("성장 펀드", 3, 1000000);
+			Sql("insert into fundIncomeTable (fundID, detaildate, fundmoney, fundamount, fundincome, fundType) values (" + fund + ", '" + today + "', 500000, 40, 0, 0)");
+			var screen = Open(new mideNix.uc_fund());
+			screen.readFundList();
+			var grid = Field<DataWindowControl>(screen, "dw_detail").Controls.OfType<DataGridView>().First();
+			grid.CurrentCell = grid[2, 0];
+			bool calendar = false;
+			AsUser(() => ((mideNix.uc_main)screen.Parent).showScreen(new mideNix.uc_loan()), "FormCalendar", f => { calendar = true; f.Close(); });
+			Assert.False(calendar);
 		}
 	}
 }

@@ -50,7 +50,8 @@ namespace Sybase.DataWindow
 		ObjectDef def;
 		Store store;
 		int current;
-		bool redraw = true, busy, pushing;
+		bool redraw = true, busy, pushing, resync;
+		Action accept; // puts the edit being raised in ItemChanged into its row
 		Point mouse;
 		DataWindowScrollBars scrollBars = DataWindowScrollBars.Both;
 		DataWindowBorderStyle borderStyle = DataWindowBorderStyle.None;
@@ -184,7 +185,7 @@ namespace Sybase.DataWindow
 					bool dddw = own.Library.ContainsKey(own.Name + "." + c.Name);
 					DataGridViewColumn gc = dddw ? new DataGridViewComboBoxColumn { DisplayStyle = DataGridViewComboBoxDisplayStyle.Nothing, FlatStyle = FlatStyle.Flat }
 						: c.On != null ? new DataGridViewCheckBoxColumn() : (DataGridViewColumn)new DataGridViewTextBoxColumn();
-					gc.Name = c.Name;
+					gc.Name = c.Name.ToLowerInvariant(); // names are reported in lower case, as the code compares them
 					gc.HeaderText = c.Head ?? c.Name;
 					gc.ReadOnly = c.Protect;
 					gc.SortMode = DataGridViewColumnSortMode.NotSortable;
@@ -211,6 +212,7 @@ namespace Sybase.DataWindow
 		void Sync()
 		{
 			if (!redraw || grid.Columns.Count == 0) return;
+			if (pushing) { resync = true; return; } // rows changed in ItemChanged: Push brings the grid up after the grid's edit
 			busy = true;
 			try
 			{
@@ -297,7 +299,7 @@ namespace Sybase.DataWindow
 			Push(e.RowIndex, e.ColumnIndex, e.Value == null ? "" : Convert.ToString(e.Value, CultureInfo.InvariantCulture));
 		}
 
-		/// <summary>A user's edit: ItemChanged sees the new text before the row does; Reject keeps the old value.
+		/// <summary>A user's edit: ItemChanged sees the new text before the row does (AcceptText in it puts it in); Reject keeps the old value.
 		/// Text that gives the value the row already holds raises nothing.</summary>
 		void Push(int rowIndex, int colIndex, string text)
 		{
@@ -316,14 +318,16 @@ namespace Sybase.DataWindow
 			object value;
 			try { value = c.Convert(text); } catch (FormatException) { return; } // not a number: the old value stays
 			if (Expression.CompareValues(value, row.V[shown[colIndex]]) == 0 || (value as string == "" && row.V[shown[colIndex]] == null)) return;
-			var args = new ItemChangedEventArgs { RowNumber = rowIndex + 1, ColumnName = c.Name, Data = text, Action = ItemChangedAction.Accept };
+			var args = new ItemChangedEventArgs { RowNumber = rowIndex + 1, ColumnName = c.Name.ToLowerInvariant(), Data = text, Action = ItemChangedAction.Accept };
+			accept = () => { row.V[shown[colIndex]] = value; row.Mod = true; };
 			pushing = true;
 			try
 			{
 				if (ItemChanged != null) ItemChanged(this, args);
-				if (args.Action == ItemChangedAction.Accept) { row.V[shown[colIndex]] = value; row.Mod = true; }
+				if (args.Action == ItemChangedAction.Accept) accept();
 			}
 			finally { pushing = false; }
+			if (resync) { resync = false; if (IsHandleCreated) BeginInvoke(new MethodInvoker(Sync)); else Sync(); }
 			RowChanged(rowIndex + 1);
 		}
 
@@ -347,7 +351,7 @@ namespace Sybase.DataWindow
 
 		void Grid_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
 		{
-			if (!editors.Add(e.Control)) return;
+			if (e.Control == null || !editors.Add(e.Control)) return; // Mono shows a drop-down cell's first edit without its control
 			e.Control.TextChanged += (s, a) =>
 			{
 				if (EditChanged != null && grid.IsCurrentCellInEditMode && !pushing)
@@ -365,6 +369,16 @@ namespace Sybase.DataWindow
 		{
 			base.OnGotFocus(e);
 			grid.Focus();
+		}
+
+		/// <summary>A new parent (the screen added or removed) makes the grid put its current cell back on the first cell:
+		/// no user moved, so no focus events.</summary>
+		protected override void OnBindingContextChanged(EventArgs e)
+		{
+			bool was = busy;
+			busy = true;
+			try { base.OnBindingContextChanged(e); }
+			finally { busy = was; }
 		}
 
 		public override void Refresh()
@@ -425,7 +439,7 @@ namespace Sybase.DataWindow
 
 		public void SetColumn(string col)
 		{
-			column = Def.Columns.Count > 0 ? Def.Columns[Def.Index(col)].Name : S.Def.Columns[S.Def.Index(col)].Name;
+			column = (Def.Columns.Count > 0 ? Def.Columns[Def.Index(col)].Name : S.Def.Columns[S.Def.Index(col)].Name).ToLowerInvariant();
 			PlaceCell();
 			if (current > 0 && ItemFocusChanged != null) ItemFocusChanged(this, new ItemFocusChangedEventArgs { RowNumber = current, ColumnName = column });
 		}
@@ -442,6 +456,7 @@ namespace Sybase.DataWindow
 
 		public void AcceptText()
 		{
+			if (pushing) accept(); // inside ItemChanged: the row takes the edited value, no second ItemChanged
 			if (pushing || !grid.IsCurrentCellInEditMode || grid.EditingControl == null) return;
 			Push(grid.CurrentCell.RowIndex, grid.CurrentCell.ColumnIndex, grid.EditingControl.Text);
 		}
