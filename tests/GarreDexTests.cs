@@ -151,5 +151,31 @@ namespace Tests
 
 			Assert.Equal("123-45-678901", Sql(1, "select bankAccount from autoBank where bankid = " + bank + " and bankType = '국민은행' and bankUserID = 'kbuser'"));
 		}
+
+		// Issue 20/1: the KB personal statement is read through temp files the code names relatively, from the current
+		// directory (lanrerel started from the repository root), not the program folder.
+		[Fact]
+		public void KbStatementImportsWhenStartedOutsideTheProgramFolder()
+		{
+			Account("국민 생활비");
+			string cwd = Environment.CurrentDirectory, dir = Path.Combine(Path.GetTempPath(), "m002_kb" + Guid.NewGuid().ToString("N")), file = Path.Combine(dir, "kb.xls");
+			string table = "<table width='605' border='1' cellspacing='1' cellpadding='4'>", row = "<tr><td>{0}</td><td>{1}</td><td></td><td>{2}</td><td>{3}</td><td>{4}</td><td>{5}</td></tr>";
+			Directory.CreateDirectory(dir);
+			File.WriteAllText(file, "<html><head><meta http-equiv='Content-Type' content='text/html; charset=utf-8'></head><body>" + table + "<tr><td>조회</td></tr></table>"
+				+ table + string.Format(row, "거래일시", "구분", "적요", "출금", "입금", "잔액") + string.Format(row, day.Substring(0, 4) + "." + day.Substring(4, 2) + "." + day.Substring(6) + " 10:20", "체크", "동네마트", "12,300", "0", "87,700") + "</table></body></html>");
+			var screen = new garreDex.uc_main();
+			window.Controls.Add(screen);
+			window.Show();
+			var banks = Field<ComboBox>(screen, "comboBoxBank");
+			banks.SelectedIndex = banks.Items.IndexOf("국민 생활비");
+			Environment.CurrentDirectory = dir;
+			try { AsUser(() => Click(screen, "labelReadExcel_Click"), Field<OpenFileDialog>(screen, "openFileDialog1"), file); }
+			finally { Environment.CurrentDirectory = cwd; Directory.Delete(dir, true); }
+
+			var list = Field<DataWindowControl>(screen, "dw_list");
+			Assert.Equal(1, list.RowCount);
+			Assert.Equal("동네마트", list.GetItemString(1, "acquaintance"));
+			Assert.Equal(12300.0, list.GetItemDouble(1, "notemoney"));
+		}
 	}
 }

@@ -26,11 +26,11 @@ namespace System.Data.OleDb
 			return keys;
 		}
 
-		// Backslash paths of the code; a relative name is taken from the program's folder.
+		// Backslash paths of the code; a relative name is taken from the current directory, as Jet does.
 		internal static string FilePath(string source)
 		{
 			string p = source.Trim().Replace('\\', '/');
-			return Path.IsPathRooted(p) ? p : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, p);
+			return Path.GetFullPath(p);
 		}
 
 		// Jet hands back Long as Int32; numbers bound to text columns are stored as Jet writes them ("15", not "15.0").
