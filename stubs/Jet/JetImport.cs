@@ -28,6 +28,8 @@ namespace System.Data.OleDb
 				int n = 0;
 				foreach (KeyValuePair<string, List<List<string>>> t in HtmlTables(File.ReadAllBytes(path)))
 					sheets.Tables.Add(MakeTable(t.Key ?? "Table" + ++n, t.Value, hdr));
+				if (sheets.Tables.Count == 0)
+					throw new InvalidOperationException(BadFormat);
 				return sheets;
 			}
 			using (FileStream stream = File.Open(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
