@@ -367,5 +367,47 @@ namespace Tests
 			PickFile(dialog, file, () => Click(screen, "labelSaveExcel_Click"));
 			try { Assert.Contains("50000", File.ReadAllText(file)); } finally { File.Delete(file); }
 		}
+
+		// Issue 20/2, 20/3: a card file with no table gets the code's message and leaves the screen usable; the partners
+		// the next import saves (by name only) are listed by 거래처 관리 and 거래처별 현황.
+		[Fact]
+		public void WrongCardFileIsRefusedAndTheNextImportsWithItsPartnersListed()
+		{
+			Sql("insert into bankTable (bankName, accountType, bankVisible, bankStatus) values ('결제통장', 0, 1, 'Y')");
+			Sql("insert into cardTable (cardName, cardMemo, cardType, cardCompany, bankID, cardVisible, cardStatus) values ('씨티', '씨티체크', 1, 11, " + Id("select max(bankID) from bankTable") + ", 1, 'Y')");
+			long food = Category("식비", "지출");
+			string wrong = Path.Combine(Path.GetTempPath(), "m001b_wrong" + Guid.NewGuid().ToString("N") + ".xls"), file = wrong.Replace("_wrong", "_city"), day = DateTime.Today.ToString("yyyy-MM-dd");
+			File.WriteAllText(wrong, "<html><body>조회된 내역이 없습니다.</body></html>");
+			File.WriteAllText(file, "<table><tr><td>이용일</td><td>카드</td><td>가맹점</td><td>금액</td><td>-</td><td>구분</td></tr><tr><td>합계</td><td></td><td></td><td>0</td><td></td><td></td></tr>"
+				+ "<tr><td>" + day + "</td><td>1234</td><td>동네마트</td><td>12,300</td><td></td><td>일반</td></tr><tr><td>" + day + "</td><td>1234</td><td>빵집</td><td>4,500</td><td></td><td>일반</td></tr></table>");
+			var screen = Open(new mideNix.uc_autoCard());
+			screen.loadCardData();
+			var cards = Field<ComboBox>(screen, "comboBoxCard");
+			var dialog = Field<OpenFileDialog>(screen, "openFileDialog1");
+			try
+			{
+				cards.SelectedIndex = 1;
+				PickFile(dialog, wrong, () => Click(screen, "labelRegisterCardData_Click"));
+				Assert.Equal(0, cards.SelectedIndex);	// the code's catch at Open: message shown, card choice reset
+				cards.SelectedIndex = 1;
+				PickFile(dialog, file, () => Click(screen, "labelRegisterCardData_Click"));
+			}
+			finally { File.Delete(wrong); File.Delete(file); }
+			Assert.Equal(2, Field<DataWindowControl>(screen, "dw_list").RowCount);
+			Field<ComboBox>(screen, "comboBoxBatchType").SelectedIndex = 1;
+			Field<TextBox>(screen, "textBoxBatchData").Text = "식비";
+			Field<TextBox>(screen, "textBoxBatchDataID").Text = food.ToString();
+			AsUser(() => Click(screen, "labelBatchApply_Click"));
+			AsUser(() => Click(screen, "labelSave_Click"));
+
+			mideNix.uc_acquaintanceManager manager = null;
+			mideNix.uc_acquaintanceStatus status = null;
+			AsUser(() => { manager = Open(new mideNix.uc_acquaintanceManager()); manager.loadList(); status = Open(new mideNix.uc_acquaintanceStatus()); status.loadList(); });
+			foreach (string who in new[] { "동네마트", "빵집" })
+			{
+				Assert.True(Find(Field<DataWindowControl>(manager, "dw_list"), "acquaintance", who) > 0);
+				Assert.True(Find(Field<DataWindowControl>(status, "dw_list"), "acquaintance", who) > 0);
+			}
+		}
 	}
 }
