@@ -152,7 +152,7 @@ namespace Tests
 
 			var list = Field<DataWindowControl>(screen, "dw_list");
 			Assert.Equal(380000, list.GetItemDouble(Find(list, "notename", "저축통장"), "notemoney"));
-			Assert.Equal(30000, list.GetItemDouble(Find(list, "group3", "현금"), "notemoney"));
+			Assert.Equal(150000, list.GetItemDouble(Find(list, "group3", "현금"), "notemoney"));	// the withdrawal has no ledger entry (treeid 0, cardid -1): cash taken out
 		}
 
 		[Fact]
@@ -408,6 +408,29 @@ namespace Tests
 				Assert.True(Find(Field<DataWindowControl>(manager, "dw_list"), "acquaintance", who) > 0);
 				Assert.True(Find(Field<DataWindowControl>(status, "dw_list"), "acquaintance", who) > 0);
 			}
+		}
+
+		// Issue 20/4: the opening-balance row that 예금/적금 writes when an account is made is refused on delete.
+		[Fact]
+		public void OpeningBalanceOfNewAccountCannotBeDeleted()
+		{
+			var screen = Open(new mideNix.uc_allProperty());
+			screen.readDw();
+			var banks = Field<DataWindowControl>(screen, "dw_listBank");
+			AsUser(() => Click(screen, "labelBankAdd_Click"));
+			banks.SetItemString(banks.CurrentRow, "bankName", "급여통장");
+			banks.SetItemDouble(banks.CurrentRow, "bankMoney", 250000);
+			banks.SetItemDouble(banks.CurrentRow, "accountType", 0);
+			banks.SetItemString(banks.CurrentRow, "bankStatus", "Y");
+			AsUser(() => Click(screen, "labelBankSave_Click"));
+			long bank = Id("select bankID from bankTable where bankName = '급여통장'");
+
+			banks.SetRow(Find(banks, "bankName", "급여통장"));
+			Click(screen, "labelBankDetail_Click");
+			var detail = Application.OpenForms.OfType<mideNix.FormAPBankDetail>().Single();
+			try { AsUser(() => Click(detail, "labelDelete_Click")); } finally { detail.Close(); }
+
+			Assert.Equal(250000L, Id("select sum(bankMoney) from bankDetail where bankID = " + bank));
 		}
 	}
 }
