@@ -432,5 +432,30 @@ namespace Tests
 
 			Assert.Equal(250000L, Id("select sum(bankMoney) from bankDetail where bankID = " + bank));
 		}
+
+		// Issue 20/5: a top-up made from the recharge card list raises the card's balance there.
+		[Fact]
+		public void RechargeCardTopUpRaisesItsBalance()
+		{
+			Sql("insert into cardTable (cardName, cardMemo, cardType, cardCompany, cardVisible, cardStatus, cardOrder) values ('교통', '출근 교통카드', 9, 10000, 1, 'Y', 1)");
+			var screen = Open(new mideNix.uc_allProperty());
+			Field<ComboBox>(screen, "comboBoxCardType").SelectedIndex = 1;
+			var cards = Field<DataWindowControl>(screen, "dw_listCard");
+			cards.SetRow(Find(cards, "cardname", "출근 교통카드"));
+			var timer = new Timer { Interval = 50 };
+			timer.Tick += (s, e) =>
+			{
+				var form = Application.OpenForms.OfType<mideNix.FormRechargeManager>().FirstOrDefault(f => f.Visible);
+				if (form == null) return;
+				timer.Stop();
+				Field<TextBox>(form, "textBoxMoney").Text = "50,000";
+				Click(form, "labelCharge_Click");
+				form.Close();
+			};
+			timer.Start();
+			try { AsUser(() => Click(screen, "labelRechargeManager_Click")); } finally { timer.Dispose(); }
+
+			Assert.Equal(60000, cards.GetItemDouble(Find(cards, "cardname", "출근 교통카드"), "remainedmoney"));
+		}
 	}
 }

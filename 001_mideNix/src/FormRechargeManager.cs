@@ -8,7 +8,7 @@ namespace mideNix
 	/// <summary>
 	/// 충전 카드에 충전하기: 날짜, 충전 방법(현금/통장), 통장, 금액을 받아 충전 내역을 남긴다.
 	/// 내역은 FormRechargeCardManager 가 보여주고 고치는 모양 그대로다: noteDetail(payID = 카드, payType 0/2,
-	/// noteValue = -금액, 항목 '자산 설정'), 통장 충전이면 bankDetail(treeid = noteID, 출금).
+	/// noteValue = -금액, cardID = -1, 항목 '자산 설정'), 통장 충전이면 bankDetail(treeid = noteID, 출금).
 	/// </summary>
 	public class FormRechargeManager : Form
 	{
@@ -128,8 +128,8 @@ namespace mideNix
 
 			oleDbConnection1.Open();
 			int li_asset = Convert.ToInt32(new OleDbCommand("select treeID from treeTable where treeName = '자산 설정'", oleDbConnection1).ExecuteScalar());
-			OleDbCommand lo_command = new OleDbCommand("insert into noteDetail (nodeID, noteMemo, noteDate, noteDateDay, noteValue, payType, payID, bankID, noteEval, payDate, payDateDay, noteWeek, noteMemoAuto, acquaintance) values (?, ?, ?, ?, ?, ?, ?, ?, 0, ?, ?, ?, 1, '')", oleDbConnection1);
-			object[] lo_values = { li_asset, ls_memo, is_date.Substring(0, 6), is_date.Substring(6, 2), -li_money, li_payType, ii_cardID, li_bankID, is_date.Substring(0, 6), is_date.Substring(6, 2), li_week };
+			OleDbCommand lo_command = new OleDbCommand("insert into noteDetail (nodeID, noteMemo, noteDate, noteDateDay, noteValue, payType, payID, bankID, noteEval, payDate, payDateDay, noteWeek, noteMemoAuto, acquaintance, cardID) values (?, ?, ?, ?, ?, ?, ?, ?, 0, ?, ?, ?, 1, '', ?)", oleDbConnection1);
+			object[] lo_values = { li_asset, ls_memo, is_date.Substring(0, 6), is_date.Substring(6, 2), -li_money, li_payType, ii_cardID, li_bankID, is_date.Substring(0, 6), is_date.Substring(6, 2), li_week, -1 };
 			foreach (object lo_value in lo_values) lo_command.Parameters.AddWithValue("?", lo_value);
 			lo_command.ExecuteNonQuery();
 			if (li_payType == 2)
