@@ -235,5 +235,35 @@ namespace Tests
 			}
 			Assert.Equal("입력", Sql("lanrerelData.mdb", "select tName from toolbarTable where tNo = 1"));
 		}
+
+		// Issue 20/6: closing with "send to server" on and the FTP folder missing gives the code's own message and closes.
+		[Fact]
+		public void ServerBackupWithoutFtpFolderSaysTheServerCannotBeReached()
+		{
+			Sql("lanrerelData.mdb", "update lanrerelSetupTable set startFlag = 1, transferToServer = 1, serverSyncType = 0, updateDate = 'N'");
+			Environment.SetEnvironmentVariable("FTPCTRL_ROOT", Path.Combine(keep, "ftp"));
+			FormLanrerelMain main = OpenMain();
+			string shown = "";
+			bool closing = false;
+			var timer = new Timer { Interval = 50 };
+			timer.Tick += (s, e) =>
+			{
+				foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToArray())
+					if (f.GetType().Name == "MessageBoxForm") { shown += Field<string>(f, "msgbox_text"); f.Controls.OfType<Button>().First().PerformClick(); }
+					else if (f is FormDbOptimize && !closing) { closing = true; f.BeginInvoke((Action)(() => { try { Click(f, "labelClose_Click"); } catch (TargetInvocationException) { f.Close(); } })); }
+					else if (f is mideNix.FormShowHelpMemo) f.Close();
+			};
+			timer.Start();
+			try { main.Close(); }
+			finally
+			{
+				timer.Dispose();
+				Environment.SetEnvironmentVariable("FTPCTRL_ROOT", null);
+				File.Delete(Path.Combine(Application.StartupPath, "tester.smv"));
+				File.Delete(Path.Combine(Application.StartupPath, "ftpFile.dat"));
+			}
+			Assert.Contains("FTP 서버에 연결할 수 없습니다", shown);
+			Assert.True(main.IsDisposed);
+		}
 	}
 }

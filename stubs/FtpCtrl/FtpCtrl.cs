@@ -47,8 +47,8 @@ namespace FtpCtrl
 
 		public void ConnectToServer(string as_host, int ai_port, string as_id, string as_pw)
 		{
-			if (!Directory.Exists(root())) throw new IOException("FTP server folder not found: " + root());
-			ib_connect = true;
+			// a missing folder is a server that cannot be reached: IsConnect() stays false
+			ib_connect = Directory.Exists(root());
 		}
 
 		public bool IsConnect()
