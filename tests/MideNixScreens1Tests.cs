@@ -152,7 +152,7 @@ namespace Tests
 
 			var list = Field<DataWindowControl>(screen, "dw_list");
 			Assert.Equal(380000, list.GetItemDouble(Find(list, "notename", "저축통장"), "notemoney"));
-			Assert.Equal(30000, list.GetItemDouble(Find(list, "group3", "현금"), "notemoney"));
+			Assert.Equal(150000, list.GetItemDouble(Find(list, "group3", "현금"), "notemoney"));	// the withdrawal has no ledger entry (treeid 0, cardid -1): cash taken out
 		}
 
 		[Fact]
@@ -366,6 +366,96 @@ namespace Tests
 
 			PickFile(dialog, file, () => Click(screen, "labelSaveExcel_Click"));
 			try { Assert.Contains("50000", File.ReadAllText(file)); } finally { File.Delete(file); }
+		}
+
+		// Issue 20/2, 20/3: a card file with no table gets the code's message and leaves the screen usable; the partners
+		// the next import saves (by name only) are listed by 거래처 관리 and 거래처별 현황.
+		[Fact]
+		public void WrongCardFileIsRefusedAndTheNextImportsWithItsPartnersListed()
+		{
+			Sql("insert into bankTable (bankName, accountType, bankVisible, bankStatus) values ('결제통장', 0, 1, 'Y')");
+			Sql("insert into cardTable (cardName, cardMemo, cardType, cardCompany, bankID, cardVisible, cardStatus) values ('씨티', '씨티체크', 1, 11, " + Id("select max(bankID) from bankTable") + ", 1, 'Y')");
+			long food = Category("식비", "지출");
+			string wrong = Path.Combine(Path.GetTempPath(), "m001b_wrong" + Guid.NewGuid().ToString("N") + ".xls"), file = wrong.Replace("_wrong", "_city"), day = DateTime.Today.ToString("yyyy-MM-dd");
+			File.WriteAllText(wrong, "<html><body>조회된 내역이 없습니다.</body></html>");
+			File.WriteAllText(file, "<table><tr><td>이용일</td><td>카드</td><td>가맹점</td><td>금액</td><td>-</td><td>구분</td></tr><tr><td>합계</td><td></td><td></td><td>0</td><td></td><td></td></tr>"
+				+ "<tr><td>" + day + "</td><td>1234</td><td>동네마트</td><td>12,300</td><td></td><td>일반</td></tr><tr><td>" + day + "</td><td>1234</td><td>빵집</td><td>4,500</td><td></td><td>일반</td></tr></table>");
+			var screen = Open(new mideNix.uc_autoCard());
+			screen.loadCardData();
+			var cards = Field<ComboBox>(screen, "comboBoxCard");
+			var dialog = Field<OpenFileDialog>(screen, "openFileDialog1");
+			try
+			{
+				cards.SelectedIndex = 1;
+				PickFile(dialog, wrong, () => Click(screen, "labelRegisterCardData_Click"));
+				Assert.Equal(0, cards.SelectedIndex);	// the code's catch at Open: message shown, card choice reset
+				cards.SelectedIndex = 1;
+				PickFile(dialog, file, () => Click(screen, "labelRegisterCardData_Click"));
+			}
+			finally { File.Delete(wrong); File.Delete(file); }
+			Assert.Equal(2, Field<DataWindowControl>(screen, "dw_list").RowCount);
+			Field<ComboBox>(screen, "comboBoxBatchType").SelectedIndex = 1;
+			Field<TextBox>(screen, "textBoxBatchData").Text = "식비";
+			Field<TextBox>(screen, "textBoxBatchDataID").Text = food.ToString();
+			AsUser(() => Click(screen, "labelBatchApply_Click"));
+			AsUser(() => Click(screen, "labelSave_Click"));
+
+			mideNix.uc_acquaintanceManager manager = null;
+			mideNix.uc_acquaintanceStatus status = null;
+			AsUser(() => { manager = Open(new mideNix.uc_acquaintanceManager()); manager.loadList(); status = Open(new mideNix.uc_acquaintanceStatus()); status.loadList(); });
+			foreach (string who in new[] { "동네마트", "빵집" })
+			{
+				Assert.True(Find(Field<DataWindowControl>(manager, "dw_list"), "acquaintance", who) > 0);
+				Assert.True(Find(Field<DataWindowControl>(status, "dw_list"), "acquaintance", who) > 0);
+			}
+		}
+
+		// Issue 20/4: the opening-balance row that 예금/적금 writes when an account is made is refused on delete.
+		[Fact]
+		public void OpeningBalanceOfNewAccountCannotBeDeleted()
+		{
+			var screen = Open(new mideNix.uc_allProperty());
+			screen.readDw();
+			var banks = Field<DataWindowControl>(screen, "dw_listBank");
+			AsUser(() => Click(screen, "labelBankAdd_Click"));
+			banks.SetItemString(banks.CurrentRow, "bankName", "급여통장");
+			banks.SetItemDouble(banks.CurrentRow, "bankMoney", 250000);
+			banks.SetItemDouble(banks.CurrentRow, "accountType", 0);
+			banks.SetItemString(banks.CurrentRow, "bankStatus", "Y");
+			AsUser(() => Click(screen, "labelBankSave_Click"));
+			long bank = Id("select bankID from bankTable where bankName = '급여통장'");
+
+			banks.SetRow(Find(banks, "bankName", "급여통장"));
+			Click(screen, "labelBankDetail_Click");
+			var detail = Application.OpenForms.OfType<mideNix.FormAPBankDetail>().Single();
+			try { AsUser(() => Click(detail, "labelDelete_Click")); } finally { detail.Close(); }
+
+			Assert.Equal(250000L, Id("select sum(bankMoney) from bankDetail where bankID = " + bank));
+		}
+
+		// Issue 20/5: a top-up made from the recharge card list raises the card's balance there.
+		[Fact]
+		public void RechargeCardTopUpRaisesItsBalance()
+		{
+			Sql("insert into cardTable (cardName, cardMemo, cardType, cardCompany, cardVisible, cardStatus, cardOrder) values ('교통', '출근 교통카드', 9, 10000, 1, 'Y', 1)");
+			var screen = Open(new mideNix.uc_allProperty());
+			Field<ComboBox>(screen, "comboBoxCardType").SelectedIndex = 1;
+			var cards = Field<DataWindowControl>(screen, "dw_listCard");
+			cards.SetRow(Find(cards, "cardname", "출근 교통카드"));
+			var timer = new Timer { Interval = 50 };
+			timer.Tick += (s, e) =>
+			{
+				var form = Application.OpenForms.OfType<mideNix.FormRechargeManager>().FirstOrDefault(f => f.Visible);
+				if (form == null) return;
+				timer.Stop();
+				Field<TextBox>(form, "textBoxMoney").Text = "50,000";
+				Click(form, "labelCharge_Click");
+				form.Close();
+			};
+			timer.Start();
+			try { AsUser(() => Click(screen, "labelRechargeManager_Click")); } finally { timer.Dispose(); }
+
+			Assert.Equal(60000, cards.GetItemDouble(Find(cards, "cardname", "출근 교통카드"), "remainedmoney"));
 		}
 	}
 }
