@@ -8,5 +8,5 @@ CREATE TABLE lanrerelUser (
 	userID TEXT COLLATE NOCASE,
 	userPassword TEXT COLLATE NOCASE
 );
-INSERT INTO lanrerelUser (userID, userPassword, autoPassword, ownerID, lastLogin) VALUES (' ', ' ', 'N', ' ', ' ');
+INSERT INTO lanrerelUser (userID, userPassword, autoPassword, ownerID, lastLogin) VALUES ('', ' ', 'N', ' ', ' ');
 COMMIT;

@@ -123,6 +123,19 @@ namespace Tests
 		}
 
 		[Fact]
+		public void SignInBoxStartsEmptySoTheTypedIdIsSent()
+		{
+			var login = new FormLogin();
+			login.Show();
+			TextBox id = Field<TextBox>(login, "textBoxID");
+			Assert.Equal("", id.Text);
+			id.AppendText("tester");
+			Field<TextBox>(login, "textBoxPw").Text = "pw1234";
+			AsUser(() => Click(login, "labelLogin_Click"));
+			Assert.True(login.checkLogin());
+		}
+
+		[Fact]
 		public void MainWindowOpensMenuScreenInsideUcMainAndToolbarFromToolbarTable()
 		{
 			using (FormLanrerelMain main = OpenMain())
