@@ -47,9 +47,11 @@ namespace Tests
 	{
 		static readonly string[] Kept = { "lanrerel.mdb", "lanrerelData.mdb", "lanrerelSkin.mdb" };
 		readonly string keep = Path.Combine(Path.GetTempPath(), "lanrerelKeep" + Guid.NewGuid().ToString("N"));
+		readonly LanrerelServer server;
 
 		public LanrerelTests(LanrerelServer server)
 		{
+			this.server = server;
 			Directory.CreateDirectory(keep);
 			foreach (string f in Kept) File.Copy(Path.Combine(Application.StartupPath, f), Path.Combine(keep, f));
 			Sql("lanrerel.mdb", "update lanrerelUser set ownerID = '', autoLogin = 0");
@@ -247,6 +249,53 @@ namespace Tests
 				Assert.True(toolbar.checkSaved());
 			}
 			Assert.Equal("입력", Sql("lanrerelData.mdb", "select tName from toolbarTable where tNo = 1"));
+		}
+
+		[Fact]
+		public void EasyNoteStillShowsAfterOtherScreens()
+		{
+			using (FormLanrerelMain main = OpenMain())
+			{
+				main.openMenu("가계부 입력");
+				main.openMenu("대차대조표");
+				main.openMenu("가계 재무 현황");
+				main.openMenu("가계부 입력");
+				Assert.False(main.iform_easyNote.IsDisposed);
+				Assert.Equal(0, main.iform_easyNote.Parent.Controls.GetChildIndex(main.iform_easyNote));
+			}
+		}
+
+		[Fact]
+		public void EasyNoteOffersBankAndCategoryAddedElsewhere()
+		{
+			using (FormLanrerelMain main = OpenMain())
+			{
+				var input = Field<valteRen.uc_noteInput>(main.iform_easyNote, "uc_noteInput1");
+				// 통장 카드 간편관리에서 통장을 저장하고 닫습니다.
+				AsUser(() => main.openMenu("통장 카드 간편관리"), f =>
+				{
+					if (f is valteRen.FormMiniBankManager) Sql("lanrerelData.mdb", "insert into bankTable (bankName) values ('새통장')");
+					if (f is valteRen.FormMiniBankManager || f is valteRen.FormMiniCardManager) f.Close();
+				});
+				Assert.Contains("새통장", Field<ComboBox>(input, "comboBoxPay").Items.Cast<string>());
+				// 분류 항목 관리 화면에서 지출 분류를 더한 뒤 가계부 입력으로 돌아갑니다.
+				main.openMenu("분류 항목 관리");
+				Sql("lanrerelData.mdb", "insert into treeTable (treeName, treeMemo, treeIcon, treeType, treeParent, treePath) values ('간식', ' ', 0, '지출', 0, '0')");
+				main.openMenu("가계부 입력");
+				Assert.Contains("[지출] 간식", Field<ComboBox>(input, "comboBoxTree").Items.Cast<string>());
+			}
+		}
+
+		[Fact]
+		public void SyncPanelOpensFromEasyNoteAndSendsTheSignedInUser()
+		{
+			using (FormLanrerelMain main = OpenMain())
+			{
+				main.openMenu("가계부 입력");
+				Click(Field<valteRen.uc_noteInput>(main.iform_easyNote, "uc_noteInput1"), "labelSync_Click");
+				AsUser(() => Click(Field<valteRen.uc_syncManager>(main.iform_easyNote, "uc_syncManager1"), "labelResetPC_Click"));
+			}
+			Assert.Contains("tkdydwkdkdlelsmsData=tester\ttkdydwkdkaghsmsData=pw1234", File.ReadAllText(Path.Combine(Field<string>(server, "dir"), "posts.txt")));
 		}
 	}
 }

@@ -250,8 +250,10 @@ namespace Lanrerel
 				lw_sub.ShowDialog(this);
 				if ( lw_sub is FormToolbarManager && ((FormToolbarManager)lw_sub).checkSaved() ) loadToolbar();
 				iform_accountMain.setStatus();
+				iform_easyNote.loadBankAndCard();
 			}
-			else if ( ao_open is Control && ((Control)ao_open).Parent != iform_accountMain && ao_open != iform_accountMain )
+			// 새 화면만 uc_main 에 넘깁니다 (uc_main 이 닫을 때 Dispose 합니다). 간편 입력처럼 이미 붙어 있는 것은 앞으로만 가져옵니다.
+			else if ( ao_open is Control && ((Control)ao_open).Parent == null )
 			{
 				iform_accountMain.BringToFront();
 				iform_accountMain.showScreen((Control)ao_open);

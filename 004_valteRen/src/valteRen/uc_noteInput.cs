@@ -14,7 +14,7 @@ namespace valteRen
 	public class uc_noteInput : System.Windows.Forms.UserControl
 	{
 		private OleDbConnection oleDbConnection1 = new OleDbConnection();
-		private Label labelPrevDay, labelDay, labelNextDay, labelDaySelected, labelTreeInput, labelFirstStatus, labelGraph;
+		private Label labelPrevDay, labelDay, labelNextDay, labelDaySelected, labelTreeInput, labelFirstStatus, labelGraph, labelSync;
 		private ComboBox comboBoxTree, comboBoxPay;
 		private TextBox textBoxNoteMemo, textBoxMoney;
 		private Label labelSave, labelDelete;
@@ -36,6 +36,7 @@ namespace valteRen
 			labelDaySelected = makeLabel("새로 읽기", 240, 8, 80);
 			labelTreeInput = makeLabel("분류별 입력", 330, 8, 90); labelFirstStatus = makeLabel("이번달 현황", 430, 8, 90);
 			labelGraph = makeLabel("이번달 그래프", 530, 8, 100);
+			labelSync = makeLabel("동기화 관리", 640, 8, 90);
 			comboBoxTree = new ComboBox(); comboBoxTree.DropDownStyle = ComboBoxStyle.DropDownList;
 			comboBoxTree.Location = new Point(8, 40); comboBoxTree.Size = new Size(160, 20);
 			textBoxNoteMemo = new TextBox(); textBoxNoteMemo.Location = new Point(176, 40); textBoxNoteMemo.Size = new Size(260, 21);
@@ -54,6 +55,7 @@ namespace valteRen
 			labelTreeInput.Click += new EventHandler(labelTreeInput_Click);
 			labelFirstStatus.Click += new EventHandler(labelFirstStatus_Click);
 			labelGraph.Click += new EventHandler(labelGraph_Click);
+			labelSync.Click += new EventHandler(labelSync_Click);
 			labelSave.Click += new EventHandler(labelSave_Click);
 			labelDelete.Click += new EventHandler(labelDelete_Click);
 			textBoxMoney.KeyDown += new KeyEventHandler(textBoxMoney_KeyDown);
@@ -213,6 +215,11 @@ namespace valteRen
 		private void labelFirstStatus_Click(object sender, System.EventArgs e)
 		{
 			((UserControl1)this.Parent).setMenuView(3);
+		}
+
+		private void labelSync_Click(object sender, System.EventArgs e)
+		{
+			((UserControl1)this.Parent).setMenuView(99);
 		}
 
 		/// <summary>
