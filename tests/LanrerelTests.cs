@@ -220,7 +220,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void SkinManagerAddsNewSkinWithItsImage()
+		public void SkinManagerAddsNewSkinWithItsImageAndMainBoardShowsTheChosenSkin()
 		{
 			string image = Path.Combine(Path.GetTempPath(), "sea.png");
 			File.Copy(Path.Combine(Application.StartupPath, "skin", "skinDefault.PNG"), image, true);
@@ -231,9 +231,19 @@ namespace Tests
 				skin.GetType().GetField("is_selectedFile", Any).SetValue(skin, image);
 				Field<TextBox>(skin, "textBoxSkinTitle").Text = "바다";
 				AsUser(() => Click(skin, "pictureBoxSkinSave_Click"));
+				Field<ComboBox>(skin, "comboBoxSelectedSkin").SelectedItem = "바다";
+				Field<CheckBox>(skin, "checkBoxShowStatus").Checked = false;
+				AsUser(() => Click(skin, "pictureBoxSetUpSave_Click"));
 			}
 			string file = Sql("lanrerelSkin.mdb", "select skinFile from skinTable where skinName = '바다'").ToString();
+			Assert.EndsWith(".png", file);
 			Assert.True(File.Exists(Path.Combine(Application.StartupPath, "skin", file)));
+			// 스킨 모드: 메인 현황판 배경이 고른 스킨이고, 현황판 출력을 끄면 현황판 내용은 숨습니다.
+			using (FormLanrerelMain main = OpenMain())
+			{
+				Assert.NotNull(main.iform_accountMain.BackgroundImage);
+				Assert.DoesNotContain(main.iform_accountMain.Controls.OfType<Label>(), l => l.Visible);
+			}
 			File.Delete(Path.Combine(Application.StartupPath, "skin", file));
 		}
 

@@ -127,6 +127,7 @@ namespace Lanrerel
 			makeEasyNote();
 			loadToolbar();
 			setTimer();
+			setSkin();
 		}
 
 		private void InitializeComponent()
@@ -140,6 +141,7 @@ namespace Lanrerel
 			this.iform_accountMain = new mideNix.uc_main(is_userID);
 			this.iform_accountMain.Dock = DockStyle.Fill;
 			this.iform_accountMain.propertySetting += new EventHandler(this.iform_accountMain_propertySetting);
+			this.iform_accountMain.BackgroundImageLayout = ImageLayout.Stretch;
 			this.panelBody.Controls.Add(this.iform_accountMain);
 
 			this.panelLock = new Panel();
@@ -251,6 +253,7 @@ namespace Lanrerel
 				if ( lw_sub is FormToolbarManager && ((FormToolbarManager)lw_sub).checkSaved() ) loadToolbar();
 				iform_accountMain.setStatus();
 				iform_easyNote.loadBankAndCard();
+				setSkin();
 			}
 			// 새 화면만 uc_main 에 넘깁니다 (uc_main 이 닫을 때 Dispose 합니다). 간편 입력처럼 이미 붙어 있는 것은 앞으로만 가져옵니다.
 			else if ( ao_open is Control && ((Control)ao_open).Parent == null )
@@ -304,6 +307,35 @@ namespace Lanrerel
 				MessageBox.Show(lo_e.Message, "툴바를 읽지 못했습니다.");
 			}
 			oleDbConnection1.Close();
+		}
+
+		/// <summary>
+		/// 스킨 설정(FormSetSkin)이 저장한 skinSetup.startSkin 의 그림(skin 폴더의 skinFile)을 메인 현황판 배경으로 씁니다.
+		/// 0 은 [기본스킨] 메인 현황판(그림 없음)이고, 스킨 모드에서 statusShow 가 'N' 이면 현황판 내용은 숨깁니다.
+		/// </summary>
+		public void setSkin()
+		{
+			string ls_file = "", ls_status = "Y";
+			OleDbConnection lo_skin = new OleDbConnection(oleDbConnection1.ConnectionString.Replace("lanrerelData.mdb", "lanrerelSkin.mdb"));
+			try
+			{
+				lo_skin.Open();
+				OleDbDataReader lo_reader = new OleDbCommand(" select skinFile, statusShow from skinTable, skinSetup where skinIndex = startSkin ", lo_skin).ExecuteReader();
+				if ( lo_reader.Read() )
+				{
+					ls_file = lo_reader.GetString(0);
+					ls_status = lo_reader.GetString(1);
+				}
+				lo_reader.Close();
+			}
+			catch ( Exception )
+			{
+			}
+			lo_skin.Close();
+			string ls_image = Path.Combine(Path.Combine(Application.StartupPath, "skin"), ls_file);
+			iform_accountMain.BackgroundImage = ls_file != "" && File.Exists(ls_image) ? Image.FromFile(ls_image) : null;
+			foreach ( Control lc_board in iform_accountMain.Controls )
+				if ( lc_board != iform_accountMain.getScreen() ) lc_board.Visible = iform_accountMain.BackgroundImage == null || ls_status != "N";
 		}
 
 		private string readSetup(string as_column)

@@ -1258,12 +1258,12 @@ namespace Lanrerel
 
 			if (lb_open) oleDbConnection1.Open();                   
 
-			// The file name is cut after the last backslash, and the extension is taken after the
+			// The file name is cut after the last backslash or slash, and the extension is taken after the
 			// first dot in that name. Example: "C:\pics\sea.day.jpg" gives the extension
-			// "day.jpg". If the path has no backslash past index 0, ls_extentDot stays empty and
+			// "day.jpg". If the path has no separator past index 0, ls_extentDot stays empty and
 			// the copy target ends in "skin_N.".
 			ll_len = is_selectedFile.Length;
-			ll_extentLast = is_selectedFile.LastIndexOf("\\");
+			ll_extentLast = is_selectedFile.LastIndexOfAny(new char[] { '\\', '/' });
 			if (ll_extentLast > 0)
 			{
 				ls_fileName = is_selectedFile.Substring(ll_extentLast+1, ll_len-ll_extentLast-1);
