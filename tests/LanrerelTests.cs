@@ -102,11 +102,19 @@ namespace Tests
 			return login;
 		}
 
-		static FormLanrerelMain OpenMain()
+		static FormLanrerelMain OpenMain(string userClass = "B")
 		{
-			var main = new FormLanrerelMain("tester", "pw1234", "1234", "B", "tester", true);
+			var main = new FormLanrerelMain("tester", "pw1234", "1234", userClass, "tester", true);
 			main.Show();
 			return main;
+		}
+
+		// Clicks the main window's menu entry `name` (메뉴 or 설정, at any depth).
+		static void Menu(FormLanrerelMain main, string name)
+		{
+			Func<ToolStripItemCollection, ToolStripItem> find = null;
+			find = items => items.OfType<ToolStripMenuItem>().Select(i => i.Text == name ? i : find(i.DropDownItems)).FirstOrDefault(i => i != null);
+			find(Field<MenuStrip>(main, "menuStrip1").Items).PerformClick();
 		}
 
 		[Fact]
@@ -306,6 +314,50 @@ namespace Tests
 				AsUser(() => Click(Field<valteRen.uc_syncManager>(main.iform_easyNote, "uc_syncManager1"), "labelResetPC_Click"));
 			}
 			Assert.Contains("tkdydwkdkdlelsmsData=tester\ttkdydwkdkaghsmsData=pw1234", File.ReadAllText(Path.Combine(Field<string>(server, "dir"), "posts.txt")));
+		}
+
+		[Fact]
+		public void MenuOpensRechargeCardsOnCardScreenAndFixedExpensesIsNotReady()
+		{
+			using (FormLanrerelMain main = OpenMain())
+			{
+				Form opened = null;
+				Action<string> open = name => AsUser(() => Menu(main, name), f => { if (f.Modal) { opened = f; f.Close(); } });
+				open("교통/충전 카드");
+				Assert.IsType<mideNix.uc_allProperty>(main.iform_accountMain.getScreen());
+				open("고정 지출 관리");
+				Assert.Null(opened);
+			}
+		}
+
+		[Fact]
+		public void MainStatusSetupShowsTheStoredSettleDayAndKeepsIt()
+		{
+			Sql("lanrerelData.mdb", "update lanrerelSetupTable set settleStartDay = '15'");
+			using (FormLanrerelMain main = OpenMain())
+			{
+				int shown = -1;
+				AsUser(() => Menu(main, "메인 화면 설정"), f => { if (f is mideNix.FormSetMainStatus) { shown = Field<ComboBox>(f, "comboBoxDay").SelectedIndex; Click(f, "labelSetStartDay_Click"); } });
+				Assert.Equal(14, shown);
+			}
+			Assert.Equal("15", Sql("lanrerelData.mdb", "select settleStartDay from lanrerelSetupTable").ToString());
+		}
+
+		[Fact]
+		public void NoteCalendarLetsAPremiumUserEnterANote()
+		{
+			using (FormLanrerelMain main = OpenMain("P"))
+			{
+				Form calendar = null, input = null;
+				AsUser(() => Menu(main, "가계부 달력"), f =>
+				{
+					if (f is mideNix.FormNoteInput) { input = f; f.Close(); }
+					else if (f is mideNix.FormNoteCalendar && calendar == null) { calendar = f; f.BeginInvoke((Action)(() => { Click(f, "buttonNoteInput_Click"); f.Close(); })); }
+				}, "No");
+				Assert.NotNull(input);
+				input.Dispose();
+				calendar.Dispose();
+			}
 		}
 	}
 }

@@ -54,6 +54,14 @@ namespace mideNix
 			ii_month = ai_month;
 		}
 
+		/// <summary>
+		/// 로그인한 사용자의 등급(is_userClass, "P" = 프리미엄)으로 오늘의 달을 연다.
+		/// </summary>
+		public FormNoteCalendar(string as_userClass) : this()
+		{
+			is_userClass = as_userClass;
+		}
+
 		protected override void Dispose(bool disposing)
 		{
 			if (disposing && components != null) components.Dispose();

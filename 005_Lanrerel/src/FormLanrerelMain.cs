@@ -80,8 +80,7 @@ namespace Lanrerel
 			{ "예산 수입 통계", m => m.screen(new mideNix.uc_budgetCompare(), s => { s.setData(0); s.setStartDay(); s.readData(); }) },
 			{ "희망 목표", m => m.screen(new mideNix.uc_hopePurpose(), s => s.loadBankList()) },
 			{ "펀드 통장 관리", m => m.screen(new mideNix.uc_fund(), s => s.readFundList()) },
-			{ "고정 지출 관리", m => new mideNix.FormSetFixedDay("C") },
-			{ "교통/충전 카드", m => new mideNix.FormRechargeCardManager() },
+			{ "교통/충전 카드", m => menuTable["신용/체크/직불 카드"](m) },
 			{ "예산 관리", m => new mideNix.FormAutoBudget(DateTime.Now.Year, DateTime.Now.Month, m.iform_accountMain.getSettleDayFrom()) },
 			{ "오늘 가계부 검색", m => new mideNix.FormMiniNoteToday("C", m.iform_accountMain.getNowDay(), is_userID) },
 			{ "이번 결산월 검색", m => new mideNix.FormMiniNote("C", "전체", 0, m.iform_accountMain.getSettleDayFrom(), m.iform_accountMain.getSettleDayTo()) },
@@ -107,8 +106,8 @@ namespace Lanrerel
 			{ "계산기", m => new FormCalculator() },
 			{ "자료 복원", m => new FormDataRestore(is_userID, m.is_userPW) },
 			{ "유리트 정보", m => new FormLanrerelVersion() },
-			{ "가계부 달력", m => new mideNix.FormNoteCalendar() },
-			{ "메인 화면 설정", m => new mideNix.FormSetMainStatus() },
+			{ "가계부 달력", m => new mideNix.FormNoteCalendar(m.is_userClass) },
+			{ "메인 화면 설정", m => { mideNix.FormSetMainStatus lw_sub = new mideNix.FormSetMainStatus(); string ls_day = m.readSetup("settleStartDay"); lw_sub.setSettleDay(ls_day == "말" ? 32 : Convert.ToInt32(ls_day)); return lw_sub; } },
 		};
 
 		public FormLanrerelMain(string as_userID, string as_userPW, string as_userNumber, string as_userClass, string as_code, bool ab_runType)
