@@ -317,7 +317,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void MenuOpensRechargeCardsOnCardScreenAndFixedExpensesIsNotReady()
+		public void MenuOpensRechargeCardsOnCardScreenAndCashScreensAndFixedExpensesIsNotReady()
 		{
 			using (FormLanrerelMain main = OpenMain())
 			{
@@ -325,8 +325,24 @@ namespace Tests
 				Action<string> open = name => AsUser(() => Menu(main, name), f => { if (f.Modal) { opened = f; f.Close(); } });
 				open("교통/충전 카드");
 				Assert.IsType<mideNix.uc_allProperty>(main.iform_accountMain.getScreen());
+				open("현금 흐름");
+				Assert.IsType<mideNix.uc_cashFlow>(main.iform_accountMain.getScreen());
+				open("월 자산 통계");
+				Assert.IsType<mideNix.uc_monthPropertyStas>(main.iform_accountMain.getScreen());
 				open("고정 지출 관리");
 				Assert.Null(opened);
+			}
+		}
+
+		[Fact]
+		public void MainBoardLinkOpensTheBalanceListOfItsAssetKind()
+		{
+			using (FormLanrerelMain main = OpenMain())
+			{
+				string title = null;
+				LinkLabel link = main.iform_accountMain.Controls.OfType<LinkLabel>().First(l => l.Text == "현물");
+				AsUser(() => Call(link, "OnClick", EventArgs.Empty), f => { if (f is mideNix.FormMiniNoteSpot) { title = Field<Label>(f, "labelTitle").Text; f.Close(); } });
+				Assert.Equal("현물 목록", title);
 			}
 		}
 

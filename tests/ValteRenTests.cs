@@ -34,13 +34,13 @@ namespace Tests
 			File.Delete(saved);
 		}
 
-		// Answers every message box with Yes/OK while `run` runs.
-		static void AsUser(Action run)
+		// Answers every message box with Yes/OK while `run` runs; other dialogs go to `user`, or are closed.
+		static void AsUser(Action run, Action<Form> user = null)
 		{
 			var timer = new Timer { Interval = 50 };
 			timer.Tick += (s, e) =>
 			{
-				foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal && f.GetType().Name != "MessageBoxForm").ToArray()) f.Close();
+				foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal && f.GetType().Name != "MessageBoxForm").ToArray()) (user ?? (d => d.Close()))(f);
 				foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Name == "MessageBoxForm").ToArray())
 				{
 					var buttons = f.Controls.OfType<Button>().ToList();
@@ -111,6 +111,32 @@ namespace Tests
 			note.setMenuView(3);
 			var status = Field<valteRen.uc_firstStatus>(note, "uc_firstStatus1");
 			Assert.Contains("8,000", Field<Label>(status, "labelOutput").Text);
+		}
+
+		[Fact]
+		public void PhotoCellOfTreeEntryOpensTheEntrysPhotoAndKeepsItsNumber()
+		{
+			long food = Food();
+			var tree = TreeEntry(Open());
+			var list = Field<DataWindowControl>(tree, "dw_list");
+			Click(tree, "pictureBoxAdd_Click");
+			list.SetItemString(1, "noteMemo", "점심");
+			list.SetItemDouble(1, "noteValue", 8000);
+			AsUser(() => Click(tree, "pictureBoxSave_Click"));
+			list.SetColumn("notephotono");
+			bool saved = false;
+			AsUser(() => Call(tree, "dw_list_DoubleClick", null, EventArgs.Empty), f =>
+			{
+				if (saved) return;
+				saved = true;
+				f.GetType().GetField("is_fileName", Any).SetValue(f, "lunch1.jpg");
+				f.BeginInvoke((Action)(() => { Click(f, "labelSave_Click"); f.Close(); }));
+			});
+
+			long photo = Id("select max(notePhotoNo) from notePhotoTable where photoFileName = 'lunch1.jpg'");
+			Assert.NotEqual(0L, photo);
+			Assert.Equal(photo, Id("select notePhotoNo from noteDetail where nodeID = " + food));
+			Assert.Equal(photo, (long)list.GetItemDouble(1, "notephotono"));
 		}
 
 		[Fact]

@@ -65,6 +65,8 @@ namespace Lanrerel
 			{ "카드 지출 분석", m => m.screen(new mideNix.uc_cardAnalysis(), s => s.readData()) },
 			{ "신용 카드 결제금", m => m.screen(new mideNix.uc_cardPay(), s => s.readDw()) },
 			{ "현금 통계", m => m.screen(new mideNix.uc_cashStas(), s => s.readData()) },
+			{ "현금 흐름", m => m.screen(new mideNix.uc_cashFlow(), s => s.readData()) },
+			{ "월 자산 통계", m => new mideNix.uc_monthPropertyStas() },
 			{ "년 수입 지출 통계", m => m.screen(new mideNix.uc_incomeOutputCompare(), s => { s.setDate(1); s.readData(); }) },
 			{ "월 수입 지출 통계", m => m.screen(new mideNix.uc_incomeOutputCompare(), s => { s.setDate(0); s.readData(); }) },
 			{ "월 순이익 통계", m => m.screen(new mideNix.uc_pureIncomeMonthly(), s => { s.setMonth(m.iform_accountMain.getSettleDayFrom()); s.readData(); }) },
@@ -142,6 +144,18 @@ namespace Lanrerel
 			this.iform_accountMain.propertySetting += new EventHandler(this.iform_accountMain_propertySetting);
 			this.iform_accountMain.BackgroundImageLayout = ImageLayout.Stretch;
 			this.panelBody.Controls.Add(this.iform_accountMain);
+			// 메인 현황판의 자산 종류별 잔액 목록 (FormMiniNoteSpot 6 예금, 7 적금, 8 대출, 9 현물, 10 펀드/주식)
+			string[] ls_spot = { "예금", "적금", "대출", "현물", "펀드/주식" };
+			for ( int i = 0; i < ls_spot.Length; i++ )
+			{
+				LinkLabel llb_spot = new LinkLabel();
+				llb_spot.Text = ls_spot[i];
+				llb_spot.Tag = i + 6;
+				llb_spot.AutoSize = true;
+				llb_spot.Location = new Point(20 + i * 64, 270);
+				llb_spot.Click += delegate(object sender, EventArgs e) { showObject(new mideNix.FormMiniNoteSpot(mideNix.uc_main.getStorageLocation(), (int)((Control)sender).Tag, iform_accountMain.getNowDay())); };
+				this.iform_accountMain.Controls.Add(llb_spot);
+			}
 
 			this.panelLock = new Panel();
 			this.panelLock.Dock = DockStyle.Fill;
@@ -166,6 +180,8 @@ namespace Lanrerel
 			this.menuStrip1 = new MenuStrip();
 			ToolStripMenuItem lmi_menu = new ToolStripMenuItem("메뉴");
 			lmi_menu.DropDownItems.Add("메인 현황판", null, delegate { this.iform_accountMain.closeScreen(); this.iform_accountMain.BringToFront(); });
+			lmi_menu.DropDownItems.Add("현금 흐름", null, this.menuItem_Click);
+			lmi_menu.DropDownItems.Add("월 자산 통계", null, this.menuItem_Click);
 			// 메뉴가 화면 높이를 넘지 않도록 15 개씩 나눠 담습니다.
 			for ( int i = 0; i < menuNames.Length; i += 15 )
 			{

@@ -869,7 +869,7 @@ namespace valteRen
 
 			string	ls_chk		= openFileDialog1.FileName;
 
-			int		li_poi		= openFileDialog1.FileName.LastIndexOf("\\") ;
+			int		li_poi		= openFileDialog1.FileName.LastIndexOfAny(new char[] { '\\', '/' }) ;
 			
 			if (!checkHangul(ls_chk))
 			{
