@@ -47,9 +47,11 @@ namespace Tests
 	{
 		static readonly string[] Kept = { "lanrerel.mdb", "lanrerelData.mdb", "lanrerelSkin.mdb", "lanrerelLoan.mdb" };
 		readonly string keep = Path.Combine(Path.GetTempPath(), "lanrerelKeep" + Guid.NewGuid().ToString("N"));
+		readonly LanrerelServer server;
 
 		public LanrerelTests(LanrerelServer server)
 		{
+			this.server = server;
 			Directory.CreateDirectory(keep);
 			foreach (string f in Kept) File.Copy(Path.Combine(Application.StartupPath, f), Path.Combine(keep, f));
 			Sql("lanrerel.mdb", "update lanrerelUser set ownerID = '', autoLogin = 0");
@@ -100,11 +102,19 @@ namespace Tests
 			return login;
 		}
 
-		static FormLanrerelMain OpenMain()
+		static FormLanrerelMain OpenMain(string userClass = "B")
 		{
-			var main = new FormLanrerelMain("tester", "pw1234", "1234", "B", "tester", true);
+			var main = new FormLanrerelMain("tester", "pw1234", "1234", userClass, "tester", true);
 			main.Show();
 			return main;
+		}
+
+		// Clicks the main window's menu entry `name` (메뉴 or 설정, at any depth).
+		static void Menu(FormLanrerelMain main, string name)
+		{
+			Func<ToolStripItemCollection, ToolStripItem> find = null;
+			find = items => items.OfType<ToolStripMenuItem>().Select(i => i.Text == name ? i : find(i.DropDownItems)).FirstOrDefault(i => i != null);
+			find(Field<MenuStrip>(main, "menuStrip1").Items).PerformClick();
 		}
 
 		[Fact]
@@ -120,6 +130,19 @@ namespace Tests
 			Assert.Equal("B", login.getUserClass());
 			Assert.Equal("tester", Sql("lanrerel.mdb", "select ownerID from lanrerelUser").ToString().Trim());
 			Assert.Equal("1", Sql("lanrerelData.mdb", "select startFlag from lanrerelSetupTable").ToString());
+		}
+
+		[Fact]
+		public void SignInBoxStartsEmptySoTheTypedIdIsSent()
+		{
+			var login = new FormLogin();
+			login.Show();
+			TextBox id = Field<TextBox>(login, "textBoxID");
+			Assert.Equal("", id.Text);
+			id.AppendText("tester");
+			Field<TextBox>(login, "textBoxPw").Text = "pw1234";
+			AsUser(() => Click(login, "labelLogin_Click"));
+			Assert.True(login.checkLogin());
 		}
 
 		[Fact]
@@ -205,7 +228,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void SkinManagerAddsNewSkinWithItsImage()
+		public void SkinManagerAddsNewSkinWithItsImageAndMainBoardShowsTheChosenSkin()
 		{
 			string image = Path.Combine(Path.GetTempPath(), "sea.png");
 			File.Copy(Path.Combine(Application.StartupPath, "skin", "skinDefault.PNG"), image, true);
@@ -216,9 +239,19 @@ namespace Tests
 				skin.GetType().GetField("is_selectedFile", Any).SetValue(skin, image);
 				Field<TextBox>(skin, "textBoxSkinTitle").Text = "바다";
 				AsUser(() => Click(skin, "pictureBoxSkinSave_Click"));
+				Field<ComboBox>(skin, "comboBoxSelectedSkin").SelectedItem = "바다";
+				Field<CheckBox>(skin, "checkBoxShowStatus").Checked = false;
+				AsUser(() => Click(skin, "pictureBoxSetUpSave_Click"));
 			}
 			string file = Sql("lanrerelSkin.mdb", "select skinFile from skinTable where skinName = '바다'").ToString();
+			Assert.EndsWith(".png", file);
 			Assert.True(File.Exists(Path.Combine(Application.StartupPath, "skin", file)));
+			// 스킨 모드: 메인 현황판 배경이 고른 스킨이고, 현황판 출력을 끄면 현황판 내용은 숨습니다.
+			using (FormLanrerelMain main = OpenMain())
+			{
+				Assert.NotNull(main.iform_accountMain.BackgroundImage);
+				Assert.DoesNotContain(main.iform_accountMain.Controls.OfType<Label>(), l => l.Visible);
+			}
 			File.Delete(Path.Combine(Application.StartupPath, "skin", file));
 		}
 
@@ -355,6 +388,113 @@ namespace Tests
 			}
 			Assert.Contains("FTP 서버에 연결할 수 없습니다", shown);
 			Assert.True(main.IsDisposed);
+		}
+
+		[Fact]
+		public void EasyNoteStillShowsAfterOtherScreens()
+		{
+			using (FormLanrerelMain main = OpenMain())
+			{
+				main.openMenu("가계부 입력");
+				main.openMenu("대차대조표");
+				main.openMenu("가계 재무 현황");
+				main.openMenu("가계부 입력");
+				Assert.False(main.iform_easyNote.IsDisposed);
+				Assert.Equal(0, main.iform_easyNote.Parent.Controls.GetChildIndex(main.iform_easyNote));
+			}
+		}
+
+		[Fact]
+		public void EasyNoteOffersBankAndCategoryAddedElsewhere()
+		{
+			using (FormLanrerelMain main = OpenMain())
+			{
+				var input = Field<valteRen.uc_noteInput>(main.iform_easyNote, "uc_noteInput1");
+				// 통장 카드 간편관리에서 통장을 저장하고 닫습니다.
+				AsUser(() => main.openMenu("통장 카드 간편관리"), f =>
+				{
+					if (f is valteRen.FormMiniBankManager) Sql("lanrerelData.mdb", "insert into bankTable (bankName) values ('새통장')");
+					if (f is valteRen.FormMiniBankManager || f is valteRen.FormMiniCardManager) f.Close();
+				});
+				Assert.Contains("새통장", Field<ComboBox>(input, "comboBoxPay").Items.Cast<string>());
+				// 분류 항목 관리 화면에서 지출 분류를 더한 뒤 가계부 입력으로 돌아갑니다.
+				main.openMenu("분류 항목 관리");
+				Sql("lanrerelData.mdb", "insert into treeTable (treeName, treeMemo, treeIcon, treeType, treeParent, treePath) values ('간식', ' ', 0, '지출', 0, '0')");
+				main.openMenu("가계부 입력");
+				Assert.Contains("[지출] 간식", Field<ComboBox>(input, "comboBoxTree").Items.Cast<string>());
+			}
+		}
+
+		[Fact]
+		public void SyncPanelOpensFromEasyNoteAndSendsTheSignedInUser()
+		{
+			using (FormLanrerelMain main = OpenMain())
+			{
+				main.openMenu("가계부 입력");
+				Click(Field<valteRen.uc_noteInput>(main.iform_easyNote, "uc_noteInput1"), "labelSync_Click");
+				AsUser(() => Click(Field<valteRen.uc_syncManager>(main.iform_easyNote, "uc_syncManager1"), "labelResetPC_Click"));
+			}
+			Assert.Contains("tkdydwkdkdlelsmsData=tester\ttkdydwkdkaghsmsData=pw1234", File.ReadAllText(Path.Combine(Field<string>(server, "dir"), "posts.txt")));
+		}
+
+		[Fact]
+		public void MenuOpensRechargeCardsOnCardScreenAndCashScreensAndFixedExpensesIsNotReady()
+		{
+			using (FormLanrerelMain main = OpenMain())
+			{
+				Form opened = null;
+				Action<string> open = name => AsUser(() => Menu(main, name), f => { if (f.Modal) { opened = f; f.Close(); } });
+				open("교통/충전 카드");
+				Assert.IsType<mideNix.uc_allProperty>(main.iform_accountMain.getScreen());
+				open("현금 흐름");
+				Assert.IsType<mideNix.uc_cashFlow>(main.iform_accountMain.getScreen());
+				open("월 자산 통계");
+				Assert.IsType<mideNix.uc_monthPropertyStas>(main.iform_accountMain.getScreen());
+				open("고정 지출 관리");
+				Assert.Null(opened);
+			}
+		}
+
+		[Fact]
+		public void MainBoardLinkOpensTheBalanceListOfItsAssetKind()
+		{
+			using (FormLanrerelMain main = OpenMain())
+			{
+				string title = null;
+				LinkLabel link = main.iform_accountMain.Controls.OfType<LinkLabel>().First(l => l.Text == "현물");
+				AsUser(() => Call(link, "OnClick", EventArgs.Empty), f => { if (f is mideNix.FormMiniNoteSpot) { title = Field<Label>(f, "labelTitle").Text; f.Close(); } });
+				Assert.Equal("현물 목록", title);
+			}
+		}
+
+		[Fact]
+		public void MainStatusSetupShowsTheStoredSettleDayAndKeepsIt()
+		{
+			Sql("lanrerelData.mdb", "update lanrerelSetupTable set settleStartDay = '15'");
+			using (FormLanrerelMain main = OpenMain())
+			{
+				int shown = -1;
+				AsUser(() => Menu(main, "메인 화면 설정"), f => { if (f is mideNix.FormSetMainStatus) { shown = Field<ComboBox>(f, "comboBoxDay").SelectedIndex; Click(f, "labelSetStartDay_Click"); } });
+				Assert.Equal(14, shown);
+			}
+			Assert.Equal("15", Sql("lanrerelData.mdb", "select settleStartDay from lanrerelSetupTable").ToString());
+		}
+
+		[Fact]
+		public void NoteCalendarLetsAPremiumUserEnterANote()
+		{
+			using (FormLanrerelMain main = OpenMain("P"))
+			{
+				Form calendar = null, input = null;
+				AsUser(() => Menu(main, "가계부 달력"), f =>
+				{
+					if (f is mideNix.FormNoteInput) { input = f; f.Close(); }
+					else if (f is mideNix.FormNoteCalendar && calendar == null) { calendar = f; f.BeginInvoke((Action)(() => { Click(f, "buttonNoteInput_Click"); f.Close(); })); }
+				}, "No");
+				Assert.NotNull(input);
+				input.Dispose();
+				calendar.Dispose();
+			}
 		}
 	}
 }

@@ -114,6 +114,32 @@ namespace Tests
 		}
 
 		[Fact]
+		public void PhotoCellOfTreeEntryOpensTheEntrysPhotoAndKeepsItsNumber()
+		{
+			long food = Food();
+			var tree = TreeEntry(Open());
+			var list = Field<DataWindowControl>(tree, "dw_list");
+			Click(tree, "pictureBoxAdd_Click");
+			list.SetItemString(1, "noteMemo", "점심");
+			list.SetItemDouble(1, "noteValue", 8000);
+			AsUser(() => Click(tree, "pictureBoxSave_Click"));
+			list.SetColumn("notephotono");
+			bool saved = false;
+			AsUser(() => Call(tree, "dw_list_DoubleClick", null, EventArgs.Empty), f =>
+			{
+				if (saved) return;
+				saved = true;
+				f.GetType().GetField("is_fileName", Any).SetValue(f, "lunch1.jpg");
+				f.BeginInvoke((Action)(() => { Click(f, "labelSave_Click"); f.Close(); }));
+			});
+
+			long photo = Id("select max(notePhotoNo) from notePhotoTable where photoFileName = 'lunch1.jpg'");
+			Assert.NotEqual(0L, photo);
+			Assert.Equal(photo, Id("select notePhotoNo from noteDetail where nodeID = " + food));
+			Assert.Equal(photo, (long)list.GetItemDouble(1, "notephotono"));
+		}
+
+		[Fact]
 		public void SortByEvaluationOrdersTheEntries()
 		{
 			long food = Food();

@@ -65,6 +65,8 @@ namespace Lanrerel
 			{ "카드 지출 분석", m => m.screen(new mideNix.uc_cardAnalysis(), s => s.readData()) },
 			{ "신용 카드 결제금", m => m.screen(new mideNix.uc_cardPay(), s => s.readDw()) },
 			{ "현금 통계", m => m.screen(new mideNix.uc_cashStas(), s => s.readData()) },
+			{ "현금 흐름", m => m.screen(new mideNix.uc_cashFlow(), s => s.readData()) },
+			{ "월 자산 통계", m => new mideNix.uc_monthPropertyStas() },
 			{ "년 수입 지출 통계", m => m.screen(new mideNix.uc_incomeOutputCompare(), s => { s.setDate(1); s.readData(); }) },
 			{ "월 수입 지출 통계", m => m.screen(new mideNix.uc_incomeOutputCompare(), s => { s.setDate(0); s.readData(); }) },
 			{ "월 순이익 통계", m => m.screen(new mideNix.uc_pureIncomeMonthly(), s => { s.setMonth(m.iform_accountMain.getSettleDayFrom()); s.readData(); }) },
@@ -80,8 +82,7 @@ namespace Lanrerel
 			{ "예산 수입 통계", m => m.screen(new mideNix.uc_budgetCompare(), s => { s.setData(0); s.setStartDay(); s.readData(); }) },
 			{ "희망 목표", m => m.screen(new mideNix.uc_hopePurpose(), s => s.loadBankList()) },
 			{ "펀드 통장 관리", m => m.screen(new mideNix.uc_fund(), s => s.readFundList()) },
-			{ "고정 지출 관리", m => new mideNix.FormSetFixedDay("C") },
-			{ "교통/충전 카드", m => new mideNix.FormRechargeCardManager() },
+			{ "교통/충전 카드", m => menuTable["신용/체크/직불 카드"](m) },
 			{ "예산 관리", m => new mideNix.FormAutoBudget(DateTime.Now.Year, DateTime.Now.Month, m.iform_accountMain.getSettleDayFrom()) },
 			{ "오늘 가계부 검색", m => new mideNix.FormMiniNoteToday("C", m.iform_accountMain.getNowDay(), is_userID) },
 			{ "이번 결산월 검색", m => new mideNix.FormMiniNote("C", "전체", 0, m.iform_accountMain.getSettleDayFrom(), m.iform_accountMain.getSettleDayTo()) },
@@ -107,8 +108,8 @@ namespace Lanrerel
 			{ "계산기", m => new FormCalculator() },
 			{ "자료 복원", m => new FormDataRestore(is_userID, m.is_userPW) },
 			{ "유리트 정보", m => new FormLanrerelVersion() },
-			{ "가계부 달력", m => new mideNix.FormNoteCalendar() },
-			{ "메인 화면 설정", m => new mideNix.FormSetMainStatus() },
+			{ "가계부 달력", m => new mideNix.FormNoteCalendar(m.is_userClass) },
+			{ "메인 화면 설정", m => { mideNix.FormSetMainStatus lw_sub = new mideNix.FormSetMainStatus(); string ls_day = m.readSetup("settleStartDay"); lw_sub.setSettleDay(ls_day == "말" ? 32 : Convert.ToInt32(ls_day)); return lw_sub; } },
 		};
 
 		public FormLanrerelMain(string as_userID, string as_userPW, string as_userNumber, string as_userClass, string as_code, bool ab_runType)
@@ -127,6 +128,7 @@ namespace Lanrerel
 			makeEasyNote();
 			loadToolbar();
 			setTimer();
+			setSkin();
 		}
 
 		private void InitializeComponent()
@@ -140,7 +142,20 @@ namespace Lanrerel
 			this.iform_accountMain = new mideNix.uc_main(is_userID);
 			this.iform_accountMain.Dock = DockStyle.Fill;
 			this.iform_accountMain.propertySetting += new EventHandler(this.iform_accountMain_propertySetting);
+			this.iform_accountMain.BackgroundImageLayout = ImageLayout.Stretch;
 			this.panelBody.Controls.Add(this.iform_accountMain);
+			// 메인 현황판의 자산 종류별 잔액 목록 (FormMiniNoteSpot 6 예금, 7 적금, 8 대출, 9 현물, 10 펀드/주식)
+			string[] ls_spot = { "예금", "적금", "대출", "현물", "펀드/주식" };
+			for ( int i = 0; i < ls_spot.Length; i++ )
+			{
+				LinkLabel llb_spot = new LinkLabel();
+				llb_spot.Text = ls_spot[i];
+				llb_spot.Tag = i + 6;
+				llb_spot.AutoSize = true;
+				llb_spot.Location = new Point(20 + i * 64, 270);
+				llb_spot.Click += delegate(object sender, EventArgs e) { showObject(new mideNix.FormMiniNoteSpot(mideNix.uc_main.getStorageLocation(), (int)((Control)sender).Tag, iform_accountMain.getNowDay())); };
+				this.iform_accountMain.Controls.Add(llb_spot);
+			}
 
 			this.panelLock = new Panel();
 			this.panelLock.Dock = DockStyle.Fill;
@@ -165,6 +180,8 @@ namespace Lanrerel
 			this.menuStrip1 = new MenuStrip();
 			ToolStripMenuItem lmi_menu = new ToolStripMenuItem("메뉴");
 			lmi_menu.DropDownItems.Add("메인 현황판", null, delegate { this.iform_accountMain.closeScreen(); this.iform_accountMain.BringToFront(); });
+			lmi_menu.DropDownItems.Add("현금 흐름", null, this.menuItem_Click);
+			lmi_menu.DropDownItems.Add("월 자산 통계", null, this.menuItem_Click);
 			// 메뉴가 화면 높이를 넘지 않도록 15 개씩 나눠 담습니다.
 			for ( int i = 0; i < menuNames.Length; i += 15 )
 			{
@@ -250,8 +267,11 @@ namespace Lanrerel
 				lw_sub.ShowDialog(this);
 				if ( lw_sub is FormToolbarManager && ((FormToolbarManager)lw_sub).checkSaved() ) loadToolbar();
 				iform_accountMain.setStatus();
+				iform_easyNote.loadBankAndCard();
+				setSkin();
 			}
-			else if ( ao_open is Control && ((Control)ao_open).Parent != iform_accountMain && ao_open != iform_accountMain )
+			// 새 화면만 uc_main 에 넘깁니다 (uc_main 이 닫을 때 Dispose 합니다). 간편 입력처럼 이미 붙어 있는 것은 앞으로만 가져옵니다.
+			else if ( ao_open is Control && ((Control)ao_open).Parent == null )
 			{
 				iform_accountMain.BringToFront();
 				iform_accountMain.showScreen((Control)ao_open);
@@ -302,6 +322,35 @@ namespace Lanrerel
 				MessageBox.Show(lo_e.Message, "툴바를 읽지 못했습니다.");
 			}
 			oleDbConnection1.Close();
+		}
+
+		/// <summary>
+		/// 스킨 설정(FormSetSkin)이 저장한 skinSetup.startSkin 의 그림(skin 폴더의 skinFile)을 메인 현황판 배경으로 씁니다.
+		/// 0 은 [기본스킨] 메인 현황판(그림 없음)이고, 스킨 모드에서 statusShow 가 'N' 이면 현황판 내용은 숨깁니다.
+		/// </summary>
+		public void setSkin()
+		{
+			string ls_file = "", ls_status = "Y";
+			OleDbConnection lo_skin = new OleDbConnection(oleDbConnection1.ConnectionString.Replace("lanrerelData.mdb", "lanrerelSkin.mdb"));
+			try
+			{
+				lo_skin.Open();
+				OleDbDataReader lo_reader = new OleDbCommand(" select skinFile, statusShow from skinTable, skinSetup where skinIndex = startSkin ", lo_skin).ExecuteReader();
+				if ( lo_reader.Read() )
+				{
+					ls_file = lo_reader.GetString(0);
+					ls_status = lo_reader.GetString(1);
+				}
+				lo_reader.Close();
+			}
+			catch ( Exception )
+			{
+			}
+			lo_skin.Close();
+			string ls_image = Path.Combine(Path.Combine(Application.StartupPath, "skin"), ls_file);
+			iform_accountMain.BackgroundImage = ls_file != "" && File.Exists(ls_image) ? Image.FromFile(ls_image) : null;
+			foreach ( Control lc_board in iform_accountMain.Controls )
+				if ( lc_board != iform_accountMain.getScreen() ) lc_board.Visible = iform_accountMain.BackgroundImage == null || ls_status != "N";
 		}
 
 		private string readSetup(string as_column)
