@@ -53,6 +53,8 @@ namespace Sybase.DataWindow
 		bool redraw = true, busy, pushing, resync;
 		Action accept; // puts the edit being raised in ItemChanged into its row
 		Point mouse;
+		DateTime pressed; // the last press in the grid or its cell editor
+		bool second; // the cell editor's press is the second of a double-click
 		DataWindowScrollBars scrollBars = DataWindowScrollBars.Both;
 		DataWindowBorderStyle borderStyle = DataWindowBorderStyle.None;
 
@@ -91,7 +93,7 @@ namespace Sybase.DataWindow
 				return e.Handled;
 			};
 			grid.KeyUp += (s, e) => OnKeyUp(e);
-			grid.MouseDown += (s, e) => { mouse = e.Location; OnMouseDown(e); };
+			grid.MouseDown += (s, e) => { mouse = e.Location; pressed = DateTime.Now; OnMouseDown(e); };
 			grid.MouseUp += (s, e) => { mouse = e.Location; OnMouseUp(e); };
 			grid.MouseMove += (s, e) => { mouse = e.Location; OnMouseMove(e); };
 			grid.MouseLeave += (s, e) => OnMouseLeave(e);
@@ -352,6 +354,10 @@ namespace Sybase.DataWindow
 		void Grid_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
 		{
 			if (e.Control == null || !editors.Add(e.Control)) return; // Mono shows a drop-down cell's first edit without its control
+			// Under Mono a press on the current cell opens its editor, so the second press of a double-click there reaches the
+			// editor, not the grid: a press in the editor soon after the last press raises DoubleClick (once) on its release.
+			e.Control.MouseDown += (s, a) => { second = (DateTime.Now - pressed).TotalMilliseconds <= SystemInformation.DoubleClickTime; pressed = second ? DateTime.MinValue : DateTime.Now; };
+			e.Control.MouseUp += (s, a) => { if (second) { second = false; OnDoubleClick(a); } };
 			e.Control.TextChanged += (s, a) =>
 			{
 				if (EditChanged != null && grid.IsCurrentCellInEditMode && !pushing)
