@@ -318,5 +318,44 @@ namespace Tests
 			}
 			Assert.Equal(new[] { "FormBankOutput", "FormBankMove" }, opened.Distinct());
 		}
+
+		// Issue 19: a user's double-click on the amount cell of a saved entry opens the calculator once, and its result is saved.
+		// The cell is current, so the first press opens the cell's editor and the second press reaches the editor, as Mono's
+		// input delivers them; here each press and release is handed to the window under the pointer, as the X driver does.
+		[Fact]
+		public void DoubleClickOnAmountCellOpensTheCalculatorOnce()
+		{
+			long food = Food();
+			var tree = TreeEntry(Open());
+			var list = Field<DataWindowControl>(tree, "dw_list");
+			var grid = list.Controls.OfType<DataGridView>().First();
+			Click(tree, "pictureBoxAdd_Click");
+			list.SetItemDouble(1, "noteValue", 8000);
+			AsUser(() => Click(tree, "pictureBoxSave_Click"));
+			list.SetColumn("noteValue");
+			var r = grid.GetCellDisplayRectangle(grid.CurrentCell.ColumnIndex, 0, false);
+			var at = new System.Drawing.Point(r.X + r.Width / 2, r.Y + r.Height / 2);
+			var calculators = new System.Collections.Generic.List<Form>();
+			AsUser(() => { ClickAt(grid, at); ClickAt(grid, at); }, f =>
+			{
+				if (calculators.Contains(f)) return;
+				calculators.Add(f);
+				Field<TextBox>(f, "calculText").Text = "9000";
+				f.BeginInvoke((Action)(() => Click(f, "buttonApply_Click")));
+			});
+			AsUser(() => Click(tree, "pictureBoxSave_Click"));
+
+			Assert.IsType<Lanrerel.FormCalculator>(Assert.Single(calculators));
+			Assert.Equal(9000L, Id("select noteValue from noteDetail where nodeID = " + food));
+		}
+
+		// A left press and release at p, sent to the control under p: the grid or the cell editor it shows there.
+		static void ClickAt(Control c, System.Drawing.Point p)
+		{
+			for (Control child; (child = c.GetChildAtPoint(p, GetChildAtPointSkip.Invisible)) != null; c = child) p = child.PointToClient(c.PointToScreen(p));
+			Call(c, "WndProc", Message.Create(c.Handle, 0x201, (IntPtr)1, (IntPtr)(p.Y << 16 | p.X))); // WM_LBUTTONDOWN
+			Call(c, "WndProc", Message.Create(c.Handle, 0x202, IntPtr.Zero, (IntPtr)(p.Y << 16 | p.X))); // WM_LBUTTONUP
+			Application.DoEvents();
+		}
 	}
 }

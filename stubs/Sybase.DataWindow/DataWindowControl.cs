@@ -552,6 +552,7 @@ namespace Sybase.DataWindow
 			Row r = Get(S.P, row);
 			r.V[c] = S.Def.Columns[c].Convert(value);
 			r.Mod = true;
+			if (grid.IsCurrentCellInEditMode && grid.CurrentCell.RowIndex == row - 1 && shown[grid.CurrentCell.ColumnIndex] == c) grid.RefreshEdit(); // the cell being edited shows the new value, not its old text when the edit ends
 			RowChanged(row);
 		}
 
