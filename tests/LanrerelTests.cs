@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -7,6 +8,7 @@ using System.Net.Sockets;
 using System.Reflection;
 using System.Windows.Forms;
 using Lanrerel;
+using Sybase.DataWindow;
 using Xunit;
 using static Tests.Reflect;
 
@@ -456,14 +458,40 @@ namespace Tests
 		}
 
 		[Fact]
-		public void MainBoardLinkOpensTheBalanceListOfItsAssetKind()
+		public void MainBoardLinksListLoansWithWhatIsOwedAndSaveNewSpots()
 		{
+			Sql("lanrerelData.mdb", "insert into bankTable (bankName, bankdate, accountType, bankVisible, bankStatus, bankOrder) values ('전세대출', '20200101', 2, 1, 'Y', 1)");
+			Sql("lanrerelData.mdb", "insert into bankDetail (bankID, bankMoney, bankType, bankDate, bankDateDay) select max(bankID), 300000, 2, '202001', '01' from bankTable");
+			Sql("lanrerelLoan.mdb", "insert into loanList (loanName, loanpaytotal, loanOriginal, loanTotal, loanstatus) values ('학자금', 1000000, 0, 200000, 1)");
 			using (FormLanrerelMain main = OpenMain())
 			{
-				string title = null;
-				LinkLabel link = main.iform_accountMain.Controls.OfType<LinkLabel>().First(l => l.Text == "현물");
-				AsUser(() => Call(link, "OnClick", EventArgs.Empty), f => { if (f is mideNix.FormMiniNoteSpot) { title = Field<Label>(f, "labelTitle").Text; f.Close(); } });
-				Assert.Equal("현물 목록", title);
+				Func<string, Action<DataWindowControl>, string> open = (kind, use) =>
+				{
+					string title = null;
+					LinkLabel link = main.iform_accountMain.Controls.OfType<LinkLabel>().First(l => l.Text == kind);
+					AsUser(() => Call(link, "OnClick", EventArgs.Empty), f =>
+					{
+						if (!(f is mideNix.FormMiniNoteSpot) || title != null) { if (f is FormDbOptimize) f.Close(); return; }
+						title = Field<Label>(f, "labelTitle").Text;
+						f.BeginInvoke((Action)(() => { try { use(Field<DataWindowControl>(f, "dw_list")); } finally { f.Close(); } }));
+					});
+					return title;
+				};
+				var loans = new List<string>();
+				Assert.Equal("각 대출별 현황 목록", open("대출", list => { for (int r = 1; r <= list.RowCount; r++) loans.Add(list.GetItemString(r, "loanName") + " " + list.GetItemDouble(r, "noteMoney")); }));
+				Assert.Equal(new[] { "전세대출 300000", "학자금 800000" }, loans);
+
+				Assert.Equal("현물 목록", open("현물", list =>
+				{
+					Click(list.FindForm(), "labelAdd_Click");
+					list.SetItemString(list.RowCount, "bankname", "금반지");
+					list.SetItemDouble(list.RowCount, "noteMoney", 500000);
+					Click(list.FindForm(), "labelSave_Click");
+				}));
+				Assert.Equal(500000L, Convert.ToInt64(Sql("lanrerelData.mdb", "select spotMoney from spotTable where spotName = '금반지'")));
+				string shown = null;
+				open("현물", list => shown = list.GetItemString(1, "bankname"));
+				Assert.Equal("금반지", shown);
 			}
 		}
 

@@ -114,9 +114,12 @@ namespace Tests
 		}
 
 		[Fact]
-		public void PhotoCellOfTreeEntryOpensTheEntrysPhotoAndKeepsItsNumber()
+		public void PhotoCellOfTreeEntryKeepsTheSavedPhotosNumberAndDeleteRemovesItsFile()
 		{
 			long food = Food();
+			string file = Path.Combine(Application.StartupPath, "photo", "lunch1.jpg");
+			Directory.CreateDirectory(Path.GetDirectoryName(file));
+			using (var image = new System.Drawing.Bitmap(4, 4)) image.Save(file);
 			var tree = TreeEntry(Open());
 			var list = Field<DataWindowControl>(tree, "dw_list");
 			Click(tree, "pictureBoxAdd_Click");
@@ -137,6 +140,16 @@ namespace Tests
 			Assert.NotEqual(0L, photo);
 			Assert.Equal(photo, Id("select notePhotoNo from noteDetail where nodeID = " + food));
 			Assert.Equal(photo, (long)list.GetItemDouble(1, "notephotono"));
+
+			bool deleted = false;
+			AsUser(() => Call(tree, "dw_list_DoubleClick", null, EventArgs.Empty), f =>
+			{
+				if (deleted) return;
+				deleted = true;
+				f.BeginInvoke((Action)(() => Click(f, "labelDelete_Click")));
+			});
+			Assert.Equal(0L, Id("select notePhotoNo from noteDetail where nodeID = " + food));
+			Assert.False(File.Exists(file));
 		}
 
 		[Fact]

@@ -172,12 +172,13 @@ namespace valteRen
 
 				return;
 			}
-			// 사진 칸: 이 가계 내역의 사진 창(notePhotoTable)을 열고, 새로 저장하거나 지운 사진 번호를 noteDetail 에 적는다.
+			// 사진 칸: 이 가계 내역의 사진 창(notePhotoTable)을 열고, 새로 저장하거나 지운 사진 번호를 noteDetail 에 적는다. 지운 사진은 그 파일도 photo 폴더에서 지운다.
 			if(this.dw_list.GetColumnName() == "notephotono")
 			{
 				FormNotePhoto formNotePhoto1 = new FormNotePhoto((int)this.dw_list.GetItemDouble(this.dw_list.CurrentRow, "notephotono"), this.dw_list.GetItemString(this.dw_list.CurrentRow, "notedate"), this.dw_list.GetItemString(this.dw_list.CurrentRow, "notememo"), (int)this.dw_list.GetItemDouble(this.dw_list.CurrentRow, "notevalue"));
 				formNotePhoto1.ShowDialog();
 				if(formNotePhoto1.getNotePhotoNo() < 0) return;
+				if(formNotePhoto1.getDelFile() != "") System.IO.File.Delete(formNotePhoto1.getDelFile());
 				this.dw_list.SetItemDouble(this.dw_list.CurrentRow, "notephotono", formNotePhoto1.getNotePhotoNo());
 				if(this.oleDbConnection1.State == System.Data.ConnectionState.Closed) this.oleDbConnection1.Open();
 				this.oleDbCommand1 = new OleDbCommand(" update noteDetail set notePhotoNo = ? where noteID = ? ", this.oleDbConnection1);
