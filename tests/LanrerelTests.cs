@@ -134,6 +134,22 @@ namespace Tests
 			Assert.Equal("1", Sql("lanrerelData.mdb", "select startFlag from lanrerelSetupTable").ToString());
 		}
 
+		// Issue 26: 서버 전송된 자료 with the FTP server unreachable finds nothing sent and signs in with the computer's data.
+		[Fact]
+		public void ServerDataSignInWithoutFtpFolderGoesOnWithTheComputersData()
+		{
+			Sql("lanrerelData.mdb", "update lanrerelSetupTable set startFlag = 0");
+			Environment.SetEnvironmentVariable("FTPCTRL_ROOT", Path.Combine(keep, "ftp"));
+			var login = new FormLogin();
+			login.Show();
+			Field<RadioButton>(login, "radioButtonServer").Checked = true;
+			Field<TextBox>(login, "textBoxID").Text = "tester";
+			Field<TextBox>(login, "textBoxPw").Text = "pw1234";
+			try { AsUser(() => Click(login, "labelLogin_Click")); }
+			finally { Environment.SetEnvironmentVariable("FTPCTRL_ROOT", null); }
+			Assert.True(login.checkLogin());
+		}
+
 		[Fact]
 		public void SignInBoxStartsEmptySoTheTypedIdIsSent()
 		{

@@ -84,11 +84,12 @@ namespace FtpCtrl
 		}
 
 		// Copies each named file; a file missing at the source is skipped, as a failed transfer
-		// of that file. The status reaches 100 when the whole list is done.
+		// of that file, and while not connected nothing is copied, as a failed transfer of the
+		// whole list. The status reaches 100 when the whole list is done.
 		private void transfer(string as_from, string as_to, ArrayList aal_files)
 		{
-			if (!ib_connect) throw new IOException("Not connected");
 			ii_status = 0;
+			if (!ib_connect) { ii_status = 100; return; }
 			Directory.CreateDirectory(as_to);
 			for (int i = 0; i < aal_files.Count; i++)
 			{
