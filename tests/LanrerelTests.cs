@@ -94,10 +94,11 @@ namespace Tests
 			finally { Call(con, "Close"); }
 		}
 
-		static FormLogin SignIn(string id, string pw)
+		static FormLogin SignIn(string id, string pw, Action<FormLogin> choose = null)
 		{
 			var login = new FormLogin();
 			login.Show();
+			if (choose != null) choose(login);
 			Field<TextBox>(login, "textBoxID").Text = id;
 			Field<TextBox>(login, "textBoxPw").Text = pw;
 			AsUser(() => Click(login, "labelLogin_Click"));
@@ -140,12 +141,8 @@ namespace Tests
 		{
 			Sql("lanrerelData.mdb", "update lanrerelSetupTable set startFlag = 0");
 			Environment.SetEnvironmentVariable("FTPCTRL_ROOT", Path.Combine(keep, "ftp"));
-			var login = new FormLogin();
-			login.Show();
-			Field<RadioButton>(login, "radioButtonServer").Checked = true;
-			Field<TextBox>(login, "textBoxID").Text = "tester";
-			Field<TextBox>(login, "textBoxPw").Text = "pw1234";
-			try { AsUser(() => Click(login, "labelLogin_Click")); }
+			FormLogin login;
+			try { login = SignIn("tester", "pw1234", l => Field<RadioButton>(l, "radioButtonServer").Checked = true); }
 			finally { Environment.SetEnvironmentVariable("FTPCTRL_ROOT", null); }
 			Assert.True(login.checkLogin());
 		}
