@@ -13,5 +13,5 @@ CREATE TABLE lanrerelFtp (
 	ftpPW TEXT COLLATE NOCASE,
 	lastFtp TEXT COLLATE NOCASE
 );
-INSERT INTO lanrerelFtp (ftpID, ftpPW, lastFtp, ftp1, ftp2, ftp3, ftp4, ftp5, ftp6, ftp7) VALUES (' ', ' ', ' ', 'N', 'N', 'N', 'N', 'N', 'N', 'N');
+INSERT INTO lanrerelFtp (ftpID, ftpPW, lastFtp, ftp1, ftp2, ftp3, ftp4, ftp5, ftp6, ftp7) VALUES (' ', ' ', ' ', 'Y', 'N', 'N', 'N', 'N', 'N', 'N');
 COMMIT;

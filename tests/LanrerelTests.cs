@@ -47,7 +47,7 @@ namespace Tests
 	// databases from the program folder, so each test works there on the files it changes and puts them back.
 	public class LanrerelTests : IClassFixture<LanrerelServer>, IDisposable
 	{
-		static readonly string[] Kept = { "lanrerel.mdb", "lanrerelData.mdb", "lanrerelSkin.mdb", "lanrerelLoan.mdb" };
+		static readonly string[] Kept = { "lanrerel.mdb", "lanrerelData.mdb", "lanrerelSkin.mdb", "lanrerelLoan.mdb", "yuritftp.mdb" };
 		readonly string keep = Path.Combine(Path.GetTempPath(), "lanrerelKeep" + Guid.NewGuid().ToString("N"));
 		readonly LanrerelServer server;
 
@@ -375,12 +375,11 @@ namespace Tests
 			Assert.Equal("공지사항", Sql("lanrerelData.mdb", "select tName from toolbarTable where tNo = 1"));
 		}
 
-		// Issue 20/6: closing with "send to server" on and the FTP folder missing gives the code's own message and closes.
-		[Fact]
-		public void ServerBackupWithoutFtpFolderSaysTheServerCannotBeReached()
+		// Closes the main window with "send to server" on, the FTP folder being `ftp`; returns the messages shown.
+		string CloseSendingToServer(string ftp)
 		{
 			Sql("lanrerelData.mdb", "update lanrerelSetupTable set startFlag = 1, transferToServer = 1, serverSyncType = 0, updateDate = 'N'");
-			Environment.SetEnvironmentVariable("FTPCTRL_ROOT", Path.Combine(keep, "ftp"));
+			Environment.SetEnvironmentVariable("FTPCTRL_ROOT", ftp);
 			FormLanrerelMain main = OpenMain();
 			string shown = "";
 			bool closing = false;
@@ -388,7 +387,12 @@ namespace Tests
 			timer.Tick += (s, e) =>
 			{
 				foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToArray())
-					if (f.GetType().Name == "MessageBoxForm") { shown += Field<string>(f, "msgbox_text"); f.Controls.OfType<Button>().First().PerformClick(); }
+					if (f.GetType().Name == "MessageBoxForm")
+					{
+						shown += Field<string>(f, "msgbox_text");
+						var buttons = f.Controls.OfType<Button>().ToList();
+						(buttons.FirstOrDefault(b => b.Text == "Yes") ?? buttons[0]).PerformClick();
+					}
 					else if (f is FormDbOptimize && !closing) { closing = true; f.BeginInvoke((Action)(() => { try { Click(f, "labelClose_Click"); } catch (TargetInvocationException) { f.Close(); } })); }
 					else if (f is mideNix.FormShowHelpMemo) f.Close();
 			};
@@ -401,8 +405,25 @@ namespace Tests
 				File.Delete(Path.Combine(Application.StartupPath, "tester.smv"));
 				File.Delete(Path.Combine(Application.StartupPath, "ftpFile.dat"));
 			}
-			Assert.Contains("FTP 서버에 연결할 수 없습니다", shown);
 			Assert.True(main.IsDisposed);
+			return shown;
+		}
+
+		// Issue 20/6: closing with "send to server" on and the FTP folder missing gives the code's own message and closes.
+		[Fact]
+		public void ServerBackupWithoutFtpFolderSaysTheServerCannotBeReached()
+		{
+			Assert.Contains("FTP 서버에 연결할 수 없습니다", CloseSendingToServer(Path.Combine(keep, "ftp")));
+		}
+
+		// Issue 29: the exit upload always sends the 가계부 (ftp1 starts as 'Y' in the fresh yuritftp.mdb).
+		[Fact]
+		public void ServerBackupSendsTheHouseholdBookToTheFtpFolder()
+		{
+			string ftp = Path.Combine(keep, "ftp");
+			Directory.CreateDirectory(ftp);
+			CloseSendingToServer(ftp);
+			Assert.True(File.Exists(Path.Combine(ftp, "home", "mdbftp", "34", "tester_yuritdata.mdb")));
 		}
 
 		[Fact]
