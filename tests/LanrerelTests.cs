@@ -65,8 +65,9 @@ namespace Tests
 			Directory.Delete(keep, true);
 		}
 
-		// Runs `run` while a timer plays the user: message boxes get `answer` (or their only button), other windows go to `user`.
-		static void AsUser(Action run, Action<Form> user = null, string answer = "Yes")
+		// Runs `run` while a timer plays the user: message boxes get `answer` (or their only button) and their text goes to
+		// `read`, other windows go to `user`.
+		static void AsUser(Action run, Action<Form> user = null, string answer = "Yes", Action<string> read = null)
 		{
 			var timer = new Timer { Interval = 50 };
 			timer.Tick += (s, e) =>
@@ -75,6 +76,7 @@ namespace Tests
 				{
 					if (f.GetType().Name == "MessageBoxForm")
 					{
+						if (read != null) read(Field<string>(f, "msgbox_text"));
 						var buttons = f.Controls.OfType<Button>().ToList();
 						(buttons.FirstOrDefault(b => b.Text == answer) ?? buttons[0]).PerformClick();
 					}
@@ -383,24 +385,16 @@ namespace Tests
 			FormLanrerelMain main = OpenMain();
 			string shown = "";
 			bool closing = false;
-			var timer = new Timer { Interval = 50 };
-			timer.Tick += (s, e) =>
+			try
 			{
-				foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToArray())
-					if (f.GetType().Name == "MessageBoxForm")
-					{
-						shown += Field<string>(f, "msgbox_text");
-						var buttons = f.Controls.OfType<Button>().ToList();
-						(buttons.FirstOrDefault(b => b.Text == "Yes") ?? buttons[0]).PerformClick();
-					}
-					else if (f is FormDbOptimize && !closing) { closing = true; f.BeginInvoke((Action)(() => { try { Click(f, "labelClose_Click"); } catch (TargetInvocationException) { f.Close(); } })); }
+				AsUser(() => main.Close(), f =>
+				{
+					if (f is FormDbOptimize && !closing) { closing = true; f.BeginInvoke((Action)(() => { try { Click(f, "labelClose_Click"); } catch (TargetInvocationException) { f.Close(); } })); }
 					else if (f is mideNix.FormShowHelpMemo) f.Close();
-			};
-			timer.Start();
-			try { main.Close(); }
+				}, read: text => shown += text);
+			}
 			finally
 			{
-				timer.Dispose();
 				Environment.SetEnvironmentVariable("FTPCTRL_ROOT", null);
 				File.Delete(Path.Combine(Application.StartupPath, "tester.smv"));
 				File.Delete(Path.Combine(Application.StartupPath, "ftpFile.dat"));
