@@ -503,6 +503,7 @@ namespace mideNix
 
             this.oleDbConnection1.Open();
             string ls_Sql = "";
+            bool lb_failed = false;
 
             for (int i = 1; i < (this.dw_detail.RowCount + 1); i++)
             {
@@ -590,6 +591,7 @@ namespace mideNix
                     catch (Exception e)
                     {
                         MessageBox.Show(e.Message);
+                        lb_failed = true;
 
                     }
 
@@ -599,9 +601,9 @@ namespace mideNix
 
             this.oleDbConnection1.Close();
 
-            // Every row is reset to "N" after the loop, including any row whose update ran into
-            // the exception shown in the catch above.
-            for (int i = 1; i < (this.dw_detail.RowCount + 1); i++)
+            // Every row is reset to "N" after the loop, unless an update ran into the exception
+            // shown in the catch above; then the rows keep their marks for the next save.
+            for (int i = 1; !lb_failed && i < (this.dw_detail.RowCount + 1); i++)
             {
                 this.dw_detail.SetItemString(i, "row_status", "N");
             }
@@ -612,7 +614,10 @@ namespace mideNix
                 saveAndLoad(this, null);
             }
 
-            MessageBox.Show("통장 내역이 저장되었습니다.", "알림", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            if (!lb_failed)
+            {
+                MessageBox.Show("통장 내역이 저장되었습니다.", "알림", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
         }
 
         private void labelDelete_Click(object sender, EventArgs e)
