@@ -1248,12 +1248,12 @@ namespace mideNix
 				}
 				else
 				{
-					// count(bmonthN) counts only non-null values in the month column. A row for
-					// this year with that month filled is updated; in every other case a new row
+					// count(*) counts every row for this year and category, whether or not the
+					// month column is filled. An existing row is updated; otherwise a new row
 					// is inserted.
 					s_sqlString = " select ";
 					s_sqlString = s_sqlString + 
-						"\t\tcount(bmonth" + ii_month.ToString() + ") ";
+						"\t\tcount(*) ";
 					s_sqlString = s_sqlString + 
 						"\tfrom ";
 					s_sqlString = s_sqlString + 
@@ -1393,7 +1393,7 @@ namespace mideNix
 				{
 					s_sqlString = " select ";
 					s_sqlString = s_sqlString + 
-						"\t\tcount(bmonth" + ii_month.ToString() + ") ";
+						"\t\tcount(*) ";
 					s_sqlString = s_sqlString + 
 						"\tfrom ";
 					s_sqlString = s_sqlString + 
