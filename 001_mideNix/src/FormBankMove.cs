@@ -645,7 +645,7 @@ namespace mideNix
 				// The "n" format yields grouped digits plus the culture's decimals, e.g. 12345
 				// gives "12,345.00". Cutting the last 3 characters leaves "12,345", which assumes
 				// two decimal digits and a one-character separator.
-				ls_data = Convert.ToInt64(ld_data.ToString()).ToString("n");
+				ls_data = Math.Truncate(ld_data).ToString("n");
 				
 				ll_pos = ls_data.Length - 3;
 				textBoxMoney.Text = ls_data.Substring(0,ll_pos);
@@ -666,7 +666,7 @@ namespace mideNix
 			if(oFormCalculator1.getApplyChecked())
 			{
 				ld_data = oFormCalculator1.getCalculatedData();
-				ls_data = Convert.ToInt64(ld_data.ToString()).ToString("n");
+				ls_data = Math.Truncate(ld_data).ToString("n");
 				
 				ll_pos = ls_data.Length - 3;
 				textBoxCheckMoney.Text = ls_data.Substring(0,ll_pos);
