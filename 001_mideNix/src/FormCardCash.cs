@@ -641,7 +641,7 @@ namespace mideNix
 				// last three characters removes the decimal point and its digits. For example,
 				// 12345 becomes "12,345.00" and then "12,345". This assumes the current culture
 				// writes exactly two decimals.
-				s_tempData = System.Convert.ToInt64(i_checkedData.ToString()).ToString("n");				
+				s_tempData = System.Convert.ToInt64(i_checkedData).ToString("n");				
 				i_commaPos = s_tempData.Length - 3;
 				textBoxCashMoney.Text = s_tempData.Substring(0, i_commaPos);
 			}
@@ -662,7 +662,7 @@ namespace mideNix
 			{
 				i_checkedData = formTemp.getCalculatedData();
 				// Same trimming as the cash amount: "3,500.00" becomes "3,500".
-				s_tempData = System.Convert.ToInt64(i_checkedData.ToString()).ToString("n");				
+				s_tempData = System.Convert.ToInt64(i_checkedData).ToString("n");				
 				i_commaPos = s_tempData.Length - 3;
 				textBoxPayMoney.Text = s_tempData.Substring(0, i_commaPos);
 			}
