@@ -540,8 +540,8 @@ namespace mideNix
 		}
 
 		/// <summary>
-		/// Indexes are 0 or more, so the sum is 0 only when every counted box is at "[선택안함]". The
-		/// expense box counts only in two-column mode.
+		/// Indexes are 0 or more after a load, so the sum is 0 only when every counted box is at
+		/// "[선택안함]". Empty boxes give a negative sum. The expense box counts only in two-column mode.
 		/// </summary>
 		private void labelOK_Click(object sender, System.EventArgs e)
 		{
@@ -552,7 +552,7 @@ namespace mideNix
 				i += this.comboBoxMoney2.SelectedIndex;
 			}
 
-			if(i == 0)
+			if(i <= 0)
 			{
 				System.Windows.Forms.MessageBox.Show("최소 한개 이상의 영역을 선택해주셔야합니다.", "알림", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
 				return;
