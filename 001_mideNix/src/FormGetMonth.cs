@@ -204,6 +204,7 @@ namespace mideNix
 
 		public int getMonth()
 		{
+			if(is_return == "") return 0;
 			return Convert.ToInt32(is_return);
 		}
 		public double getPercent()
