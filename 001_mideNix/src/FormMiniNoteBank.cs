@@ -1055,7 +1055,8 @@ namespace mideNix
 				dw_list.SelectRow(dw_list.CurrentRow, false);
 			// Adds the new row at the top. It must be marked "I" before save, or labelSave treats
 			// it as unchanged.
-			dw_list.InsertRow(1);
+			int li_newRow = dw_list.InsertRow(1);
+			dw_list.SetItemString(li_newRow, "row_status", "I");
 			labelNotice.Visible = false;
 		}
 
