@@ -168,7 +168,7 @@ namespace mideNix
             int m = Month;
             int md = Day;
             long s, e, t;
-            int[] syear = new int[200];
+            int[] syear = new int[2043 - 1841 + 1];
             int gan, gee;
             bool _bYoonDal = false;
 
