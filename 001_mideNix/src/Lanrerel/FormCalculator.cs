@@ -12,10 +12,12 @@ namespace Lanrerel
 		private bool ib_return = false;
 		/// <summary>
 		/// Number of operator presses since the last equals or clear. The first press only records
-		/// the operator; later presses fold the pending one into the total.
+		/// the operator; later presses fold the pending one into the total, or only replace it when
+		/// no entry was made in between.
 		/// </summary>
 		private int ii_count = 0;
 		private bool ib_keyChk = false;
+		private bool ib_calculLast = false;
 		private Point ipt_mousePoint;
 		private enum calculEnum { plus, minus, multiplex, divide, none };
 		private calculEnum is_calcul = calculEnum.none;
@@ -171,6 +173,7 @@ namespace Lanrerel
 				calculText.Text = calculText.Text + "0";
 			}
 			idb_entry = Convert.ToDouble(calculText.Text);
+			ib_calculLast = false;
 		}
 
 		private void button_00_Click(object sender, EventArgs e)
@@ -185,6 +188,7 @@ namespace Lanrerel
 				calculText.Text = calculText.Text + "00";
 			}
 			idb_entry = Convert.ToDouble(calculText.Text);
+			ib_calculLast = false;
 		}
 
 		/// <summary>
@@ -193,6 +197,11 @@ namespace Lanrerel
 		/// </summary>
 		private void button_dot_Click(object sender, EventArgs e)
 		{
+			if (ib_first)
+			{
+				idb_total = Convert.ToDouble(calculText.Text.ToString());
+				calculText.Text = "0";
+			}
 			if (calculText.Text.IndexOf(".", 0) < 0)
 			{
 				calculText.Text = calculText.Text + ".";
@@ -202,11 +211,12 @@ namespace Lanrerel
 
 		private void button_ce_Click(object sender, EventArgs e)
 		{
-			calculText.Text = "0";                             
+			if (!ib_first)
+			{
+				calculText.Text = idb_total.ToString();
+			}
 			ib_first = true;
-			is_calcul = calculEnum.plus;
-
-			ii_count = 0;
+			idb_entry = 0;
 			textBoxTmp.Focus();
 		}
 
@@ -218,8 +228,7 @@ namespace Lanrerel
 		{                       
 			is_oldCalcul = is_calcul;
 			is_calcul = calculEnum.plus;
-			ib_first = true;
-			if (ii_count > 0)
+			if (ii_count > 0 && !(ib_first && ib_calculLast))
 			{
 				equalCalcul();
 			}
@@ -227,6 +236,8 @@ namespace Lanrerel
 			{
 				ii_count++;
 			}
+			ib_first = true;
+			ib_calculLast = true;
 			textBoxTmp.Focus();
 		}
 
@@ -234,8 +245,7 @@ namespace Lanrerel
 		{                       
 			is_oldCalcul = is_calcul;
 			is_calcul = calculEnum.minus;
-			ib_first = true;
-			if (ii_count > 0)
+			if (ii_count > 0 && !(ib_first && ib_calculLast))
 			{
 				equalCalcul();
 			}
@@ -243,6 +253,8 @@ namespace Lanrerel
 			{
 				ii_count++;
 			}
+			ib_first = true;
+			ib_calculLast = true;
 			textBoxTmp.Focus();
 		}
 
@@ -250,8 +262,7 @@ namespace Lanrerel
 		{                                                
 			is_oldCalcul = is_calcul;
 			is_calcul = calculEnum.multiplex;
-			ib_first = true;
-			if (ii_count > 0)
+			if (ii_count > 0 && !(ib_first && ib_calculLast))
 			{
 				equalCalcul();
 			}
@@ -259,6 +270,8 @@ namespace Lanrerel
 			{
 				ii_count++;
 			}
+			ib_first = true;
+			ib_calculLast = true;
 			textBoxTmp.Focus();
 		}
 
@@ -266,8 +279,7 @@ namespace Lanrerel
 		{       
 			is_oldCalcul = is_calcul;
 			is_calcul = calculEnum.divide;        
-			ib_first = true;
-			if (ii_count > 0)
+			if (ii_count > 0 && !(ib_first && ib_calculLast))
 			{
 				equalCalcul();
 			}
@@ -275,6 +287,8 @@ namespace Lanrerel
 			{
 				ii_count++;
 			}
+			ib_first = true;
+			ib_calculLast = true;
 			textBoxTmp.Focus();
 		}
 
@@ -350,7 +364,7 @@ namespace Lanrerel
 		/// </summary>
 		public double getCalculatedData()
 		{
-			if (is_calcul == calculEnum.none)
+			if (is_calcul == calculEnum.none || (ii_count == 0 && !ib_first))
 			{
 				idb_total = Convert.ToDouble(calculText.Text);
 			}
@@ -389,6 +403,7 @@ namespace Lanrerel
 			calculText.Text = idb_memory.ToString();
 			memoryText.Text = idb_memory.ToString();
 			idb_entry = Convert.ToDouble(calculText.Text);
+			ib_calculLast = false;
 			textBoxTmp.Focus();
 		}
 
@@ -400,6 +415,7 @@ namespace Lanrerel
 		{
 			idb_memory = Convert.ToDouble(calculText.Text);
 			ib_first = true;
+			ib_calculLast = false;
 			memoryText.Text = idb_memory.ToString();
 			textBoxTmp.Focus();
 		}
@@ -411,18 +427,19 @@ namespace Lanrerel
 		{
 			idb_memory = idb_memory + Convert.ToDouble(calculText.Text);
 			ib_first = true;
+			ib_calculLast = false;
 			memoryText.Text = idb_memory.ToString();
 			textBoxTmp.Focus();
 		}
 
 		/// <summary>
-		/// Removes the last character. When one or none is left, the display resets to "0" and the
-		/// pending operator is dropped.
+		/// Removes the last character. When one or none is left, or only a minus sign would remain,
+		/// the display resets to "0" and the pending operator is dropped.
 		/// </summary>
 		private void button_clear_Click(object sender, EventArgs e)
 		{      
 			int size = calculText.Text.Length;
-			if (size > 1)
+			if (size > 1 && calculText.Text.Substring(0, size - 1) != "-")
 			{
 				calculText.Text = calculText.Text.Substring(0, size - 1);
 			}
@@ -432,6 +449,7 @@ namespace Lanrerel
 				calculText.Text = "0";
 				is_calcul = calculEnum.none;
 			}
+			double.TryParse(calculText.Text, out idb_entry);
 			textBoxTmp.Focus();
 		}
 
@@ -519,10 +537,15 @@ namespace Lanrerel
 				}
 				if (e.KeyChar == '.')
 				{
-					if (calculText.Text.IndexOf(".", 0, calculText.Text.Length) > 0)
+					if (!ib_first && calculText.Text.IndexOf(".", 0, calculText.Text.Length) > 0)
 					{
 						e.Handled = true;
 						return;
+					}
+					if (ib_first)
+					{
+						idb_total = Convert.ToDouble(calculText.Text.ToString());
+						calculText.Text = "0";
 					}
 					calculText.Text = calculText.Text + ".";
 					ib_first = false;
@@ -545,6 +568,7 @@ namespace Lanrerel
 					{
 						idb_total = Convert.ToDouble(calculText.Text.ToString());
 						calculText.Text = "0";
+						ib_calculLast = false;
 						e.Handled = true;
 						return;
 					}
