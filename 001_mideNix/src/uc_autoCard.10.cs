@@ -234,9 +234,9 @@ namespace mideNix
 
                     dw_client_mini.SetItemDouble(rc, "a_id", (double)oleDbDataReader1.GetInt32(0));
                     dw_client_mini.SetItemString(rc, "acquaintance", oleDbDataReader1.GetString(1));
-                    dw_client_mini.SetItemString(rc, "a_address", oleDbDataReader1.GetString(2));
-                    dw_client_mini.SetItemString(rc, "a_tel", oleDbDataReader1.GetString(3));
-                    dw_client_mini.SetItemString(rc, "a_memo", oleDbDataReader1.GetString(4));
+                    if (!oleDbDataReader1.IsDBNull(2)) dw_client_mini.SetItemString(rc, "a_address", oleDbDataReader1.GetString(2));
+                    if (!oleDbDataReader1.IsDBNull(3)) dw_client_mini.SetItemString(rc, "a_tel", oleDbDataReader1.GetString(3));
+                    if (!oleDbDataReader1.IsDBNull(4)) dw_client_mini.SetItemString(rc, "a_memo", oleDbDataReader1.GetString(4));
                 }
 
                 oleDbDataReader1.Close();
@@ -473,7 +473,7 @@ namespace mideNix
                 {
                     // Each row copies a non-blank counterparty into the memo. Otherwise it fills
                     // the counterparty from the memo.
-                    if (dw_list.GetItemString(i, "acquaintance").Trim() != "")
+                    if ((dw_list.GetItemString(i, "acquaintance") ?? "").Trim() != "")
                     {
                         dw_list.SetItemString(i, "notememo", dw_list.GetItemString(i, "acquaintance"));
                     }
