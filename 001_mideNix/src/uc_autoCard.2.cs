@@ -1032,7 +1032,10 @@ namespace mideNix
 			}
 			catch (Exception)
 			{
-				File.Delete(fileName2);
+				if (fileName2 != fileName)
+				{
+					File.Delete(fileName2);
+				}
 				MessageBox.Show("해당 엑셀 파일이 열려있습니다." + (char)(13) + (char)(10) + (char)(13) + (char)(10) + "해당 엑셀 파일을 닫은 후 다시 읽어주십시오.", "알림", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				return false;
 			}
@@ -1102,6 +1105,7 @@ namespace mideNix
 			{
 				foreach (DataRow row in myDataTable.Rows)
 				{
+					li_row = 0;
 					// Spaces, dots, hyphens and slashes are stripped, so any of those date
 					// separators yields a plain digit string.
 					ls_sql = row[0].ToString().Trim().Replace(" ", "").Replace(".", "");
@@ -1166,7 +1170,12 @@ namespace mideNix
 			catch (Exception)
 			{
 				comboBoxCard.SelectedIndex = 0;
-				dw_list.DeleteRow(li_row);
+				if (li_row > 0)
+				{
+					dw_list.DeleteRow(li_row);
+				}
+				dw_list.SetRedrawOn();
+				File.Delete(fileName2);
 				MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다3." + (char)(13) + (char)(10) + (char)(13) + (char)(10) + "[" + is_card + "] 사의 엑셀 파일이 맞는지 확인해주십시오." + (char)(13) + (char)(10) + (char)(13) + (char)(10) + "또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오." + (char)(13) + (char)(10) + (char)(13) + (char)(10) + "엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오.", "알림", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				return false;
 			}
