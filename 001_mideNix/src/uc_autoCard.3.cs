@@ -308,6 +308,7 @@ namespace mideNix
                 {
                     this.comboBoxCard.SelectedIndex = 0;
                     MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다." + "\r\n\r\n[" + is_card + "] 사의 엑셀 파일이 맞는지 확인해주십시오." + "\r\n\r\n또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오." + "\r\n\r\n엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오.", "알림", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    this.oleDbConnection1.Close();
                     return false;
                 }
             }
@@ -567,7 +568,7 @@ namespace mideNix
             // 1. 파일명이 [신한카드전표].xls 일 때 문제가 있다.
             //    파일명에서 [ ] 대괄호를 삭제해 주어야 한다.
             // 2. *.htm 파일만 지우면 된다
-            String lt_fileName = file.Replace("xls", "htm").Replace("[", "((").Replace("]", "))");
+            String lt_fileName = System.Text.RegularExpressions.Regex.Replace(file, "xls", "htm", System.Text.RegularExpressions.RegexOptions.IgnoreCase).Replace("[", "((").Replace("]", "))");
                         
             // 엑셀파일명에 대괄호가 포함되어 있는 경우
             //    삭제해 주어야 excel 을 읽는데 문제가 없다.
@@ -674,7 +675,7 @@ namespace mideNix
             int row = 0;
             int cnt = 0;
             // year is the current year and completes dates that carry only month and day. A
-            // December usage imported in January therefore gets the new year.
+            // month and day later than today is taken to belong to the previous year.
             DateTime dt1 = DateTime.Now;
             int year = dt1.Year;
             double notemoney = 0;
@@ -854,7 +855,7 @@ namespace mideNix
                                     sn = dr[0].ToString().Substring(0, 2);
                                     ls_unitprice = dr[0].ToString().Substring(3, 2);
                                     sn += ls_unitprice;
-                                    sn = year.ToString() + sn;
+                                    sn = (String.CompareOrdinal(sn, dt1.ToString("MMdd")) > 0 ? year - 1 : year).ToString() + sn;
                                     sn2 = dr[0].ToString().Trim();
                                 }
 
@@ -877,15 +878,14 @@ namespace mideNix
                                 }
                                 else
                                 {
-                                    // A row matching neither test leaves notetype unset. The
-                                    // lump-sum test reads column 12 and the instalment test reads
-                                    // column 14.
+                                    // A row matching neither test leaves notetype unset. Both
+                                    // tests read column 12.
                                     if (dr[12].ToString().Trim() == "일시불")
                                     {
                                         this.dw_list.SetItemDouble(row, "notetype", 3);
                                         this.dw_list.SetItemString(row, "monthChk", "Y");
                                     }
-                                    else if (dr[14].ToString().Trim() == "할부")
+                                    else if (dr[12].ToString().Trim() == "할부")
                                     {
                                         this.dw_list.SetItemDouble(row, "notetype", 4);
                                     }
