@@ -26,7 +26,7 @@ namespace mideNix {
 			// double parentheses: "C:\data\[1].xls" gives "C:\data\((1)).htm".
 			string ls_new_xls = ls_file.Replace("xls","htm").Replace("[","((").Replace("]","))");
 
-			if (File.Exists(ls_new_xls)) {
+			if (ls_new_xls != ls_file && File.Exists(ls_new_xls)) {
 				File.Delete(ls_new_xls);
 			}
 
@@ -87,6 +87,12 @@ namespace mideNix {
 				try {
 					odda.Fill(oDSet);
 				} catch (System.Exception ){
+					comboBoxCard.SelectedIndex = 0;
+					MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다.\r\n\r\n[" + is_card +
+						"] 사의 엑셀 파일이 맞는지 확인해주십시오.\r\n\r\n또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오.\r\n\r\n엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오."
+						,"알림",MessageBoxButtons.OK,MessageBoxIcon.Exclamation);
+					oleDbConnection1.Close();
+					return false;
 				}
 			}
     
@@ -312,7 +318,7 @@ namespace mideNix {
 				MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다1.\r\n\r\n[" + is_card + 
 					"] 사의 엑셀 파일이 맞는지 확인해주십시오.\r\n\r\n또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오.\r\n\r\n엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오."
 					,"알림",MessageBoxButtons.OK,MessageBoxIcon.Exclamation);
-				File.Delete(ls_new_xls);
+				if ( ls_new_xls != ls_file ) File.Delete(ls_new_xls);
 				return false;
 
 			}
@@ -333,7 +339,7 @@ namespace mideNix {
 						"] 사의 엑셀 파일이 맞는지 확인해주십시오.\r\n\r\n또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오.\r\n\r\n엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오."
 						,"알림",MessageBoxButtons.OK,MessageBoxIcon.Exclamation);
 					oleDbConnection1.Close();
-					File.Delete(ls_new_xls);
+					if ( ls_new_xls != ls_file ) File.Delete(ls_new_xls);
 					return false;
 
 				}
@@ -365,8 +371,7 @@ namespace mideNix {
 						li_i++;
 
 						// A date shorter than 8 characters throws here and ends the whole import
-						// through the outer catch. Only the row being built is removed, and rows
-						// inserted before it stay in the grid.
+						// through the outer catch, which clears every row inserted so far.
 						ls_date = ls_date.Substring(0,8);
 
 						ls_sn_text = ls_date + oDRow[3].ToString();
@@ -408,7 +413,7 @@ namespace mideNix {
 						if ( oDRow[6].ToString().Trim() != "일시불" ) {
 							dw_list.SetItemDouble(li_r, "paytype", Convert.ToInt32(oDRow[7].ToString().Replace("개월","")));
 							dw_list.SetItemDouble(li_r, "payposition", 0);
-							dw_list.SetItemString(li_r, "paymonthtext", "0/" + Convert.ToInt32(oDRow[7]).ToString());
+							dw_list.SetItemString(li_r, "paymonthtext", "0/" + Convert.ToInt32(oDRow[7].ToString().Replace("개월","")).ToString());
 						} 
 						
 						dw_list.SetItemString(li_r, "cardname", ls_cardname);
@@ -419,7 +424,9 @@ namespace mideNix {
 			} catch ( Exception ) {
 				comboBoxCard.SelectedIndex = 0;
 				dw_list.DeleteRow(li_r);
-				File.Delete(ls_new_xls);
+				dw_list.Reset();
+				dw_list.SetRedrawOn();
+				if ( ls_new_xls != ls_file ) File.Delete(ls_new_xls);
 				MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다.\r\n\r\n[" + is_card + 
 					"] 사의 엑셀 파일이 맞는지 확인해주십시오.\r\n\r\n또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오.\r\n\r\n엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오."
 					,"알림",MessageBoxButtons.OK,MessageBoxIcon.Exclamation);
@@ -439,7 +446,7 @@ namespace mideNix {
 			dw_list.Refresh();
 			dw_list.Invalidate();
 			
-			File.Delete(ls_new_xls);
+			if ( ls_new_xls != ls_file ) File.Delete(ls_new_xls);
 
 			MessageBox.Show(li_i.ToString() + " 건의 자료를 엑셀 파일에서 불러왔습니다.\r\n\r\n[분류 항목] 등 내용을 편집 후 저장해주십시오."
 				,"샘플회계",MessageBoxButtons.OK,MessageBoxIcon.Exclamation);
@@ -507,15 +514,16 @@ namespace mideNix {
 			string ls_cardname = comboBoxCard.SelectedItem.ToString();
 
 			string ls_bak = ls_file.Replace("xls","tmp").Replace("[","((").Replace("]","))");
+			FileStream fs = null, fs2 = null, fs3 = null, fs4 = null;
 			string ls_new_xls = ls_file.Replace("xls","htm").Replace("[","((").Replace("]","))");
 
 			int li_i = 0;
 
 			try {
 
-				FileStream fs = new FileStream(ls_file, FileMode.OpenOrCreate, FileAccess.Read);
-				FileStream fs2 = new FileStream(ls_bak, FileMode.OpenOrCreate, FileAccess.Write);
-				FileStream fs3 = new FileStream(ls_new_xls, FileMode.OpenOrCreate, FileAccess.Write);
+				fs = new FileStream(ls_file, FileMode.OpenOrCreate, FileAccess.Read);
+				fs2 = new FileStream(ls_bak, FileMode.OpenOrCreate, FileAccess.Write);
+				fs3 = new FileStream(ls_new_xls, FileMode.OpenOrCreate, FileAccess.Write);
 				StreamReader sr = new StreamReader(fs, System.Text.Encoding.Default);
 				// The Unicode writer starts the .tmp file with a byte order mark, and the
 				// StreamReader below detects it, so the file is read back as UTF-16 even though
@@ -539,7 +547,7 @@ namespace mideNix {
 				fs.Close();
 				fs2.Close();
 
-				FileStream fs4 = new FileStream(ls_bak, FileMode.OpenOrCreate, FileAccess.Read);
+				fs4 = new FileStream(ls_bak, FileMode.OpenOrCreate, FileAccess.Read);
 				StreamReader sr4 = new StreamReader(fs4, System.Text.Encoding.Default);
 				sr4.BaseStream.Seek(0, SeekOrigin.Begin);
 				while (sr4.Peek() > -1) {
@@ -575,8 +583,12 @@ namespace mideNix {
 
 			} catch ( Exception ) {
 				
-				File.Delete(ls_bak);
-				File.Delete(ls_new_xls);
+				if ( fs != null ) fs.Close();
+				if ( fs2 != null ) fs2.Close();
+				if ( fs3 != null ) fs3.Close();
+				if ( fs4 != null ) fs4.Close();
+				if ( ls_bak != ls_file ) File.Delete(ls_bak);
+				if ( ls_new_xls != ls_file ) File.Delete(ls_new_xls);
 
 				MessageBox.Show("해당 엑셀 파일이 열려있습니다.\r\n\r\n해당 엑셀 파일을 닫은 후 다시 읽어주십시오.","알림",MessageBoxButtons.OK,MessageBoxIcon.Exclamation);
 				return false;
@@ -707,6 +719,7 @@ namespace mideNix {
 								ldb_amt = Convert.ToDouble(ls_date);
 							} catch ( System.Exception e){
 								MessageBox.Show(e.Message);
+								ldb_amt = 0;
 							}
 
 							ls_sn_text += "_" + ldb_amt.ToString();
@@ -738,6 +751,8 @@ namespace mideNix {
 				
 				comboBoxCard.SelectedIndex = 0;
 				dw_list.DeleteRow(li_r);
+				dw_list.Reset();
+				dw_list.SetRedrawOn();
 				File.Delete(ls_bak);
 				File.Delete(ls_new_xls);
 				MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다.\r\n\r\n[" + is_card + 
