@@ -186,9 +186,9 @@ namespace mideNix
 								// This reads the same column 5 as the type check. If it does not
 								// reduce to an integer, the catch stores the row as paytype 0,
 								// "일시불".
-								dw_list.SetItemDouble(ii_row2, "paytype", Convert.ToInt32(dataRow[paymonth_row].ToString().Replace("개월", "").Replace("할부", "").Replace("/", "").Replace(" ", "").Replace("0", "")));
+								dw_list.SetItemDouble(ii_row2, "paytype", Convert.ToInt32(dataRow[paymonth_row].ToString().Replace("개월", "").Replace("할부", "").Replace("/", "").Replace(" ", "")));
 								dw_list.SetItemDouble(ii_row2, "payposition", 0);
-								dw_list.SetItemString(ii_row2, "paymonthtext", "0/" + dataRow[paymonth_row].ToString().Replace("개월", "").Replace("할부", "").Replace("/", "").Replace(" ", "").Replace("0", ""));
+								dw_list.SetItemString(ii_row2, "paymonthtext", "0/" + Convert.ToInt32(dataRow[paymonth_row].ToString().Replace("개월", "").Replace("할부", "").Replace("/", "").Replace(" ", "")).ToString());
 							}
 							catch (System.Exception)
 							{
@@ -500,13 +500,13 @@ namespace mideNix
 					{
 						try
 						{
-							// The text after "/" becomes payposition, so "1/3" stores payposition
-							// 3, paytype 0 and "0/3". Without a "/", IndexOf gives -1 and the
+							// The text after "/" becomes paytype, so "1/3" stores paytype
+							// 3, payposition 0 and "0/3". Without a "/", IndexOf gives -1 and the
 							// whole text is used.
 							int i = dataRow[4].ToString().IndexOf("/");
 							string rmonth = dataRow[4].ToString().Substring(i + 1);
-							dw_list.SetItemDouble(ii_row2, "paytype", 0);
-							dw_list.SetItemDouble(ii_row2, "payposition", Convert.ToInt32(rmonth));
+							dw_list.SetItemDouble(ii_row2, "paytype", Convert.ToInt32(rmonth));
+							dw_list.SetItemDouble(ii_row2, "payposition", 0);
 							dw_list.SetItemString(ii_row2, "paymonthtext", "0/" + rmonth);
 						}
 						catch (System.Exception)
