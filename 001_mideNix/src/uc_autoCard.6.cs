@@ -90,8 +90,9 @@ namespace mideNix {
 				        try { System.Diagnostics.Process.Start(as_path); } catch(Exception e1) {MessageBox.Show(e2.Message , "e22");}
                         MessageBox.Show("[확인] 을 누르시면 엑셀 드라이버를 업데이트합니다.\r\n\r\n" + "업데이트를 완료 후 다시 엑셀 불러오기를 해주십시오.", "엑셀 업데이트", MessageBoxButtons.OK, MessageBoxIcon.Exclamation); 
 					}
-	                // Every path that reaches the second catch ends here with false.
-	                return false;
+	                // Every path that reaches the second catch ends here with false, unless the
+	                // Excel 12.0 Xml open succeeded.
+	                if(oleDbConnection1.State != ConnectionState.Open){ return false; }
 		        }
 	        }
 
@@ -145,8 +146,7 @@ namespace mideNix {
 
 	        string res              = "";
 
-	        // Painting is suspended while rows are inserted. It is turned back on at the end of a
-	        // successful import.
+	        // Painting is suspended while rows are inserted. It is turned back on at either exit.
 	        dw_list.SetRedrawOff();
 	        /* 엑셀 첫줄이 승인일인 경우는 CSV 랑 비슷하게 처리*/
 	        try {		
@@ -278,9 +278,9 @@ namespace mideNix {
 				        }
 
 			        }else{
-                        li_row = dw_list.InsertRow(0);
 				        // Only rows whose column 15 reads exactly "정상" are filled.
 				        if(row[15].ToString() != "정상"){ continue; }
+                        li_row = dw_list.InsertRow(0);
 
 				        // In this layout the date cell appears twice in res, so sn is
 				        // cardid_datedate_amount.
@@ -338,6 +338,7 @@ namespace mideNix {
 	        }catch(Exception e){
                 comboBoxCard.SelectedIndex = 0;
                 dw_list.DeleteRow(li_row);
+                dw_list.SetRedrawOn();
 		        oleDbConnection1.Close();
 		        oleDbConnection2.Close();
 
@@ -412,6 +413,8 @@ namespace mideNix {
 		        FileStream F1           = new FileStream(FileName,  FileMode.OpenOrCreate, FileAccess.Read);
 		        FileStream F2           = new FileStream(tempFile,  FileMode.OpenOrCreate, FileAccess.Write);
 		        FileStream F3           = new FileStream(tempFile2, FileMode.OpenOrCreate, FileAccess.Write);
+		        F2.SetLength(0);
+		        F3.SetLength(0);
 
 		        // The source is decoded with the system ANSI code page.
 		        StreamReader sr         = new StreamReader(F1, System.Text.Encoding.Default);
@@ -598,6 +601,7 @@ namespace mideNix {
 	        }catch(Exception e){
                 comboBoxCard.SelectedIndex = 0;
 		        dw_list.DeleteRow(li_row);
+		        dw_list.SetRedrawOn();
 		        MessageBox.Show(e.Message ,li_row.ToString());	
 		        MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다.\r\n\r\n" +
                                  "[" + is_card + "] 사의 엑셀 파일이 맞는지 확인해주십시오.\r\n\r\n" +
@@ -806,9 +810,10 @@ namespace mideNix {
                 }
 	        }catch(Exception e){
                 comboBoxCard.SelectedIndex = 0;
-		        // Only the row being filled is removed. Rows parsed before the error remain in the
-		        // grid.
+		        // The row being filled and the rows parsed before the error are removed.
 		        dw_list.DeleteRow(li_row);
+		        dw_list.Reset();
+		        dw_list.SetRedrawOn();
 		        MessageBox.Show(e.Message);
 		        MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다2.\r\n\r\n" +
                                  "[" + is_card + "] 사의 엑셀 파일이 맞는지 확인해주십시오.\r\n\r\n" +
