@@ -217,6 +217,7 @@ namespace mideNix
 					comboBoxCard.SelectedIndex=0;
 					MessageBox.Show(ex.Message);
 					MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다.\r\n\r\n[" + is_card + "] 사의 엑셀 파일이 맞는지 확인해주십시오.\r\n\r\n또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오.\r\n\r\n엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오.","알림",MessageBoxButtons.OK,MessageBoxIcon.Exclamation);
+					oleDbConnection1.Close();
 					return false;
 				}
 			}
@@ -440,9 +441,8 @@ namespace mideNix
 		}
 		/// <summary>
 		/// Reads an Excel workbook. It tries Jet with Excel 8.0 first, then ACE with Excel 8.0,
-		/// then ACE with Excel 12.0 Xml. The Jet string uses HDR=NO and the ACE strings use
-		/// HDR=YES. Under ACE the first sheet row becomes column names, so the row counting below
-		/// starts one sheet row later.
+		/// then ACE with Excel 12.0 Xml. All three strings use HDR=NO, so the row counting below
+		/// starts at the same sheet row under each provider.
 		/// </summary>
 		private bool getFromKEB_Pay3(string as_file)
 		{ 
@@ -465,7 +465,7 @@ namespace mideNix
 			}
 			catch(Exception ex)
 			{
-				oleDbConnection1.ConnectionString = "Provider=Microsoft.ACE.OLEDB.12.0;Data Source=\"" + ls_file + "\";Extended Properties=\"Excel 8.0;HDR=YES;IMEX=1\"";
+				oleDbConnection1.ConnectionString = "Provider=Microsoft.ACE.OLEDB.12.0;Data Source=\"" + ls_file + "\";Extended Properties=\"Excel 8.0;HDR=NO;IMEX=1\"";
 
 				try
 				{
@@ -477,7 +477,7 @@ namespace mideNix
 					// the language of the provider's messages.
 					if(exx.Message.IndexOf("외부 테이블 형식") > -1)
 					{
-						oleDbConnection1.ConnectionString = "Provider=Microsoft.ACE.OLEDB.12.0;Data Source=\"" + ls_file + "\";Extended Properties=\"Excel 12.0 Xml;IMEX=1;HDR=YES;\"";
+						oleDbConnection1.ConnectionString = "Provider=Microsoft.ACE.OLEDB.12.0;Data Source=\"" + ls_file + "\";Extended Properties=\"Excel 12.0 Xml;IMEX=1;HDR=NO;\"";
 
 						try
 						{
@@ -504,8 +504,11 @@ namespace mideNix
 							"업데이트를 완료 후 다시 엑셀 불러오기를 해주십시오.", "엑셀 업데이트", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 					}
 
-					comboBoxCard.SelectedIndex = 0;
-					return false;
+					if(oleDbConnection1.State != ConnectionState.Open)
+					{
+						comboBoxCard.SelectedIndex = 0;
+						return false;
+					}
 				}				
 			}
 			DataTable tableAllName;
