@@ -53,11 +53,13 @@ namespace mideNix {
                         } catch (Exception e3) { }
                         MessageBox.Show("[확인] 을 누르시면 엑셀 드라이버를 업데이트합니다.\r\n\r\n업데이트를 완료 후 다시 엑셀 불러오기를 해주십시오.", "엑셀 업데이트", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     }
-                    // Every open failure ends here and returns false, including the path where the
-                    // .xlsx retry opened. The card choice is put back to index 0, as on every
+                    // Every open failure ends here and returns false. A successful .xlsx retry
+                    // carries on. The card choice is put back to index 0, as on every
                     // other exit.
-                    comboBoxCard.SelectedIndex = 0;
-                    return false;
+                    if (oleDbConnection1.State != ConnectionState.Open) {
+                        comboBoxCard.SelectedIndex = 0;
+                        return false;
+                    }
                 }
             }
 
@@ -112,8 +114,7 @@ namespace mideNix {
             oleDbConnection1.Close();
 
             int li_excel_row = 0;
-            // Redraw stays off while rows are inserted and is turned back on only on the success
-            // path.
+            // Redraw stays off while rows are inserted and is turned back on at either exit.
             dw_list.SetRedrawOff();
             try {
                 foreach (DataRow dr in excelTable.Rows) {
@@ -184,6 +185,7 @@ namespace mideNix {
                 // On a row error, only the last inserted row is removed. Rows already added stay
                 // in dw_list, while the method still reports failure.
                 dw_list.DeleteRow(ll_row);
+                dw_list.SetRedrawOn();
                 MessageBox.Show(e.Message);
 
                 MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다.\r\n\r\n[" + is_card + "] 사의 엑셀 파일이 맞는지 확인해주십시오.\r\n\r\n또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오.\r\n\r\n엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오.", "알림", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -468,6 +470,7 @@ namespace mideNix {
             // brackets doubled into parentheses. For example, "card[1].xls" becomes
             // "card((1)).htm".
             string ls_htmlPath = ls_file.Replace("xls", "htm").Replace("[", "((").Replace("]", "))");
+            if (ls_htmlPath == ls_file) ls_htmlPath = ls_file + ".htm";
 
             // 엑셀파일에서 html 데이터를 읽어들인다.
             int li_count = 0;
