@@ -132,8 +132,8 @@ namespace mideNix {
 
             il_row = 0;
             string asn = "";
-            // Redraw stays off while rows are inserted one by one and is turned back on only on
-            // the success path.
+            // Redraw stays off while rows are inserted one by one and is turned back on at either
+            // exit.
             dw_list.SetRedrawOff();
             int li_cnt = 0;
 
@@ -176,7 +176,7 @@ namespace mideNix {
                         if (radioButtonNoteMemo.Checked || radioButtonBoth.Checked)
                             dw_list.SetItemString(ll_row, "noteMemo", row[12].ToString().Trim());
 
-                        if (row[9].ToString().Trim().IndexOf("현금") > -1) {
+                        if (row[8].ToString().Trim().IndexOf("현금") > -1) {
                             // Commas, "원" and backslashes are stripped, so "12,300원" parses as
                             // 12300. A blank or non-numeric cell throws and aborts the import.
                             lm_money = Convert.ToDouble(row[13].ToString().Trim().Replace(",", "").Replace("원", "").Replace("\\", ""));
@@ -190,7 +190,7 @@ namespace mideNix {
 
                         dw_list.SetItemDouble(ll_row, "notemoney", lm_money);
 
-                        if (row[9].ToString().Trim().IndexOf("현금") > -1) {
+                        if (row[8].ToString().Trim().IndexOf("현금") > -1) {
                             dw_list.SetItemDouble(ll_row, "paytype", 0);
                             dw_list.SetItemDouble(ll_row, "payposition", 0);
                             dw_list.SetItemString(ll_row, "paymonthtext", "현금");
@@ -203,14 +203,14 @@ namespace mideNix {
                             else
                                 ls_date = "";
                             dw_list.SetItemString(ll_row, "paydate", ls_date);
-                        } else if (row[9].ToString().Trim() != "0") {
+                        } else if (row[8].ToString().Trim() != "0") {
                             try {
                                 // "3P" gives paytype 3 and paymonthtext "0/3". A value that is not
                                 // a number once "P" is removed falls to the catch and is marked
                                 // 일시불.
-                                dw_list.SetItemDouble(ll_row, "paytype", Convert.ToInt32(row[9].ToString().Replace("P", "")));
+                                dw_list.SetItemDouble(ll_row, "paytype", Convert.ToInt32(row[8].ToString().Replace("P", "")));
                                 dw_list.SetItemDouble(ll_row, "payposition", 0);
-                                dw_list.SetItemString(ll_row, "paymonthtext", "0/" + Convert.ToInt32(row[9].ToString().Replace("P", "")));
+                                dw_list.SetItemString(ll_row, "paymonthtext", "0/" + Convert.ToInt32(row[8].ToString().Replace("P", "")));
                             } catch (System.Exception) {
                                 dw_list.SetItemDouble(ll_row, "paytype", 0);
                                 dw_list.SetItemDouble(ll_row, "payposition", 0);
@@ -229,6 +229,9 @@ namespace mideNix {
                 // Only the row being filled when the error hit is removed; rows already completed
                 // stay in dw_list.
                 dw_list.DeleteRow(ll_row);
+                dw_list.SetRedrawOn();
+                dw_list.Refresh();
+                dw_list.Invalidate();
                 File.Delete(is_tempFile);
                 MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다3.\r\n\r\n[" + is_card + "] 사의 엑셀 파일이 맞는지 확인해주십시오.\r\n\r\n또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오.\r\n\r\n엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오.", "알림", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return false;
@@ -490,7 +493,8 @@ namespace mideNix {
                 }
                 catch (System.Exception) {
                     comboBoxCard.SelectedIndex = 0;
-                    File.Delete(is_tempFile);
+                    if (is_tempFile != is_file)
+                        File.Delete(is_tempFile);
                     MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다2.\r\n\r\n[" + is_card + "] 사의 엑셀 파일이 맞는지 확인해주십시오.\r\n\r\n또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오.\r\n\r\n엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오.", "알림", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     oleDbConnection1.Close();
                     return false;
@@ -606,7 +610,11 @@ namespace mideNix {
                 comboBoxCard.SelectedIndex = 0;
                 // Only the row being filled is removed; completed rows remain.
                 dw_list.DeleteRow(ll_row);
-                File.Delete(is_tempFile);
+                dw_list.SetRedrawOn();
+                dw_list.Refresh();
+                dw_list.Invalidate();
+                if (is_tempFile != is_file)
+                    File.Delete(is_tempFile);
                 MessageBox.Show(eh.Message);
                 MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다3.\r\n\r\n[" + is_card + "] 사의 엑셀 파일이 맞는지 확인해주십시오.\r\n\r\n또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오.\r\n\r\n엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오.", "알림", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return false;
@@ -622,7 +630,8 @@ namespace mideNix {
             dw_list.SetRedrawOn();
             dw_list.Refresh();
             dw_list.Invalidate();
-            File.Delete(is_tempFile);
+            if (is_tempFile != is_file)
+                File.Delete(is_tempFile);
             MessageBox.Show(li_cnt.ToString() + " 건의 자료를 엑셀 파일에서 불러왔습니다.\r\n\r\n[분류 항목] 등 내용을 편집 후 저장해주십시오.", "누리셈", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 
             return true;
