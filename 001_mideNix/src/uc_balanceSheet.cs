@@ -1018,7 +1018,12 @@ namespace mideNix
 			}
 			catch (Exception err)
 			{
+				lReader.Close();
+				this.oleDbConnection2.Close();
+				this.oleDbCommand1.Dispose();
+				this.oleDbConnection1.Close();
 				MessageBox.Show(err.Message, "알림 [Msg:006]");
+				return;
 			} // try
 
 			this.oleDbConnection2.Close();
