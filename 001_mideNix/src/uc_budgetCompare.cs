@@ -623,7 +623,8 @@ namespace mideNix
 						ls_buff += "		nd.nodeid = tt.treeid ";
 						// For a top-level category, the sum covers every node whose path starts
 						// with its own path, which includes all of its descendants.
-						ls_buff = ls_buff + "		and tt.treepath like '0_" + pid.ToString() + "_" + dw_list.GetItemDouble(i, "treeid").ToString() + "%' ";
+						string ls_prefix = "0_" + pid.ToString() + "_" + dw_list.GetItemDouble(i, "treeid").ToString();
+						ls_buff = ls_buff + "		and (tt.treepath = '" + ls_prefix + "' or instr(tt.treepath, '" + ls_prefix + "_') = 1) ";
 						ls_buff += "		and nd.notedate + nd.notedateday between '" + is_dateStart + "' and '" + is_dateTo + "'";
 					}
 					else
@@ -636,7 +637,8 @@ namespace mideNix
 						ls_buff += "		nd.nodeid = tt.treeid ";
 						// For a second-level node, the path prefix includes the parent id, so the
 						// sum covers that node and its subtree.
-						ls_buff = ls_buff + "		and tt.treepath like '0_" + pid.ToString() + "_" + dw_list.GetItemDouble(i, "treeparent").ToString() + "_" + dw_list.GetItemDouble(i, "treeid").ToString() + "%' ";
+						string ls_prefix = "0_" + pid.ToString() + "_" + dw_list.GetItemDouble(i, "treeparent").ToString() + "_" + dw_list.GetItemDouble(i, "treeid").ToString();
+						ls_buff = ls_buff + "		and (tt.treepath = '" + ls_prefix + "' or instr(tt.treepath, '" + ls_prefix + "_') = 1) ";
 						ls_buff += "		and nd.notedate + nd.notedateday between '" + is_dateStart + "' and '" + is_dateTo + "'";
 					}
 				}
