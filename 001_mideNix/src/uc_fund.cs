@@ -1398,6 +1398,7 @@ namespace mideNix
 
 			for(int k1=1;k1<dw_detail.RowCount+1;k1++) {
 				ls_date = dw_detail.GetItemString(k1, "detaildate");
+				if (ls_date == null || ls_date == "") ls_date = new string(' ', 8);
 				ll_tabseq++;
 				// Splits detaildate into yyyy/mm/dd by position; a date value shorter than 8
 				// characters makes Substring throw.
