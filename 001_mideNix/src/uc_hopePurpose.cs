@@ -1045,6 +1045,7 @@ namespace mideNix
 						dataReader.Close();
 					}
 				} catch (Exception e) {
+					li_parent = 0;
 					MessageBox.Show(e.Message);
 				}
 			}
