@@ -41,7 +41,7 @@ public partial class uc_insure : UserControl
 				return;
 			}
 			// A date that is blank after trimming is treated the same as a null date.
-			if (dw_detail.GetItemString(num, "detailDate").Trim() == "" || dw_detail.IsItemNull(num, "detailDate"))
+			if (dw_detail.IsItemNull(num, "detailDate") || dw_detail.GetItemString(num, "detailDate").Trim() == "")
 			{
 				MessageBox.Show("납입 일자를 설정하지 않은 내역이 있습니다.\r\n\r\n확인후 저장해주십시오.", "알림", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				return;
@@ -86,6 +86,7 @@ public partial class uc_insure : UserControl
 			// are skipped.
 			if (dw_detail.GetItemString(num, "row_status") == "I")
 			{
+				text2 = "";
 				if (dw_detail.GetItemDouble(num, "payType") == 0.0)
 				{
 					text = " insert ";
@@ -342,10 +343,10 @@ public partial class uc_insure : UserControl
 						text2 = text2 + " <" + text3 + "> 결제금";
 						oleDbCommand1.Parameters.Add("@bankMemo", text2);
 						oleDbCommand1.Parameters.Add("@bankDateDay", dw_detail.GetItemString(num, "paydate").Substring(6, 2));
-						// Only paytype -1 or -2 ties the settlement row to this note through
+						// Only paytype2 -1 or -2 ties the settlement row to this note through
 						// treeID. Any other value stores -1, so the row is not linked to a single
 						// note.
-						if (dw_detail.GetItemDouble(num, "paytype") == -1.0 || dw_detail.GetItemDouble(num, "paytype") == -2.0)
+						if (dw_detail.GetItemDouble(num, "paytype2") == -1.0 || dw_detail.GetItemDouble(num, "paytype2") == -2.0)
 						{
 							oleDbCommand1.Parameters.Add("@treeID", num5);
 						}
@@ -496,7 +497,7 @@ public partial class uc_insure : UserControl
 						}
 						else
 						{
-							oleDbCommand1.Parameters.Add("@bankMemo", text2);
+							oleDbCommand1.Parameters.Add("@bankMemo", "");
 						}
 						oleDbCommand1.Parameters.Add("@bankDateDay", dw_detail.GetItemString(num, "detailDate").Substring(6, 2));
 						oleDbCommand1.Parameters.Add("@treeid", num5.ToString());
@@ -1311,9 +1312,9 @@ public partial class uc_insure : UserControl
 					text += " from ";
 					text += "\t\tcardTable ";
 					text += " where ";
-					// cardType is read for the new card, but the lookup below matches on num12,
-					// the card stored on the note before this save.
-					text = text + "\t\tcardid = " + dw_detail.GetItemDouble(num, "cardid").ToString();
+					// cardType is read for num12, the card stored on the note before this save,
+					// which the lookup below also matches on.
+					text = text + "\t\tcardid = " + num12;
 					oleDbCommand1 = new OleDbCommand(text, oleDbConnection1);
 					int num25 = Convert.ToInt32(oleDbCommand1.ExecuteScalar().ToString());
 					oleDbCommand1.Dispose();
