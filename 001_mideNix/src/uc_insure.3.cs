@@ -470,6 +470,7 @@ namespace mideNix
             if (li_day < 0) li_day = 0;
 
 
+            if (comboBoxDateType.SelectedItem == null) return;
             if (comboBoxDateType.SelectedItem.ToString() == "매년") li_type = 0;
             else if (comboBoxDateType.SelectedItem.ToString() == "분기") li_type = 3;
             else if (comboBoxDateType.SelectedItem.ToString() == "매월") li_type = 1;
@@ -510,7 +511,6 @@ namespace mideNix
                 // a pick of month 3, day 5 gives 20250305.
                 if (li_sDay > li_month)
                 {
-                    li_year++;
                     li_month = li_sDay;
                     li_day = li_sMonth;
 
