@@ -43,7 +43,7 @@ namespace mideNix
 				string message = ex.Message;
 			}
 			bool wasOpen = !wasClosed;
-			if (wasOpen)
+			if (!wasOpen)
 			{
 				this.oleDbConnection1.Close();
 			}
@@ -311,7 +311,7 @@ namespace mideNix
 						int solarDay = Day;
 						long baseDays = 672069L;
 						long totalDays = (solarYear - 1) * 365L + (solarYear - 1) / 4 - (solarYear - 1) / 100 + (solarYear - 1) / 400 + solarDay;
-						int[] yearDays = new int[200];
+						int[] yearDays = new int[solarYear - 1841 + 1];
 						bool isLeapMonth = false;
 						for (int i = 0; i < solarMonth - 1; i++)
 						{
