@@ -340,7 +340,8 @@ namespace mideNix
 		{
 			// Focus entering the tree reruns the selection logic with null event args;
 			// treeView1_AfterSelect never reads its arguments, so this is allowed.
-			treeView1_AfterSelect(sender,null);
+			if(treeView1.SelectedNode != null)
+				treeView1_AfterSelect(sender,null);
 		}
 
 		
@@ -387,8 +388,8 @@ namespace mideNix
 		{
 			treeView1.BeginUpdate();
 
-			// The root level is loaded once per session; resetTree clears this flag so the next
-			// selection can load it again.
+			// The root level is loaded once per session; expandRootNode sets this flag, so a root
+			// level already loaded by Load or resetTree is not loaded again.
 			if(ib_isExpanded == false)
 			{
 				ib_isExpanded = true;
@@ -402,6 +403,7 @@ namespace mideNix
 		}
 		private void expandRootNode()
 		{
+			ib_isExpanded = true;
 			string ls_sql;
 			TreeNode objNewNode;
 			Int32 li_i=0;
@@ -752,8 +754,10 @@ namespace mideNix
 			ls_sql += "		treeTable ";
 			ls_sql += "	where ";
 			ls_sql += "		treeFavorite = 'Y' ";
+			ls_sql += "		and treeID <> ?";
 			ls_sql += "		and treeName = ?";
 			oleDbCommand1 = new OleDbCommand(ls_sql, oleDbConnection1);
+			oleDbCommand1.Parameters.AddWithValue("@treeID", ll_nodeID);
 			oleDbCommand1.Parameters.AddWithValue("@treeName", objSetName.getName());
 			objDataRead = oleDbCommand1.ExecuteReader();
 			while(objDataRead.Read() == true)
@@ -892,9 +896,9 @@ namespace mideNix
 		{
 			// 자주 사용하는 항목에 같은 이름이 있으면 오류
 			string ls_name = treeView1.SelectedNode.Text;
-			// IndexOf on a new ListViewItem compares by reference, so this check only finds items
-			// that are the very same instance.
-			if(listView1.Items.IndexOf(new ListViewItem(ls_name))>-1)
+			// When marking, the favourites list is searched by item text, so a name already shown
+			// there is refused.
+			if(menuItemFavorite.Checked == false && favoriteNameExists(ls_name))
 			{
 				MessageBox.Show( "자주 사용하는 항목에 같은 이름이 존재합니다.\r\n\r\n" +
 								"탐색기에서 다른 이름으로 변경후 자주 사용하는 항목으로 설정하십시오.", "알림"
@@ -936,6 +940,14 @@ namespace mideNix
 
 			loadListView();
 			
+		}
+
+		private bool favoriteNameExists(string as_name)
+		{
+			foreach(ListViewItem objItem in listView1.Items)
+				if(objItem.Text == as_name)
+					return true;
+			return false;
 		}
 
 		public long getSelectedNode()
@@ -1046,7 +1058,7 @@ namespace mideNix
 		{
 			// Double-clicking applies only on nodes with no loaded children; other nodes just
 			// toggle expansion.
-			if(treeView1.SelectedNode.Nodes.Count==0)
+			if(treeView1.SelectedNode != null && treeView1.SelectedNode.Nodes.Count==0)
 				labelApply_Click(sender,e);
 		}
 
