@@ -972,6 +972,7 @@ namespace mideNix
             int li_recentMonth = 0;
             bool lb_dbClosed = false;
 
+            this.ib_setupChk = true;
             this.comboBoxDateType.SelectedIndex = 0;
             this.comboBoxPayType.SelectedIndex = 0;
             this.comboBoxRecentMonth.SelectedIndex = 0;
@@ -1740,7 +1741,7 @@ namespace mideNix
 
                 // detailDate is read as yyyyMMdd. The Substring calls further down need at least 8
                 // characters.
-                if (this.dw_detail.GetItemString(li_i, "detailDate").Trim() == "" || this.dw_detail.IsItemNull(li_i, "detailDate"))
+                if (this.dw_detail.IsItemNull(li_i, "detailDate") || this.dw_detail.GetItemString(li_i, "detailDate").Trim() == "")
                 {
                     System.Windows.Forms.MessageBox.Show("납입 일자를 설정하지 않은 대출 상환 내역이 있습니다.\r\n\r\n확인후 저장해주십시오.", "알림", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
@@ -1898,6 +1899,20 @@ namespace mideNix
 
                     if (this.dw_detail.GetItemDouble(li_i, "payType") == 0)
                     {
+                        // An entry saved earlier as a bank payment still has its bankDetail row,
+                        // matched through treeid, and that row is removed here.
+                        this.oleDbCommand1 = new System.Data.OleDb.OleDbCommand( " select payType from noteDetail where noteID = ?", this.oleDbConnection1 );
+                        this.oleDbCommand1.Parameters.Add(new OleDbParameter("@noteID", li_noteID));
+                        object lo_oldPayType = this.oleDbCommand1.ExecuteScalar();
+                        this.oleDbCommand1.Dispose();
+                        if (lo_oldPayType != null && lo_oldPayType != DBNull.Value && System.Convert.ToInt32(lo_oldPayType) != 0)
+                        {
+                            this.oleDbCommand1 = new System.Data.OleDb.OleDbCommand( " delete from bankDetail where treeID = ?", this.oleDbConnection1 );
+                            this.oleDbCommand1.Parameters.Add(new OleDbParameter("@treeID", li_noteID));
+                            this.oleDbCommand1.ExecuteNonQuery();
+                            this.oleDbCommand1.Dispose();
+                        }
+
                         ls_sql = " update ";
                         ls_sql = ls_sql + "		noteDetail ";
                         ls_sql = ls_sql + " set ";
@@ -2224,7 +2239,7 @@ namespace mideNix
             li_i = 1;
             for (; li_i < (this.dw_loanList.RowCount + 1); li_i++)
             {
-                if (this.dw_loanList.GetItemString(li_i, "loanname").Trim() == "" || this.dw_loanList.IsItemNull(li_i, "loanname"))
+                if (this.dw_loanList.IsItemNull(li_i, "loanname") || this.dw_loanList.GetItemString(li_i, "loanname").Trim() == "")
                 {
                     System.Windows.Forms.MessageBox.Show("대출명을 입력하지 않은 대출이 있습니다.\r\n\r\n확인후 저장해주십시오.", "알림", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
@@ -2292,7 +2307,7 @@ namespace mideNix
                     this.oleDbCommand2.Parameters.Add(new OleDbParameter("@loanstatus", this.dw_loanList.GetItemDouble(li_i, "loanstatus")));
 
                     // An empty loandate is saved as a single space.
-                    if (this.dw_loanList.GetItemString(li_i, "loandate").Trim() == "") this.oleDbCommand2.Parameters.Add(new OleDbParameter("@loandate", " "));      
+                    if (this.dw_loanList.IsItemNull(li_i, "loandate") || this.dw_loanList.GetItemString(li_i, "loandate").Trim() == "") this.oleDbCommand2.Parameters.Add(new OleDbParameter("@loandate", " "));      
                     else this.oleDbCommand2.Parameters.Add(new OleDbParameter("@loandate", this.dw_loanList.GetItemString(li_i, "loandate")));      
                     this.oleDbCommand2.ExecuteNonQuery();
                     this.oleDbCommand2.Dispose();
