@@ -818,6 +818,8 @@ namespace mideNix
 
 			MessageBox.Show("선택하신 분류 항목으로 자료들을 모두 이동하였습니다.", "확인", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 
+			ib_moved = true;
+
 		}
 
 		private void labelMoveNode_Click(object sender, System.EventArgs e)
@@ -884,6 +886,14 @@ namespace mideNix
 			if(nodetype != nodetype2)
 			{
 				MessageBox.Show("[" + nodetype + "] 과 [" + nodetype2 + "] 는 유형이 다르기때문에 이동을 할 수 없습니다.", "확인", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+
+				oleDbConnection1.Close();
+				return;
+			}
+
+			if(nodeid == nodeid2)
+			{
+				MessageBox.Show("같은 분류 항목의 하위로는 이동할 수 없습니다.", "확인", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 
 				oleDbConnection1.Close();
 				return;
