@@ -337,6 +337,7 @@ namespace mideNix
 
         public void makeTrees()
         {
+            this.ib_isExpanded2 = true;
             makeTree2();
         }
 
