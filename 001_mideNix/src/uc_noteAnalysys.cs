@@ -773,8 +773,12 @@ namespace mideNix
 				panel2.Visible = false;
 				return;
 			}
-			// oleDbConnection1 stays open for the whole analysis and is closed only at the end or
-			// on the early return when there is no data.
+			// oleDbConnection1 stays open for the whole analysis and is closed at the end, on the
+			// early return when there is no data, or here when an earlier run stopped with it open.
+			if (oleDbConnection1.State != System.Data.ConnectionState.Closed)
+			{
+				oleDbConnection1.Close();
+			}
 			oleDbConnection1.Open();
 	
 			// This query only checks whether any ledger row falls in the window. With group by,
@@ -2315,6 +2319,7 @@ namespace mideNix
 
 			ls_sql += "\t\tand noteData.nodeID = treeData.treeID ";
 			ls_sql += "\tgroup by treeData.treeID, treeData.treeName ";
+			ls_sql += "\torder by sum(noteData.noteEval * noteData.noteValue * 0.01) desc ";
 
 			oleDbCommand1 = new OleDbCommand(ls_sql, oleDbConnection1);	
 
@@ -2396,6 +2401,7 @@ namespace mideNix
 			ls_sql += "\t\tand noteData.noteEval <> 0 ";
 			ls_sql += "\t\tand noteData.nodeID = treeData.treeID ";
 			ls_sql += "\tgroup by treeData.treeID, treeData.treeName ";
+			ls_sql += "\torder by count(noteData.noteEval) desc ";
 
 			oleDbCommand1 = new OleDbCommand(ls_sql, oleDbConnection1);	
 			
