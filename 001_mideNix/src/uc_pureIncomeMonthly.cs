@@ -295,8 +295,8 @@ namespace mideNix
 				}
 				if(li_day2 == -1) li_day2 = 0;
 				// A start day past the end of the next month would give a day that doesn't exist.
-				// That case falls back to day 1.
-				if(System.DateTime.DaysInMonth(li_year, li_month2) < li_day2) li_day2 = 1;
+				// That case falls back to the last day of the next month.
+				if(System.DateTime.DaysInMonth(li_year, li_month2) < li_day2) li_day2 = System.DateTime.DaysInMonth(li_year, li_month2);
 				if(li_month2 < 10)
 				{
 					if(li_day2 < 10)
@@ -385,7 +385,7 @@ namespace mideNix
 					li_day2 = System.DateTime.DaysInMonth(li_year, li_month2) - 1;
 				}
 				if(li_day2 < 0) li_day2 = 0;
-				if(System.DateTime.DaysInMonth(li_year, li_month2) < li_day2) li_day2 = 1;
+				if(System.DateTime.DaysInMonth(li_year, li_month2) < li_day2) li_day2 = System.DateTime.DaysInMonth(li_year, li_month2);
 				if(li_month2 < 10)
 				{
 					if(li_day2 < 10)
