@@ -1287,8 +1287,8 @@ namespace mideNix
 					}				
 					
 					// Matches the node itself, its direct children (path equals the prefix), and
-					// deeper descendants (path starts with the prefix and continues).
-					ls_SQL = ls_SQL + "		and (treeData.treeID = " + il_treeID.ToString() + " or treeData.treePath = '" + ls_ParentPath +  "' or treeData.treePath like '" + ls_ParentPath + "_%')";
+					// deeper descendants (path starts with the prefix and an underscore).
+					ls_SQL = ls_SQL + "		and (treeData.treeID = " + il_treeID.ToString() + " or treeData.treePath = '" + ls_ParentPath +  "' or instr(treeData.treePath, '" + ls_ParentPath + "_') = 1)";
 					oleDbCommand1.Dispose() ;				
 				}
 	
@@ -1772,6 +1772,7 @@ namespace mideNix
 				ls_sql = ls_sql + "		treeID = " + li_treeID.ToString() ;
 
 				oleDbCommand2 = new OleDbCommand(ls_sql, oleDbConnection2);
+				li_treeID = 0;
 
 				try
 				{
@@ -2452,6 +2453,7 @@ namespace mideNix
 			}
 								
 			ls_SQL += "		and noteData.noteEval <> 0 " ;
+			ls_SQL += "		and treeData.treeType <> '자산' " ;
 			ls_SQL += "		and noteData.nodeID = treeData.treeID " ;
 			ls_SQL += "	group by treeData.treeID, treeData.treeName " ;
 			ls_SQL += " order by count(noteData.noteEval) desc " ;
@@ -2552,11 +2554,11 @@ namespace mideNix
 			}
 
 
-			saveFileDialog1.ShowDialog();
+			if (saveFileDialog1.ShowDialog() != DialogResult.OK) return;
 
 			ls_Filepath = saveFileDialog1.FileName;
 
-			// An empty file name means the dialog was cancelled.
+			// An empty file name is not saved.
 			if (ls_Filepath.Trim() == "") return ;
 			try
 			{
@@ -2649,12 +2651,7 @@ namespace mideNix
 				}
 				else
 				{
-					ls_str = textBoxDateFrom.Text.Substring(0,4) + "/";
-					ls_str = ls_str + textBoxDateFrom.Text.Substring(4,2) + "/";
-					ls_str = ls_str + textBoxDateFrom.Text.Substring(6,2) + " ~ ";
-					ls_str = ls_str + textBoxDateTo.Text.Substring(0,4) + "/";
-					ls_str = ls_str + textBoxDateTo.Text.Substring(4,2) + "/";
-					ls_str = ls_str + textBoxDateTo.Text.Substring(6,2);
+					ls_str = textBoxDateFrom.Text + " ~ " + textBoxDateTo.Text;
 				}
 				sw.WriteLine("		. 내역일자 : " + ls_str);
 				if (textBoxPayDateFrom.Text.StartsWith("최소"))
@@ -2663,12 +2660,7 @@ namespace mideNix
 				}
 				else
 				{
-					ls_str = textBoxPayDateFrom.Text.Substring(0,4) + "/";
-					ls_str = ls_str + textBoxPayDateFrom.Text.Substring(4,2) + "/";
-					ls_str = ls_str + textBoxPayDateFrom.Text.Substring(6,2) + " ~ ";
-					ls_str = ls_str + textBoxPayDateTo.Text.Substring(0,4) + "/";
-					ls_str = ls_str + textBoxPayDateTo.Text.Substring(4,2) + "/";
-					ls_str = ls_str + textBoxPayDateTo.Text.Substring(6,2);
+					ls_str = textBoxPayDateFrom.Text + " ~ " + textBoxPayDateTo.Text;
 				}
 				sw.WriteLine("		. 결제일자 : " + ls_str);
 				sw.WriteLine("		. 지불방식 : " + comboBoxPayType.SelectedItem.ToString());
@@ -2714,12 +2706,7 @@ namespace mideNix
 				}
 				else
 				{
-					ls_str = textBoxDateFrom.Text.Substring(0,4) + "/";
-					ls_str = ls_str + textBoxDateFrom.Text.Substring(4,2) + "/";
-					ls_str = ls_str + textBoxDateFrom.Text.Substring(6,2) + " ~ ";
-					ls_str = ls_str + textBoxDateTo.Text.Substring(0,4) + "/";
-					ls_str = ls_str + textBoxDateTo.Text.Substring(4,2) + "/";
-					ls_str = ls_str + textBoxDateTo.Text.Substring(6,2);
+					ls_str = textBoxDateFrom.Text + " ~ " + textBoxDateTo.Text;
 				}
 				sw.WriteLine("<br>		. 내역일자 : " + ls_str);
 				if (textBoxPayDateFrom.Text.StartsWith("최소"))
@@ -2728,12 +2715,7 @@ namespace mideNix
 				}
 				else
 				{
-					ls_str = textBoxPayDateFrom.Text.Substring(0,4) + "/";
-					ls_str = ls_str + textBoxPayDateFrom.Text.Substring(4,2) + "/";
-					ls_str = ls_str + textBoxPayDateFrom.Text.Substring(6,2) + " ~ ";
-					ls_str = ls_str + textBoxPayDateTo.Text.Substring(0,4) + "/";
-					ls_str = ls_str + textBoxPayDateTo.Text.Substring(4,2) + "/";
-					ls_str = ls_str + textBoxPayDateTo.Text.Substring(6,2);
+					ls_str = textBoxPayDateFrom.Text + " ~ " + textBoxPayDateTo.Text;
 				}
 				sw.WriteLine("<br>		. 결제일자 : " + ls_str);
 				sw.WriteLine("<br>		. 지불방식 : " + comboBoxPayType.SelectedItem.ToString());
