@@ -749,9 +749,8 @@ namespace mideNix
 			long ll_asset;
 			try
 			{
-				// A NULL sum fails the conversion and counts as 0, and so does a value outside the
-				// int range.
-				ll_asset = Convert.ToInt32(oleDbCommand1.ExecuteScalar().ToString());
+				// A NULL sum fails the conversion and counts as 0.
+				ll_asset = Convert.ToInt64(oleDbCommand1.ExecuteScalar().ToString());
 			}
 			catch ( Exception e )
 			{
