@@ -1254,9 +1254,9 @@ namespace valteRen
 
 				oleDbCommand1.Parameters.Add("@diaryWeek",	 getWeekKor( dt.DayOfWeek.ToString()));
 				oleDbCommand1.Parameters.Add("@diaryHour",	 ls_hour);
-				// The month field is filled from characters 2-3 of is_date, which is the two-digit
-				// year: "20081026" gives 8.
-				oleDbCommand1.Parameters.Add("@diaryMonth",	 Convert.ToInt32(is_date.Substring(2,2)));
+				// The month field is filled from characters 4-5 of is_date, which is the month:
+				// "20081026" gives 10.
+				oleDbCommand1.Parameters.Add("@diaryMonth",	 Convert.ToInt32(is_date.Substring(4,2)));
 
 
 			}else
