@@ -34,16 +34,17 @@ namespace garreDex
                     this.oleDbConnection3.Open();
                 } catch (Exception e2) {
                     // This text is matched in the provider's error message, so the check depends
-                    // on the message being in that language. On this path the method always
-                    // returns false, even when the Excel 12.0 Xml open succeeds, so the user has
-                    // to load the file again.
+                    // on the message being in that language. On this path the method goes on to
+                    // read the file when the Excel 12.0 Xml open succeeds.
                     if (e2.Message.IndexOf("외부 테이블 형식") > -1) {
                         this.oleDbConnection3.ConnectionString = "Provider=Microsoft.ACE.OLEDB.12.0;Data Source=\"" + excelPath + "\"" + ";Extended Properties=\"Excel 12.0 Xml;IMEX=1;HDR=YES;\"";
                         try {
                             this.oleDbConnection3.Open();
                         } catch (Exception e3) { }
-                        return false;
-                    }
+                        if (this.oleDbConnection3.State != System.Data.ConnectionState.Open) {
+                            return false;
+                        }
+                    } else {
 
                     // A message that mentions "12.0" is treated as the ACE provider being missing.
                     // The installer bundled next to the executable is started, and any failure to
@@ -58,6 +59,7 @@ namespace garreDex
                     }
 
                     return false;
+                    }
                 }
 
             }
@@ -187,9 +189,10 @@ namespace garreDex
 
             } catch (System.Exception) {
                 // Only the row being filled when the error happened is deleted. Rows inserted
-                // before it stay in the grid, and redraw is left off because this path returns
-                // before SetRedrawOn.
+                // before it stay in the grid.
                 dw_list.DeleteRow(i);
+                ib_retrieve = false;
+                dw_list.SetRedrawOn();
                 MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다2.\r\n\r\n[" + this.is_bank + "] 의 엑셀 파일이 맞는지 확인해주십시오.\r\n\r\n또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오.\r\n\r\n엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오.", "유리트", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return false;
             }
@@ -375,6 +378,8 @@ namespace garreDex
 
             } catch (System.Exception) {
                 dw_list.DeleteRow(i);
+                ib_retrieve = false;
+                dw_list.SetRedrawOn();
                 System.IO.File.Delete(tmpPath);
                 MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다2.\r\n\r\n[" + this.is_bank + "] 의 엑셀 파일이 맞는지 확인해주십시오.\r\n\r\n또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오.\r\n\r\n엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오.", "유리트", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return false;
