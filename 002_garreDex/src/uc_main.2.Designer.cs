@@ -62,25 +62,35 @@ namespace garreDex
                         }
                         MessageBox.Show("[확인] 을 누르시면 엑셀 드라이버를 업데이트합니다.\r\n\r\n업데이트를 완료 후 다시 엑셀 불러오기를 해주십시오.", "엑셀 업데이트", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     }
-                    return false;
+                    if (oleDbConnection3.State != ConnectionState.Open) return false;
                 }
             }
-            DataTable dt = oleDbConnection3.GetOleDbSchemaTable(OleDbSchemaGuid.Tables, new object[] { null, null, null, "TABLE" });
-            sheetName = dt.Rows[0]["Table_Name"].ToString();
-            selectSql = " select * from [" + sheetName + "] ";
-            oleDbCommand1 = new OleDbCommand(selectSql, oleDbConnection3);
-            DataSet dataset = new DataSet();
-            using (OleDbDataAdapter adapter = new OleDbDataAdapter(selectSql, oleDbConnection3))
+            DataTable dataTable = null;
+            try
             {
-                try
+                DataTable dt = oleDbConnection3.GetOleDbSchemaTable(OleDbSchemaGuid.Tables, new object[] { null, null, null, "TABLE" });
+                sheetName = dt.Rows[0]["Table_Name"].ToString();
+                selectSql = " select * from [" + sheetName + "] ";
+                oleDbCommand1 = new OleDbCommand(selectSql, oleDbConnection3);
+                DataSet dataset = new DataSet();
+                using (OleDbDataAdapter adapter = new OleDbDataAdapter(selectSql, oleDbConnection3))
                 {
-                    adapter.Fill(dataset);
+                    try
+                    {
+                        adapter.Fill(dataset);
+                    }
+                    catch (Exception e)
+                    {
+                    }
                 }
-                catch (Exception e)
-                {
-                }
+                dataTable = dataset.Tables[0];
             }
-            DataTable dataTable = dataset.Tables[0];
+            catch (Exception e)
+            {
+                oleDbConnection3.Close();
+                MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다2.\r\n\r\n[" + is_bank + "] 의 엑셀 파일이 맞는지 확인해주십시오.\r\n\r\n또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오.\r\n\r\n엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오.", "obsatec", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
+                return false;
+            }
             dw_list.Reset();
             int iRow = 0, i_cnt = 0;
             oleDbCommand1.Dispose();
@@ -186,6 +196,7 @@ namespace garreDex
             catch (Exception e)
             {
                 dw_list.DeleteRow(iRow);
+                dw_list.SetRedrawOn();
                 MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다2.\r\n\r\n[" + is_bank + "] 의 엑셀 파일이 맞는지 확인해주십시오.\r\n\r\n또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오.\r\n\r\n엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오.", "obsatec", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
                 return false;
             }
@@ -251,7 +262,7 @@ namespace garreDex
                         }
                         MessageBox.Show("[확인] 을 누르시면 엑셀 드라이버를 업데이트합니다.\r\n\r\n업데이트를 완료 후 다시 엑셀 불러오기를 해주십시오.", "엑셀 업데이트", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     }
-                    return false;
+                    if (oleDbConnection3.State != ConnectionState.Open) return false;
                 }
             }
             DataTable dt = oleDbConnection3.GetOleDbSchemaTable(OleDbSchemaGuid.Tables, new object[] { null, null, null, "TABLE" });
@@ -436,7 +447,7 @@ namespace garreDex
                         }
                         MessageBox.Show("[확인] 을 누르시면 엑셀 드라이버를 업데이트합니다.\r\n\r\n업데이트를 완료 후 다시 엑셀 불러오기를 해주십시오.", "엑셀 업데이트", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     }
-                    return false;
+                    if (oleDbConnection3.State != ConnectionState.Open) return false;
                 }
             }
             DataTable dt = oleDbConnection3.GetOleDbSchemaTable(OleDbSchemaGuid.Tables, new object[] { null, null, null, "TABLE" });
@@ -622,7 +633,7 @@ namespace garreDex
                         }
                         MessageBox.Show("[확인] 을 누르시면 엑셀 드라이버를 업데이트합니다.\r\n\r\n업데이트를 완료 후 다시 엑셀 불러오기를 해주십시오.", "엑셀 업데이트", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     }
-                    return false;
+                    if (oleDbConnection3.State != ConnectionState.Open) return false;
                 }
             }
             DataTable dt = oleDbConnection3.GetOleDbSchemaTable(OleDbSchemaGuid.Tables, new object[] { null, null, null, "TABLE" });
