@@ -492,6 +492,9 @@ namespace garreDex
 				catch (Exception ex3)
 				{
 					MessageBox.Show(ex3.Message);
+					this.oleDbCommand1.Dispose();
+					oleDbConnection.Close();
+					return -1;
 				}
 			}
 			DataTable dataTable = dataSet.Tables[0];
@@ -753,6 +756,13 @@ namespace garreDex
 			});
 			// The schema rows list the tables found by the Jet HTML import. The transaction table
 			// is chosen by its position in that list.
+			if (oleDbSchemaTable.Rows.Count <= (flag ? 3 : 2))
+			{
+				File.Delete(text5);
+				MessageBox.Show("우리은행 거래 내역을 가져오는데 원활하지 않습니다." + Environment.NewLine + Environment.NewLine + "고객센터로 문의주십시오.", "obsatec", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+				this.oleDbConnection3.Close();
+				return -1;
+			}
 			string table_Name = oleDbSchemaTable.Rows[2]["Table_Name"].ToString();
 			if (flag)
 			{
