@@ -188,6 +188,8 @@ namespace garreDex
                             catch (Exception ex2)
                             {
                                 MessageBox.Show(ex2.Message, "확인2");
+                                oleDbCommand1.Dispose();
+                                continue;
                             }
                             oleDbCommand1.Dispose();
                         }
@@ -222,9 +224,9 @@ namespace garreDex
                     // single space.
                     if (dw_list.GetItemDouble(i, "t_bankid") > 0.0)
                     {
-                        oleDbCommand1.Parameters.Add("@bankMemo", "[이체] " + dw_list.GetItemString(i, "notememo").Replace("'", ""));
+                        oleDbCommand1.Parameters.Add("@bankMemo", "[이체] " + (dw_list.GetItemString(i, "notememo") ?? "").Replace("'", ""));
                     }
-                    else if (dw_list.GetItemString(i, "notememo").Replace("'", "").Trim() == "")
+                    else if (dw_list.IsItemNull(i, "notememo") || dw_list.GetItemString(i, "notememo").Replace("'", "").Trim() == "")
                     {
                         oleDbCommand1.Parameters.Add("@bankMemo", " ");
                     }
@@ -282,7 +284,7 @@ namespace garreDex
                         // " branch can run here.
                         if (dw_list.GetItemDouble(i, "t_bankid") > 0.0)
                         {
-                            oleDbCommand1.Parameters.Add("@bankMemo", "[이체] " + dw_list.GetItemString(i, "notememo").Replace("'", ""));
+                            oleDbCommand1.Parameters.Add("@bankMemo", "[이체] " + (dw_list.GetItemString(i, "notememo") ?? "").Replace("'", ""));
                         }
                         else if (dw_list.GetItemString(i, "notememo").Replace("'", "").Trim() == "")
                         {
@@ -573,6 +575,7 @@ namespace garreDex
                 catch (Exception ex)
                 {
                     MessageBox.Show(ex.Message);
+                    num = 0;
                 }
             }
             oleDbCommand1.Dispose();
