@@ -202,7 +202,7 @@ namespace garreDex
 					dw_list.SetItemString(re, "notetype", "2");
 				}
 				dw_list.SetItemDouble(re, "o_bankmoney", Convert.ToInt32(product_price));   
-				dw_list.SetItemDouble(re, "bankremain", Convert.ToInt32(s1));   
+				dw_list.SetItemDouble(re, "bankremain", Convert.ToInt64(s1));   
 				// radioButton1 sends the bank summary to acquaintance, otherwise to notememo.
 				// o_bankmemo always keeps the raw summary so the radio handlers can move text
 				// between the two columns later.
@@ -560,6 +560,8 @@ namespace garreDex
 			
 			// Set before the fill so dw_list_EditChanged ignores the edits made in code.
 			ib_retrieve = true;
+			try
+			{
 			for(int i=0;i<mynode.ChildNodes.Count;i++)
 			{
 				// Child 0 of the root is skipped; only children 1 and after become rows.
@@ -646,7 +648,11 @@ namespace garreDex
 			}	
 			File.Delete(dir + @"\data.xml");
 			
-			ib_retrieve = false;
+			}
+			finally
+			{
+				ib_retrieve = false;
+			}
 			objq.Close();
 			ib_retrieve = false;
 			listBoxStatus.Items.Add("[" + is_bankName + "] 통장 가져오기 완료");
@@ -886,9 +892,9 @@ namespace garreDex
 					// GetString throws on a database NULL. The catch stops the load there, keeping
 					// the rows already read, and the connection is still closed afterwards.
 					dw_client_mini.SetItemString(li_reple, "acquaintance", dr.GetString(1));
-					dw_client_mini.SetItemString(li_reple, "a_address", dr.GetString(2));
-					dw_client_mini.SetItemString(li_reple, "a_tel", dr.GetString(3));
-					dw_client_mini.SetItemString(li_reple, "a_memo", dr.GetString(4));
+					dw_client_mini.SetItemString(li_reple, "a_address", dr[2].ToString());
+					dw_client_mini.SetItemString(li_reple, "a_tel", dr[3].ToString());
+					dw_client_mini.SetItemString(li_reple, "a_memo", dr[4].ToString());
 				}
 				dr.Close();
 				oleDbCommand1.Dispose();

@@ -196,6 +196,7 @@ namespace System.Data.OleDb
 		public bool HasRows { get { return Rows.Count > 0; } }
 		public bool Read() { return ++pos < Rows.Count; }
 		public object GetValue(int i) { return Rows[pos][i]; }
+		public object this[int i] { get { return GetValue(i); } }
 		public bool IsDBNull(int i) { return GetValue(i) == DBNull.Value; }
 		public int GetInt32(int i) { return Convert.ToInt32(GetValue(i)); }
 		public double GetDouble(int i) { return Convert.ToDouble(GetValue(i)); }
