@@ -182,12 +182,18 @@ namespace garreDex
 			{
 				try
 				{
-					// Fill errors are swallowed. ds.Tables[0] below then throws IndexOutOfRange
-					// when Fill produced no table, and that exception escapes this method.
+					// A Fill error is reported and ends the import before ds.Tables[0] is read.
 					dataAdapter.Fill(ds);
 				}
 				catch (Exception)
 				{
+					oleDbConnection3.Close();
+					System.IO.File.Delete(ls_tmpFile);
+
+					MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다1.\r\n\r\n[" + is_bank + "] 의 엑셀 파일이 맞는지 확인해주십시오.\r\n\r\n또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오.\r\n\r\n엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오.", "자동전표",
+						MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+
+					return false;
 				}
 			}
 
@@ -371,8 +377,9 @@ namespace garreDex
                 System.IO.File.Delete(ls_tmpFile);
 
                 // DeleteRow removes only the row being filled when the error happened. Rows
-                // completed before it stay in dw_list, and redraw stays off.
+                // completed before it stay in dw_list.
                 dw_list.DeleteRow(li_row);
+                dw_list.SetRedrawOn();
 
 				MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다2.\r\n\r\n[" + is_bank + "] 의 엑셀 파일이 맞는지 확인해주십시오.\r\n\r\n또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오.\r\n\r\n엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오.", "자동전표",
 						MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -599,6 +606,7 @@ namespace garreDex
 			catch (Exception)
 			{
 				dw_list.DeleteRow(li_row);
+				dw_list.SetRedrawOn();
 				MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다2.\r\n\r\n[" + is_bank + "] 의 엑셀 파일이 맞는지 확인해주십시오.\r\n\r\n또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오.\r\n\r\n엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오.", "자동전표",
 					MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				return false;
@@ -822,6 +830,7 @@ namespace garreDex
 			catch (Exception)
 			{
 				dw_list.DeleteRow(rtnvalue);
+				dw_list.SetRedrawOn();
 				MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다2.\r\n\r\n[" + is_bank + "] 의 엑셀 파일이 맞는지 확인해주십시오.\r\n\r\n또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오.\r\n\r\n엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오.", "자동전표",
 					MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				
@@ -1099,6 +1108,7 @@ namespace garreDex
                 System.IO.File.Delete(ls_tmpFile);
 
                 dw_list.DeleteRow(li_row);
+                dw_list.SetRedrawOn();
 
                 MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다2.\r\n\r\n[" + is_bank + "] 의 엑셀 파일이 맞는지 확인해주십시오.\r\n\r\n또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오.\r\n\r\n엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오.", "자동전표",
                         MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
