@@ -169,6 +169,9 @@ namespace garreDex
                 catch (Exception exception)
                 {
                     MessageBox.Show(exception.Message);
+                    this.oleDbConnection3.Close();
+                    File.Delete(path);
+                    return false;
                 }
             }
             DataTable dataTable = dataSet.Tables[0];
@@ -180,8 +183,8 @@ namespace garreDex
             int rowNumber = 0;
             string noteDate = "";
             int importedCount = 0;
-            // Redraw stays off while rows are inserted one by one and is switched back on only
-            // after the loop completes.
+            // Redraw stays off while rows are inserted one by one and is switched back on after
+            // the loop, or when a row fails.
             this.dw_list.SetRedrawOff();
             try
             {
@@ -318,6 +321,7 @@ namespace garreDex
                 // Only the row being filled when the error hit is removed. Rows added earlier in
                 // this run stay in the list.
                 this.dw_list.DeleteRow(rowIndex);
+                this.dw_list.SetRedrawOn();
                 MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다2.\r\n\r\n[" + this.is_bank + "] 의 엑셀 파일이 맞는지 확인해주십시오." + "\r\n\r\n또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오.\r\n\r\n엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오.", "예시소프트", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return false;
             }
@@ -385,9 +389,18 @@ namespace garreDex
                 return false;
             }
             DataTable oleDbSchemaTable = this.oleDbConnection3.GetOleDbSchemaTable(OleDbSchemaGuid.Tables, new object[] { null, null, null, "TABLE" });
-            // The second listed table is used. A file exposing fewer than two tables throws here,
-            // outside any catch in this method.
-            tableName = oleDbSchemaTable.Rows[1]["Table_Name"].ToString();
+            // The second listed table is used. A file exposing fewer than two tables throws here;
+            // that exits quietly with false.
+            try
+            {
+                tableName = oleDbSchemaTable.Rows[1]["Table_Name"].ToString();
+            }
+            catch (Exception)
+            {
+                this.oleDbConnection3.Close();
+                File.Delete(path);
+                return false;
+            }
             selectCommandText = " select * from [" + tableName + "] ";
             this.oleDbCommand1 = new OleDbCommand(selectCommandText, this.oleDbConnection3);
             DataSet dataSet = new DataSet();
@@ -399,6 +412,9 @@ namespace garreDex
                 }
                 catch (Exception)
                 {
+                    this.oleDbConnection3.Close();
+                    File.Delete(path);
+                    return false;
                 }
             }
             DataTable dataTable = dataSet.Tables[0];
@@ -518,6 +534,7 @@ namespace garreDex
             catch (Exception)
             {
                 this.dw_list.DeleteRow(index);
+                this.dw_list.SetRedrawOn();
                 File.Delete(path);
                 MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다2.\r\n\r\n[" + this.is_bank + "] 의 엑셀 파일이 맞는지 확인해주십시오." + "\r\n\r\n또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오.\r\n\r\n엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오.", "예시소프트", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return false;
@@ -560,9 +577,17 @@ namespace garreDex
                 MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다1.\r\n\r\n[" + this.is_bank + "] 의 엑셀 파일이 맞는지 확인해주십시오." + "\r\n\r\n또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오.\r\n\r\n엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오.", "예시소프트", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return false;
             }
-            // The provider's table list is indexed directly. If there is no second table, an
-            // exception leaves this method with the connection still open.
-            tableName = this.oleDbConnection3.GetOleDbSchemaTable(OleDbSchemaGuid.Tables, new object[] { null, null, null, "TABLE" }).Rows[1]["Table_Name"].ToString();
+            // The provider's table list is indexed directly. If there is no second table, the
+            // connection is closed and false is returned.
+            try
+            {
+                tableName = this.oleDbConnection3.GetOleDbSchemaTable(OleDbSchemaGuid.Tables, new object[] { null, null, null, "TABLE" }).Rows[1]["Table_Name"].ToString();
+            }
+            catch (Exception)
+            {
+                this.oleDbConnection3.Close();
+                return false;
+            }
             selectCommandText = " select * from [" + tableName + "] ";
             this.oleDbCommand1 = new OleDbCommand(selectCommandText, this.oleDbConnection3);
             DataSet dataSet = new DataSet();
@@ -574,6 +599,8 @@ namespace garreDex
                 }
                 catch (Exception)
                 {
+                    this.oleDbConnection3.Close();
+                    return false;
                 }
             }
             DataTable dataTable = dataSet.Tables[0];
@@ -602,12 +629,15 @@ namespace garreDex
                         text = text.Replace("-", "").Trim();
                         text = text.Replace("/", "").Trim();
                         text = text.Replace(".", "").Trim();
-                        // Unlike the other readers there is no 8-digit branch without a space. A
-                        // bare "YYYYMMDD" takes the else path and becomes "20" plus its first six
-                        // digits.
+                        // A bare 8-digit "YYYYMMDD" is kept as is; other text without a space
+                        // becomes "20" plus its first six digits.
                         if (text.IndexOf(" ") > 7)
                         {
                             noteDate = text.Substring(0, 8);
+                        }
+                        else if (text.Length == 8)
+                        {
+                            noteDate = text;
                         }
                         else
                         {
@@ -692,6 +722,7 @@ namespace garreDex
             catch (Exception)
             {
                 this.dw_list.DeleteRow(index);
+                this.dw_list.SetRedrawOn();
                 MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다2.\r\n\r\n[" + this.is_bank + "] 의 엑셀 파일이 맞는지 확인해주십시오." + "\r\n\r\n또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오.\r\n\r\n엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오.", "예시소프트", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 File.Delete(path);
                 return false;
