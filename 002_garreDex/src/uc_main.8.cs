@@ -118,6 +118,9 @@ namespace garreDex
                 catch (Exception ex3)
                 {
                     MessageBox.Show(ex3.Message, "Hana5");
+                    oleDbConnection3.Close();
+                    System.IO.File.Delete(filename);
+                    return false;
                 }
             }
 
@@ -139,7 +142,7 @@ namespace garreDex
             bool cancelslow = false;
 
             // Redraw stays off during the loop so the DataWindow does not repaint after every
-            // inserted row. It is turned back on only on the success path.
+            // inserted row. It is turned back on after the loop and when a row fails.
             this.dw_list.SetRedrawOff();
 
             try
@@ -413,6 +416,7 @@ namespace garreDex
                 // Only the row inserted last is removed. Rows added before the failing one stay in
                 // the list, and false is returned.
                 this.dw_list.DeleteRow(ll_row);
+                this.dw_list.SetRedrawOn();
                 System.IO.File.Delete(filename);
                 MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다2.\r\n\r\n[" + is_bank + "] 의 엑셀 파일이 맞는지 확인해주십시오.\r\n\r\n또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오.\r\n\r\n엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오.", "오토노트"
 , MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -588,7 +592,8 @@ namespace garreDex
 
                     // When every provider fails, the method returns false without showing the
                     // provider's error message.
-                    return false;
+                    if (oleDbConnection3.State != ConnectionState.Open)
+                        return false;
                 }
             }
 
@@ -613,8 +618,13 @@ namespace garreDex
             }
             
 
-             // If Fill failed above, the DataSet has no table and this line throws. It is outside
-             // the loop's try, so the method does not catch it.
+             // If Fill failed above, the DataSet has no table, so the connection is closed and
+             // false is returned.
+             if (dsexcel.Tables.Count == 0)
+             {
+                 oleDbConnection3.Close();
+                 return false;
+             }
              DataTable dtTest = dsexcel.Tables[0];
 
             // Reset clears any earlier import, so each call replaces the list rather than adding
@@ -827,7 +837,8 @@ namespace garreDex
                     }
 
 
-                    return false;
+                    if (oleDbConnection3.State != ConnectionState.Open)
+                        return false;
                 }
             }
 
@@ -852,6 +863,11 @@ namespace garreDex
             }
 
 
+            if (dsexcel.Tables.Count == 0)
+            {
+                oleDbConnection3.Close();
+                return false;
+            }
             DataTable dtTest = dsexcel.Tables[0];
 
             this.dw_list.Reset();
@@ -873,11 +889,15 @@ namespace garreDex
             try
             {
 
-                // No rows are skipped here. Every data row below the header row is imported,
-                // including blank or totals rows, so a row whose first cell has fewer than 8
-                // characters ends the import.
+                // Every data row below the header row is imported, except a row whose first cell
+                // has fewer than 8 characters once dashes, slashes and dots are removed, such as a
+                // blank, title or totals row.
                 foreach (DataRow dr in dtTest.Rows)
                 {
+                    if (dr[0].ToString().Trim().Replace("-", "").Trim().Replace("/", "").Trim().Replace(".", "").Trim().Length < 8)
+                    {
+                        continue;
+                    }
                     lo++;
 
                         ll_row = this.dw_list.InsertRow(1);
@@ -986,6 +1006,7 @@ namespace garreDex
                 // Only the row inserted last is removed. Rows imported before the failing row stay
                 // in the list.
                 this.dw_list.DeleteRow(ll_row);
+                this.dw_list.SetRedrawOn();
                 MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다2.\r\n\r\n[" + is_bank + "] 의 엑셀 파일이 맞는지 확인해주십시오.\r\n\r\n또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오.\r\n\r\n엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오.", "오토노트"
 , MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return false;
