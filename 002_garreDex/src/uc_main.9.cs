@@ -66,9 +66,12 @@ namespace garreDex
                         }
                         System.Windows.Forms.MessageBox.Show("[확인] 을 누르시면 엑셀 드라이버를 업데이트합니다.\r\n\r\n업데이트를 완료 후 다시 엑셀 불러오기를 해주십시오.", "엑셀 업데이트", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     }
-                    // Every path through this catch returns false, so the user has to run the
-                    // import again once the driver is in place.
-                    return false;
+                    // Every path through this catch returns false unless the Xml provider opened
+                    // the file, so the user has to run the import again once the driver is in place.
+                    if (oleDbConnection3.State != ConnectionState.Open)
+                    {
+                        return false;
+                    }
                 } 
             }
             // Only the first table the schema lists is read. An empty schema falls into the catch,
@@ -116,8 +119,8 @@ namespace garreDex
 
             int ll_v = 0;
 
-            // Drawing is suspended while the rows are inserted. SetRedrawOn is reached only on the
-            // success path.
+            // Drawing is suspended while the rows are inserted. SetRedrawOn is called on both the
+            // success and the failure path.
             dw_list.SetRedrawOff();
             try
             {
@@ -258,6 +261,7 @@ namespace garreDex
                 // Only the row being filled when the exception hit is removed. Rows inserted
                 // before it stay in dw_list, and false is returned.
                 dw_list.DeleteRow(ll_row);
+                dw_list.SetRedrawOn();
                 System.Windows.Forms.MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다2.\r\n\r\n[" + is_bank + "] 의 엑셀 파일이 맞는지 확인해주십시오.\r\n\r\n또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오.\r\n\r\n엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오.", "obsatec", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return false;
             }          
@@ -341,7 +345,10 @@ namespace garreDex
                         }
                         System.Windows.Forms.MessageBox.Show("[확인] 을 누르시면 엑셀 드라이버를 업데이트합니다.\r\n\r\n업데이트를 완료 후 다시 엑셀 불러오기를 해주십시오.", "엑셀 업데이트", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     }
-                    return false;
+                    if (oleDbConnection3.State != ConnectionState.Open)
+                    {
+                        return false;
+                    }
                 }
               }
             DataTable TableSchema = oleDbConnection3.GetOleDbSchemaTable(OleDbSchemaGuid.Tables, new Object[] { null, null, null, "TABLE" });
@@ -495,6 +502,7 @@ namespace garreDex
             catch (Exception)
             {
                 dw_list.DeleteRow(ll_row);
+                dw_list.SetRedrawOn();
                 System.Windows.Forms.MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다2.\r\n\r\n[" + is_bank + "] 의 엑셀 파일이 맞는지 확인해주십시오.\r\n\r\n또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오.\r\n\r\n엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오.", "obsatec", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return false;
             }          
@@ -683,6 +691,7 @@ namespace garreDex
             catch (Exception)
             {
                 dw_list.DeleteRow(ll_row);
+                dw_list.SetRedrawOn();
                 System.Windows.Forms.MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다2.\r\n\r\n[" + is_bank + "] 의 엑셀 파일이 맞는지 확인해주십시오.\r\n\r\n또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오.\r\n\r\n엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오.", "obsatec", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return false;
             }          
@@ -753,7 +762,10 @@ namespace garreDex
                         }
                         System.Windows.Forms.MessageBox.Show("[확인] 을 누르시면 엑셀 드라이버를 업데이트합니다.\r\n\r\n업데이트를 완료 후 다시 엑셀 불러오기를 해주십시오.", "엑셀 업데이트", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     }
-                    return false;
+                    if (oleDbConnection3.State != ConnectionState.Open)
+                    {
+                        return false;
+                    }
                 }  
         	}
 
@@ -900,6 +912,7 @@ namespace garreDex
             catch (Exception)
             {
                 dw_list.DeleteRow(ll_row);
+                dw_list.SetRedrawOn();
                 System.Windows.Forms.MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다2.\r\n\r\n[" + is_bank + "] 의 엑셀 파일이 맞는지 확인해주십시오.\r\n\r\n또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오.\r\n\r\n엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오.", "obsatec", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return false;
             }          
