@@ -30,10 +30,10 @@ namespace garreDex
             catch (Exception)
             {
                 // Reached only when Jet cannot open the file. ACE 12.0 is tried next with the same
-                // Excel 8.0 format, but with HDR=YES, so the first sheet row is taken as column
-                // names and is not returned as data.
+                // Excel 8.0 format and HDR=NO, so the first sheet row is returned as data, as with
+                // Jet.
                 oleDbConnection2.ConnectionString = "Provider=Microsoft.ACE.OLEDB.12.0;Data Source=\""
-                           + file + "\";Extended Properties=\"Excel 8.0;HDR=YES;IMEX=1\"";
+                           + file + "\";Extended Properties=\"Excel 8.0;HDR=NO;IMEX=1\"";
                 try
                 {
                     oleDbConnection2.Open();
@@ -46,7 +46,7 @@ namespace garreDex
                     if (ex.Message.IndexOf("외부 테이블 형식") > -1)
                     {
                         oleDbConnection2.ConnectionString = "Provider=Microsoft.ACE.OLEDB.12.0;Data Source=\""
-                           + file + "\";Extended Properties=\"Excel 12.0 Xml;IMEX=1;HDR=YES;\"";
+                           + file + "\";Extended Properties=\"Excel 12.0 Xml;IMEX=1;HDR=NO;\"";
 
                         try
                         {
@@ -69,9 +69,10 @@ namespace garreDex
                         }
                         MessageBox.Show("[확인] 을 누르시면 엑셀 드라이버를 업데이트합니다.\r\n\r\n업데이트를 완료 후 다시 엑셀 불러오기를 해주십시오.", "엑셀 업데이트", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     }
-                    // Any failure of the second Open ends the import here with false, whichever
-                    // branch ran above.
-                    return false;
+                    // The import ends here with false unless the Excel 12.0 Xml reopen above
+                    // succeeded.
+                    if (oleDbConnection2.State != ConnectionState.Open)
+                        return false;
                 }
             }
 
@@ -213,11 +214,11 @@ namespace garreDex
                         strData = dr[4].ToString().Replace(",", "");
                         strData = strData.Replace(" ", "");
                         strData = strData.Replace("원", "");
-                        // An empty balance becomes 0. Other text that ToInt32 cannot parse throws
+                        // An empty balance becomes 0. Other text that ToInt64 cannot parse throws
                         // here, with no local catch, and aborts the import.
                         if (strData.Trim() == "")
                             strData = "0";
-                        dw_list.SetItemDouble(n_cnt, "bankremain", Convert.ToInt32(strData));
+                        dw_list.SetItemDouble(n_cnt, "bankremain", Convert.ToInt64(strData));
 
                         // The memo goes to the field the user picked. With no button checked, it
                         // is kept only in o_bankmemo.
@@ -324,7 +325,8 @@ namespace garreDex
                         }
                         MessageBox.Show("[확인] 을 누르시면 엑셀 드라이버를 업데이트합니다.\r\n\r\n업데이트를 완료 후 다시 엑셀 불러오기를 해주십시오.", "엑셀 업데이트", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     }
-                    return false;
+                    if (oleDbConnection2.State != ConnectionState.Open)
+                        return false;
                 }
             }
 
