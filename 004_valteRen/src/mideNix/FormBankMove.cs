@@ -658,10 +658,9 @@ namespace mideNix
 			{
 				data2 = yf.getCalculatedData();
 				// The "n" format adds two decimals, and trimming the last three characters removes
-				// them. For example, 12345 gives "12,345.00", which is cut to "12,345". The
-				// calculator result must be a whole number, or Convert.ToInt64 of its string
-				// throws.
-				data = Convert.ToInt64(data2.ToString()).ToString("n");
+				// them. For example, 12345 gives "12,345.00", which is cut to "12,345". A
+				// fractional calculator result is rounded to the nearest whole number.
+				data = Convert.ToInt64(data2).ToString("n");
 				sp = data.Length - 3;
 				textBoxMoney.Text = data.Substring(0,sp);
 			}
@@ -682,7 +681,7 @@ namespace mideNix
 			if(yf.getApplyChecked()==true)
 			{
 				data2 = yf.getCalculatedData();
-				data = Convert.ToInt64(data2.ToString()).ToString("n");
+				data = Convert.ToInt64(data2).ToString("n");
 				sp = data.Length - 3;
 				textBoxCheckMoney.Text = data.Substring(0,sp);
 			}
