@@ -713,7 +713,7 @@ namespace mideNix
 
                 // The calculator result is converted to a whole number before formatting, so only
                 // whole won amounts reach the text box.
-                ls_money = System.Convert.ToInt64(li_final_data.ToString()).ToString("n");
+                ls_money = System.Convert.ToInt64(li_final_data).ToString("n");
 
                 //'n' 형식은 1000단위로 구분, 소숫점 두자리까지 표시
                 //소숫점 부분을 자른다.
@@ -741,7 +741,7 @@ namespace mideNix
             {
                 li_final_data = fc.getCalculatedData();
 
-                ls_money = System.Convert.ToInt64(li_final_data.ToString()).ToString("n");
+                ls_money = System.Convert.ToInt64(li_final_data).ToString("n");
 
                 //'n' 형식은 1000단위로 구분, 소숫점 두자리까지 표시
                 //소숫점 부분을 자른다.
