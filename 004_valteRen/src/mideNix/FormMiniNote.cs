@@ -1270,6 +1270,14 @@ namespace mideNix
 					}
 				}
 
+				if (ls_vansi.Length == 0)
+				{
+					oleDbCommand1.Dispose();
+					oleDbConnection1.Close();
+					labelNotice.Visible = true;
+					return;
+				}
+
 				dr_temp = oleDbCommand1.ExecuteReader();
 				dw_list.SetRedrawOff();
 				while (dr_temp.Read())
@@ -1335,7 +1343,7 @@ namespace mideNix
 			}
 			oleDbConnection1.Close();
 
-			// The empty notice is only ever turned on here. A form instance loads its list once,
+			// The empty notice is only ever turned on in loadList. A form instance loads its list once,
 			// from its constructor.
 			if (dw_list.RowCount == 0)
 			{
