@@ -22,6 +22,7 @@ namespace mideNix
 		private string is_startDate = "";
 		private int ii_noteID = -1;
 		private string is_userID = "";
+		private bool ib_posted = false;
 
 		private System.Data.OleDb.OleDbConnection oleDbConnection1;
 		private System.Data.OleDb.OleDbConnection oleDbConnection2;
@@ -728,7 +729,10 @@ namespace mideNix
 
 			registerTodayOutput();
 
-			labelRegister.Text = "공개 가계부 닫기";
+			if	(ib_posted)
+			{
+				labelRegister.Text = "공개 가계부 닫기";
+			}
 		}
 
 		private void registerTodayOutput()
@@ -884,14 +888,18 @@ namespace mideNix
 			ls_contentsHtmlFormat = ls_contentsHtmlFormat.Replace(ls_ltTag, ls_reLtTag);
 			ls_contentsHtmlFormat = ls_contentsHtmlFormat.Replace(ls_gtTag, ls_reGtTag);
 
-			// Field values are concatenated without URL encoding, so an & or = inside the title or
-			// content is read by the server as a field separator.
-			string ls_postingContents = "id=pain&user_id=" + is_userID + "&listURL=http://notes.example/story/story04.html&";
-			ls_postingContents += "nickname=익명&subject=" + ls_postingTitle + "&";
+			// Field values have %, &, = and + escaped, so those characters inside the title or
+			// content are not read by the server as separators.
+			string ls_postingContents = "id=pain&user_id=" + encodeFormValue(is_userID) + "&listURL=http://notes.example/story/story04.html&";
+			ls_postingContents += "nickname=익명&subject=" + encodeFormValue(ls_postingTitle) + "&";
 			ls_postingContents += "no=&sidx=&category=&";
-			ls_postingContents += "content=" + ls_contentsHtmlFormat;
+			ls_postingContents += "content=" + encodeFormValue(ls_contentsHtmlFormat);
 
-			requestWeb(ls_postingContents);
+			ib_posted = requestWeb(ls_postingContents);
+			if	(!ib_posted)
+			{
+				return;
+			}
 
 			textBoxText.Text = ". [공개 가계부 등록] 이야기-> 공개 가계부 게시판을 확인해주십시오.";
 		}
@@ -965,6 +973,15 @@ namespace mideNix
 			
 			MessageBox.Show("공개 가계부를 등록하였습니다.\r\n\r\n'이야기' 의 '공개 가계부' 게시판을 확인바랍니다." , "알림", MessageBoxButtons.OK, MessageBoxIcon.Information);
 			return true;
+		}
+
+		private static string encodeFormValue(string as_value)
+		{
+			if	(as_value == null)
+			{
+				return "";
+			}
+			return as_value.Replace("%", "%25").Replace("&", "%26").Replace("=", "%3D").Replace("+", "%2B");
 		}
 
 		private void comboBoxSkin_SelectedIndexChanged(object sender, System.EventArgs e)
