@@ -633,7 +633,10 @@ namespace mideNix
 
         private void dayBg0_Click(object sender, System.EventArgs e)
         {
-            selectDay(0);
+            if (getWeek(is_week) == 0)
+            {
+                selectDay(0);
+            }
         }
 
         private void label5_Click_1(object sender, System.EventArgs e)
