@@ -211,7 +211,7 @@ namespace mideNix {
 			long cnt1=0;
 			long cnt2;
 			long abs_day;
-			int[] sum_day=new int[200];
+			int[] sum_day=new int[l_year - 1841 + 1];
 	
 			
 			int year_index,mon_index;
