@@ -627,6 +627,7 @@ namespace valteRen
 				reader.Close();
 				oleDbCommand1.Dispose();
 			} catch (Exception e) {
+				ib_retrieve = false;
 				MessageBox.Show(e.Message);
 			}
 			oleDbConnection1.Close();
@@ -768,6 +769,7 @@ namespace valteRen
 			int ll_treeID;
 			string ls_cardMemo;
 			int li_rowCount;
+			bool lb_insertFailed = false;
 
 			// Despite its name, yearMonth holds yyyymmdd. Characters 0 to 5 become bankDate and
 			// characters 6 and 7 become bankDateDay.
@@ -802,11 +804,10 @@ namespace valteRen
 			ls_cardMemo = "";
 			li_rowCount = 0;
 
-			// The outer loop stops one row short because the inner loop compares each row only
-			// with the rows after it. That covers every pair of rows once. With a single row, none
-			// of the checks in this block run.
-			if (dw_listBank.RowCount > 1) {
-				for(li_row = 1; li_row < dw_listBank.RowCount; li_row ++) {
+			// The outer loop visits every row, and the inner loop compares each row only with the
+			// rows after it. That covers every pair of rows once.
+			if (dw_listBank.RowCount > 0) {
+				for(li_row = 1; li_row < dw_listBank.RowCount + 1; li_row ++) {
 					ls_temp = dw_listBank.GetItemString(li_row, "bankName");
 					if (dw_listBank.GetItemString(li_row, "bankname").IndexOf("'") > 0) {
 						MessageBox.Show("통장 이름에 ' 를 포함하지 말아주십시오.", "유리트", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -1090,6 +1091,11 @@ namespace valteRen
 						oleDbCommand1.ExecuteNonQuery();
 					} catch (Exception e) {
 						MessageBox.Show(e.Message);
+						if (dw_listBank.GetItemString(li_row, "row_status") == "I") {
+							oleDbCommand1.Dispose();
+							lb_insertFailed = true;
+							continue;
+						}
 					}
 					oleDbCommand1.Dispose();
 				}
@@ -1138,7 +1144,9 @@ namespace valteRen
 			for(li_row = 1; li_row < dw_listBank.RowCount + 1; li_row ++) {
 				dw_listBank.SetItemString(li_row, "row_status", "N");
 			}
-			MessageBox.Show("저장이 완료되었습니다.", "알림", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+			if (!lb_insertFailed) {
+				MessageBox.Show("저장이 완료되었습니다.", "알림", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+			}
 			ib_save = true;
 		}
 		/// <summary>
