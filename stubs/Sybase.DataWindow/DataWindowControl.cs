@@ -498,6 +498,15 @@ namespace Sybase.DataWindow
 			Fit(row);
 		}
 
+		public void RowsDiscard(int startRow, int endRow, DataBuffer buffer)
+		{
+			List<Row> rows = Buffer(buffer);
+			if (startRow < 1 || endRow > rows.Count || startRow > endRow) return;
+			rows.RemoveRange(startRow - 1, endRow - startRow + 1);
+			Changed();
+			if (buffer == DataBuffer.Primary) Fit(startRow);
+		}
+
 		public void Reset()
 		{
 			if (store == null) return;

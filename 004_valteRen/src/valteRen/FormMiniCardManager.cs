@@ -1091,7 +1091,7 @@ namespace valteRen
 
 					oleDbConnection1.Close();
 
-					dw_listCard.DeleteRow(dw_listCard.CurrentRow);
+					dw_listCard.RowsDiscard(dw_listCard.CurrentRow, dw_listCard.CurrentRow, DataBuffer.Primary);
 				}
 			}
 			else
@@ -1170,7 +1170,7 @@ namespace valteRen
 
 					oleDbConnection1.Close();
 
-					dw_listCard.DeleteRow(dw_listCard.CurrentRow);
+					dw_listCard.RowsDiscard(dw_listCard.CurrentRow, dw_listCard.CurrentRow, DataBuffer.Primary);
 				}
 			}
 
@@ -1414,10 +1414,10 @@ namespace valteRen
 				}
 				else if (dw_listCard.GetItemString(i, "row_status") == "U")
 				{
-					// The stored amount is the shown remaining amount minus average recharge times
-					// recharge count, so the next readCard, which adds the recharges back, shows
-					// about the same figure.
-					ld_remained = dw_listCard.GetItemDouble(i, "remainedmoney") - (dw_listCard.GetItemDouble(i, "averagerecharge") * dw_listCard.GetItemDouble(i, "chargecount"));
+					// The stored amount is the shown remaining amount plus spending minus average
+					// recharge times recharge count, so the next readCard, which adds the recharges
+					// back and subtracts spending, shows about the same figure.
+					ld_remained = dw_listCard.GetItemDouble(i, "remainedmoney") + dw_listCard.GetItemDouble(i, "totaloutput") - (dw_listCard.GetItemDouble(i, "averagerecharge") * dw_listCard.GetItemDouble(i, "chargecount"));
 					ls_sql = " update ";
 					ls_sql = ls_sql + "		cardTable ";
 					ls_sql = ls_sql + "	set ";
@@ -1645,7 +1645,7 @@ namespace valteRen
 				MessageBox.Show(ls_contents, "알림", MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
 				return;
 			}
-			else if (dw_listCard.FindRow("cardpaydate < 1 or cardpaydate > 31 and cardtype > 1", 1, dw_listCard.RowCount) > 0)
+			else if (dw_listCard.FindRow("(cardpaydate < 1 or cardpaydate > 31) and cardtype > 1", 1, dw_listCard.RowCount) > 0)
 			{
 				ls_contents = "결제일이 올바르게 입력되지 않은 신용 카드가 있습니다.\r\n\r\n확인후 저장하십시오.";
 				MessageBox.Show(ls_contents, "알림", MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
