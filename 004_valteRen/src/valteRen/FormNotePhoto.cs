@@ -1275,8 +1275,8 @@ namespace valteRen
         oleDbCommand1.Parameters.Add ( "@diaryWeek", getWeekKor(ldt_chk.DayOfWeek.ToString()) );
 
         oleDbCommand1.Parameters.Add ( "@diaryHour", is_temp );
-        // The value is Substring(2, 2) of the date string.
-        oleDbCommand1.Parameters.Add ( "@diaryMonth", Convert.ToInt32(is_date.Substring(2, 2)) );
+        // The value is Substring(4, 2) of the date string, which is the month.
+        oleDbCommand1.Parameters.Add ( "@diaryMonth", Convert.ToInt32(is_date.Substring(4, 2)) );
       }
       else
       {
@@ -1379,7 +1379,9 @@ namespace valteRen
       if ( Directory.Exists ( ls_drive + ":\\LanrerelPhotoTmp" ))
         Directory.Delete ( ls_drive + ":\\LanrerelPhotoTmp", true );
       // 이미지를 사용했으면 해제해줍니다
+      Image limg_old = pictureBoxPhoto.Image;
       pictureBoxPhoto.Image = null;
+      if ( limg_old != null ) limg_old.Dispose();
     }
 
     private void panel1_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
