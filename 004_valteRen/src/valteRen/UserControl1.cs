@@ -43,7 +43,7 @@ namespace valteRen
 		{
 			// 이 호출은 Windows.Forms 폼 디자이너에 필요합니다.
 			InitializeComponent();
-
+			is_class = as_userClass;
 		}
 		/// <summary>
 		/// 사용 중인 모든 리소스를 정리합니다.
