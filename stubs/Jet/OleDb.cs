@@ -207,7 +207,8 @@ namespace System.Data.OleDb
 				throw new InvalidCastException("DBNull 값은 String 형식으로 변환할 수 없습니다.");
 			return Convert.ToString(v);
 		}
-		public void Close() { pos = Rows.Count; }
+		public bool IsClosed { get; private set; }
+		public void Close() { pos = Rows.Count; IsClosed = true; }
 		public void Dispose() { Close(); }
 
 		internal DataTable ToTable()

@@ -1115,7 +1115,7 @@ namespace valteRen
 		{
 			string ls_execSql = "";
 			int curRow;
-			OleDbDataReader odr;
+			OleDbDataReader odr = null;
 
 			
 			if (oleDbConnection1.State == 0)
@@ -1145,9 +1145,9 @@ namespace valteRen
 					curRow = this.dw_client_mini.InsertRow(0);
 					this.dw_client_mini.SetItemDouble(curRow, "a_id", Convert.ToDouble(odr.GetInt32(0)));
 					this.dw_client_mini.SetItemString(curRow, "acquaintance", odr.GetString(1));
-					this.dw_client_mini.SetItemString(curRow, "a_address", odr.GetString(2));
-					this.dw_client_mini.SetItemString(curRow, "a_tel", odr.GetString(3));
-					this.dw_client_mini.SetItemString(curRow, "a_memo", odr.GetString(4));
+					if (!odr.IsDBNull(2)) this.dw_client_mini.SetItemString(curRow, "a_address", odr.GetString(2));
+					if (!odr.IsDBNull(3)) this.dw_client_mini.SetItemString(curRow, "a_tel", odr.GetString(3));
+					if (!odr.IsDBNull(4)) this.dw_client_mini.SetItemString(curRow, "a_memo", odr.GetString(4));
 				}
 
 				odr.Close();
@@ -1156,6 +1156,12 @@ namespace valteRen
 			catch(Exception e)
 			{
 				string ls_errorMsg = e.Message;
+				if (odr != null && !odr.IsClosed)
+				{
+					odr.Close();
+				}
+				oleDbCommand1.Dispose();
+				MessageBox.Show(ls_errorMsg, "알림", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 			}
 			
 			oleDbConnection1.Close();
