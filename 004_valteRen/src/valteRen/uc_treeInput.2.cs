@@ -311,9 +311,8 @@ namespace valteRen
 				formGetMonth1.ShowDialog();
 				monthCount = formGetMonth1.getMonth();
 
-				// The interest base is taken from row 1, not from e.RowNumber, and is read before
-				// the row is split.
-				long orgValue = Convert.ToInt64(this.dw_list.GetItemDouble(1, "notevalue"));
+				// The interest base is taken from e.RowNumber and is read before the row is split.
+				long orgValue = Convert.ToInt64(this.dw_list.GetItemDouble(e.RowNumber, "notevalue"));
 				double iPercent = formGetMonth1.getPercent();
 				double calculatedValue = orgValue;
 				double totalValue =0;
@@ -476,10 +475,11 @@ namespace valteRen
 				{
 					// Monthly interest is the annual percent divided by 100 and by 12; e.g. a
 					// 120000 balance at 12 percent adds 1200.
+					int instRow = (position == monthCount) ? e.RowNumber + monthCount - 1 : position;
 					totalValue = calculatedValue*iPercent/100/12;
-					calculatedValue -= this.dw_list.GetItemDouble(position, "notevalue");
-					totalValue +=  this.dw_list.GetItemDouble(position, "noteValue");
-					this.dw_list.SetItemDouble(position, "notevalue", totalValue);
+					calculatedValue -= this.dw_list.GetItemDouble(instRow, "notevalue");
+					totalValue +=  this.dw_list.GetItemDouble(instRow, "noteValue");
+					this.dw_list.SetItemDouble(instRow, "notevalue", totalValue);
 
 				}
 
@@ -529,14 +529,14 @@ namespace valteRen
 					this.ib_dwSave = true;
 					if(this.dw_list.GetItemString(this.dw_list.CurrentRow, "row_status") != "I")
 						this.dw_list.SetItemString(this.dw_list.CurrentRow, "row_status", "U");
-				}
-				// Changing the date clears the chosen card; the catch covers layouts that lack the
-				// card columns.
-				try{
-					this.dw_list.SetItemNull(this.dw_list.CurrentRow, "cardname");
-					this.dw_list.SetItemDouble(this.dw_list.CurrentRow, "cardid", -1d);
-				}catch(Exception exception1){
-					exception1.Message.ToString();
+					// Changing the date clears the chosen card; the catch covers layouts that lack the
+					// card columns.
+					try{
+						this.dw_list.SetItemNull(this.dw_list.CurrentRow, "cardname");
+						this.dw_list.SetItemDouble(this.dw_list.CurrentRow, "cardid", -1d);
+					}catch(Exception exception1){
+						exception1.Message.ToString();
+					}
 				}
 				this.dw_list.Focus();
 				this.dw_list.SetColumn("noteMemo");
