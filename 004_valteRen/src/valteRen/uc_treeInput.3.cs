@@ -639,7 +639,7 @@ namespace valteRen
 				li_num=3;
 			}
 
-			treeView1.Nodes[0].Nodes[3].Nodes.Clear();
+			treeView1.Nodes[0].Nodes[li_num].Nodes.Clear();
 
 			ls_tmp= " select ";
 			ls_tmp+="		treeName, treeIcon, treeChild ";
@@ -674,7 +674,8 @@ namespace valteRen
 						subNode=new TreeNode(dr.GetString(0),dr.GetInt32(1),dr.GetInt32(1));
 					}
 
-					treeView1.Nodes[0].Nodes.Add(subNode);
+					treeView1.Nodes[0].Nodes.RemoveAt(li_num);
+					treeView1.Nodes[0].Nodes.Insert(li_num,subNode);
 				}
 				dr.Close();
 			}
@@ -687,7 +688,7 @@ namespace valteRen
 			oleDbConnection1.Close();
 
 
-			treeView1.Nodes[li_num].Expand();
+			treeView1.Nodes[0].Nodes[li_num].Expand();
 
 			treeView1.SelectedNode=treeView1.Nodes[0];
 
