@@ -190,7 +190,7 @@ namespace valteRen
                             lole_Con.Open();
                         }
                     }
-                    else if(ls_nodeType == "지출")
+                    else if(ls_nodeType == "지출" && accountType != "자산분류항목확인")
                     {
                         this.dw_list.DataWindowObject = "dw_noteinput";
                         dw_list.ContextMenu = contextMenu2;
@@ -204,7 +204,7 @@ namespace valteRen
                         this.panelStatus.Visible = true;
                         this.panelStatus.BringToFront();
                     }
-                    else if(ls_nodeType == "수입")
+                    else if(ls_nodeType == "수입" && accountType != "자산분류항목확인")
                     {
                         this.dw_list.DataWindowObject = "dw_noteincomeinput";
                         dw_list.ContextMenu = contextMenu2;
