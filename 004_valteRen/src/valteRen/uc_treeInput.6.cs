@@ -165,14 +165,14 @@ namespace valteRen
             lunar.h_ddi = _info_ddi[nd].ToString();
             lunar.h_day1  = _info_week[day].ToString();
             lunar.h_day2  = _info_gan[nday].ToString();
-            lunar.h_day2  = _info_gee[nn].ToString();
+            lunar.h_day2 += _info_gee[nn].ToString();
             lunar.h_year  = _info_gan[ns].ToString();
-            lunar.h_year  = _info_gee[nd].ToString();
+            lunar.h_year += _info_gee[nd].ToString();
             lunar.c_day1 = _info_week2[day].ToString();
             lunar.c_day2 = _info_gan2[nday].ToString();
-            lunar.c_day2 = _info_gee2[nn].ToString();
+            lunar.c_day2 += _info_gee2[nn].ToString();
             lunar.c_year = _info_gan2[ns].ToString();
-            lunar.c_year = _info_gee2[nd].ToString();
+            lunar.c_year += _info_gee2[nd].ToString();
             lunar.isyoondal = yoondal;
             lunar.month = lunar_year;
             // This is the solar year plus 2333, not the lunar year.
