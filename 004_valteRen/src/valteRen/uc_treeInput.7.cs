@@ -543,6 +543,10 @@ namespace valteRen {
                             }
                             catch (Exception) {
                                 MessageBox.Show("메시지2");
+                                ib_resetChk = false;
+                                oleDbConnection1.Close();
+                                e.Action = Sybase.DataWindow.ItemChangedAction.Reject;
+                                return;
                             }
 
                             dw_list.SetItemString(1, "cardname", tmpstr);
@@ -928,6 +932,9 @@ namespace valteRen {
                             }
                             catch (Exception e33) {
                                 MessageBox.Show(e33.Message);
+                                oleDbCommand1.Dispose();
+                                oleDbConnection1.Close();
+                                return;
                             }
 
                             oleDbCommand1.Dispose();
