@@ -28,6 +28,7 @@ namespace valteRen {
             long chk_lngid = 0;
             double d_chk = 0;
             bool bo_con = false;
+            bool bo_failed = false;
             int int_chk;
             string acquaintance = "";
             this.dw_list.AcceptText();
@@ -441,6 +442,7 @@ namespace valteRen {
                 chkMonth = System.Convert.ToInt32(dw_list.GetItemString(i, "notedate").Substring(4, 2));
                 chkDay = System.Convert.ToInt32(dw_list.GetItemString(i, "notedate").Substring(6, 2));
                 dt = new System.DateTime(chkYear, chkMonth, chkDay);
+                sql_illID = " ";
                 if (((dw_list.DataWindowObject.StartsWith("dw_noteinput") 
                             || ((dw_list.DataWindowObject == "dw_noteinput_auto") 
                             || (dw_list.DataWindowObject == "dw_noteincomeinput"))))) {
@@ -738,6 +740,9 @@ namespace valteRen {
                             }
                             catch (System.Exception csj02) {
                                 System.Windows.Forms.MessageBox.Show(csj02.Message);
+                                this.oleDbCommand1.Dispose();
+                                bo_failed = true;
+                                continue;
                             }
                             this.oleDbCommand1.Dispose();
                             // 카드 결제금 입력
@@ -1911,7 +1916,7 @@ namespace valteRen {
                                 sql = (sql + " from ");
                                 sql = (sql + "		cardTable ");
                                 sql = (sql + " where ");
-                                sql = (sql + ("		cardid = " + dw_list.GetItemDouble(i, "cardid").ToString() + ""));
+                                sql = (sql + ("		cardid = " + tmp_monthCount + ""));
                                 this.oleDbCommand1 = new System.Data.OleDb.OleDbCommand(sql, this.oleDbConnection1);
                                 tmp_count = System.Convert.ToInt32(this.oleDbCommand1.ExecuteScalar().ToString());
                                 this.oleDbCommand1.Dispose();
@@ -2276,7 +2281,9 @@ namespace valteRen {
             if ((dw_list.DataWindowObject == "dw_bankinput")) {
                 loadDWBankList();
             }
-            System.Windows.Forms.MessageBox.Show("저장되었습니다.", "알림", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
+            if (!bo_failed) {
+                System.Windows.Forms.MessageBox.Show("저장되었습니다.", "알림", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
+            }
         }
     }
 }
