@@ -340,7 +340,7 @@ namespace Lanrerel
 			// 
 			this.textBoxNewPasswordConfirm.Location = new System.Drawing.Point(97, 122);
 			this.textBoxNewPasswordConfirm.MaxLength = 50;
-			this.textBoxNewPasswordConfirm.Multiline = true;
+			this.textBoxNewPasswordConfirm.Multiline = false;
 			this.textBoxNewPasswordConfirm.Name = "textBoxNewPasswordConfirm";
 			this.textBoxNewPasswordConfirm.PasswordChar = '*';
 			this.textBoxNewPasswordConfirm.TabIndex = 42;
@@ -370,7 +370,7 @@ namespace Lanrerel
 			// 
 			this.textBoxPreviousPassword.Location = new System.Drawing.Point(97, 67);
 			this.textBoxPreviousPassword.MaxLength = 255;
-			this.textBoxPreviousPassword.Multiline = true;
+			this.textBoxPreviousPassword.Multiline = false;
 			this.textBoxPreviousPassword.Name = "textBoxPreviousPassword";
 			this.textBoxPreviousPassword.PasswordChar = '*';
 			this.textBoxPreviousPassword.TabIndex = 40;
@@ -389,7 +389,7 @@ namespace Lanrerel
 			// 
 			this.textBoxNewPassword.Location = new System.Drawing.Point(97, 97);
 			this.textBoxNewPassword.MaxLength = 50;
-			this.textBoxNewPassword.Multiline = true;
+			this.textBoxNewPassword.Multiline = false;
 			this.textBoxNewPassword.Name = "textBoxNewPassword";
 			this.textBoxNewPassword.PasswordChar = '*';
 			this.textBoxNewPassword.TabIndex = 41;
