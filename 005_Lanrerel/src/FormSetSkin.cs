@@ -882,7 +882,7 @@ namespace Lanrerel
 				ls_sql += "		skinName = ? ";
 
 				oleDbCommand1 = new OleDbCommand(ls_sql, oleDbConnection1);
-				oleDbCommand1.Parameters.AddWithValue("@skinName", comboBoxSelectedSkin.SelectedItem.ToString());
+				oleDbCommand1.Parameters.AddWithValue("@skinName", comboBoxSelectedSkin.Text);
 
 				try
 				{
@@ -957,6 +957,7 @@ namespace Lanrerel
 			ib_newSkin = true;
 			is_selectedSkin = "";
 			textBoxSkinTitle.Text = "";
+			is_selectedFile = "";
 			pictureBoxNowSkin.Image = null;
 
 			string ls_path = Application.StartupPath;
@@ -1051,7 +1052,7 @@ namespace Lanrerel
 			// The stored file name is read before the row is deleted, because the name can no
 			// longer be looked up afterwards. The path built here is not used again in this
 			// method.
-			ls_path += oleDbCommand1.ExecuteScalar().ToString();
+			ls_path += Convert.ToString(oleDbCommand1.ExecuteScalar());
 			oleDbCommand1.Dispose();	
 
 			ls_sql  = " delete ";
@@ -1241,11 +1242,12 @@ namespace Lanrerel
 			}
 
 			ll_extentLast = comboBoxSelectedSkin.SelectedIndex;
-			// A duplicate name is refused only when it matches a combo entry other than the
-			// currently selected one. Renaming a skin to its own name passes this check. Index 0
+			// A duplicate name is refused when it matches a combo entry, unless an existing skin
+			// is being updated and the entry is the currently selected one. Renaming a skin to its
+			// own name passes this check. Index 0
 			// is the built-in default entry, so a title equal to that text is also refused unless
 			// the default entry is selected.
-			if (comboBoxSelectedSkin.Items.IndexOf(textBoxSkinTitle.Text.Trim()) >= 0 && ll_extentLast != comboBoxSelectedSkin.Items.IndexOf(textBoxSkinTitle.Text.Trim())) 
+			if (comboBoxSelectedSkin.Items.IndexOf(textBoxSkinTitle.Text.Trim()) >= 0 && (ib_newSkin || ll_extentLast != comboBoxSelectedSkin.Items.IndexOf(textBoxSkinTitle.Text.Trim()))) 
 			{
 				MessageBox.Show("동일한 스킨 이름이 존재합니다.\r\n\r\n확인 후 저장해주십시오.","알림",MessageBoxButtons.OK,MessageBoxIcon.Exclamation);
 				return;
