@@ -70,6 +70,8 @@ namespace Lanrerel
 
 			this.dw_list.LibraryList = Application.StartupPath+"\\yuritdw.pbl";
 			this.dw_list.DataWindowObject = "dw_toolbar";
+
+			this.oleDbConnection1.ConnectionString = "Jet OLEDB:Global Partial Bulk Ops=2;Jet OLEDB:Registry Path=;Jet OLEDB:Database Locking Mode=1;Data Source=\"" + Application.StartupPath +"\\lanrerelData.mdb\";Mode=Share Deny None;Jet OLEDB:Engine Type=5;Provider=\"Microsoft.Jet.OLEDB.4.0\";Jet OLEDB:System database=;Jet OLEDB:SFP=False;persist security info=False;Extended Properties=;Jet OLEDB:Compact Without Replica Repair=False;Jet OLEDB:Encrypt Database=False;Jet OLEDB:Create System Database=False;Jet OLEDB:Don't Copy Locale on Compact=False;User ID=Admin;Jet OLEDB:Global Bulk Transactions=1";
 		}
 
 		protected override void Dispose( bool disposing )
@@ -552,13 +554,13 @@ namespace Lanrerel
 			if( ib_retrieve )
 				return;
 
-			// Commits the new dropdown value, so GetItemString below reads the choice just made
-			// rather than the previous one.
-			dw_list.AcceptText();
+			// The new dropdown value is not yet in the buffer, so the choice just made is read
+			// from the event data rather than the previous one.
+			string ls_newMenu = e.Data;
 
 			// The column name is compared in lower case, as it is passed to GetChild in loadDDDW.
 			if( e.ColumnName == "tmenu" ) {
-                dw_list.SetItemString(e.RowNumber, "tName" , dw_list.GetItemString(e.RowNumber, "tMenu"));
+                dw_list.SetItemString(e.RowNumber, "tName" , ls_newMenu);
 			}
 		}
 	}
