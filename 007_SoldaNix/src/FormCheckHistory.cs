@@ -411,6 +411,9 @@ namespace SoldaNix {
 			if( System.Windows.Forms.MessageBox.Show( "정말로 삭제하시겠습니까 ?", "유리트 차계부", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question ) == System.Windows.Forms.DialogResult.No ){
 				return;
 			}
+			if( dw_list.CurrentRow < 1 ){
+				return;
+			}
 			// Rows marked "I" exist only in the list. Any other row is deleted from the database
 			// at once, without waiting for Save.
 			if( dw_list.GetItemString( dw_list.CurrentRow, "row_status" ) != "I" ){
