@@ -422,7 +422,14 @@ namespace SoldaNix
 			
 			oleDbCommand1 = new OleDbCommand(ls_sql, oleDbConnection1);
 
-			oleDbCommand1.ExecuteNonQuery();
+			try
+			{
+				oleDbCommand1.ExecuteNonQuery();
+			}
+			catch(Exception e)
+			{
+				e.ToString();	// 사용 공간
+			}
 
 			oleDbCommand1.Dispose();
 
@@ -490,6 +497,18 @@ namespace SoldaNix
 			oleDbCommand1.ExecuteNonQuery();
 
 			oleDbCommand1.Dispose();
+
+			/* 위의 20081006, 20080304 변경은 이번에 마쳤으나 setupTable 이 없어 남기지 못한 표시를 남긴다 */
+			foreach(string ls_update in new string[] {"tableUpdate20081006", "tableUpdate20080304"})
+			{
+				oleDbCommand1 = new OleDbCommand(" alter table setupTable add " + ls_update + " varchar (1) default 'Y'", oleDbConnection1);
+				oleDbCommand1.ExecuteNonQuery();
+				oleDbCommand1.Dispose();
+
+				oleDbCommand1 = new OleDbCommand(" update setupTable set " + ls_update + " = 'Y' ", oleDbConnection1);
+				oleDbCommand1.ExecuteNonQuery();
+				oleDbCommand1.Dispose();
+			}
 
 			/******************/
 			/* check 테이블 */
