@@ -318,9 +318,12 @@ namespace SoldaNix
 				}
 				catch (Exception e)
 				{
-					// A failed insert is only shown to the user; the id lookup and the check-list
-					// inserts below still run.
+					// A failed insert is shown to the user and the save stops here, so no id lookup
+					// or check-list insert runs.
 					MessageBox.Show(e.Message);
+					oleDbCommand1.Dispose();
+					oleDbConnection1.Close();
+					return;
 				}
 
 				oleDbCommand1.Dispose();
