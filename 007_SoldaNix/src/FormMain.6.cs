@@ -144,6 +144,7 @@ namespace SoldaNix
 						oleDbCommand1 = new OleDbCommand(ls_sql, oleDbConnection1);
 						oleDbCommand1.ExecuteNonQuery();
 						oleDbCommand1.Dispose();
+						dw_fuel.SetItemDouble(i, "oilamount", 0);
 					}
 				}
 
