@@ -14,6 +14,7 @@ namespace SoldaNix
 	{
 		private void labelCheckDelete_Click(object sender, System.EventArgs e)
 		{
+			if(dw_check.RowCount == 0 || dw_check.CurrentRow < 1) return;
 			if(MessageBox.Show("정말로 삭제하시겠습니까 ?" + "\r\n\r\n" + "점검 정보와 점검 일지 기록이 모두 모두 지워집니다.", "누리 차계부", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No) return;
 			
 			// Only rows already saved exist in the database. A row with status "I" is removed from
