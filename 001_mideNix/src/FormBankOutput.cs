@@ -575,14 +575,14 @@ namespace mideNix
 
 			if(f.getApplyChecked())
 			{
-				// The calculator result is converted through its string form, so a fractional
-				// value makes Convert.ToInt64 throw.
+				// The calculator result may have a fraction (e.g. after a division); only its
+				// whole part is kept.
 				dou = Convert.ToDouble(f.getCalculatedData());
 
 				// "n" formatting gives two decimals, for example 12345 becomes "12,345.00";
 				// cutting the last 3 characters leaves "12,345". This assumes a culture whose
 				// decimal part is three characters long.
-				ls_result = Convert.ToInt64(dou.ToString()).ToString("n");
+				ls_result = Math.Truncate(dou).ToString("n");
 
 				li_length = ls_result.Length - 3;
 
@@ -607,7 +607,7 @@ namespace mideNix
 			{
 				dou = Convert.ToDouble(f.getCalculatedData());
 
-				ls_result = Convert.ToInt64(dou.ToString()).ToString("n");
+				ls_result = Math.Truncate(dou).ToString("n");
 
 				li_length = ls_result.Length - 3;
 
