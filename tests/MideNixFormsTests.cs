@@ -40,16 +40,30 @@ namespace Tests
 			return dir;
 		}
 
-		static object Scalar(string dir, string sql)
+		static object Scalar(string dir, string sql, string file = "lanrerelData.mdb")
 		{
 			Assembly asm = typeof(mideNix.FormBankMove).Assembly;
-			var con = Activator.CreateInstance(asm.GetType("System.Data.OleDb.OleDbConnection"), "Data Source=" + dir + "\\lanrerelData.mdb");
+			var con = Activator.CreateInstance(asm.GetType("System.Data.OleDb.OleDbConnection"), "Data Source=" + dir + "\\" + file);
 			Call(con, "Open");
 			try { return Call(Activator.CreateInstance(asm.GetType("System.Data.OleDb.OleDbCommand"), sql, con), "ExecuteScalar"); }
 			finally { Call(con, "Close"); }
 		}
 
 		static int Id(string dir, string bank) { return Convert.ToInt32(Scalar(dir, "select bankID from bankTable where bankName = '" + bank + "'")); }
+
+		// Double-clicks an amount box and works out 10000 / 3 on the calculator that opens, then applies it.
+		static string Calculated(Form form, string handler)
+		{
+			bool done = false;
+			AsUser(() => Call(form, handler, null, EventArgs.Empty), f =>
+			{
+				if (done || !(f is Lanrerel.FormCalculator)) return;
+				done = true;
+				foreach (string h in new[] { "button_1_Click", "button_0_Click", "button_0_Click", "button_0_Click", "button_0_Click", "buttonDivide_Click", "button_3_Click", "button_equal_Click", "buttonApply_Click" })
+					Click(f, h);
+			});
+			return Field<TextBox>(form, handler.Substring(0, handler.IndexOf('_'))).Text;
+		}
 
 		[Fact]
 		public void FixedDayKeepsMonthlyDayAndStartDatePickedInCalendar()
@@ -118,6 +132,38 @@ namespace Tests
 		}
 
 		[Fact]
+		public void CalculatorFractionGoesIntoTheAmountBoxesAsWholeWon()
+		{
+			string dir = Db("insert into bankTable (bankName, bankVisible, bankOrder) values ('급여통장', 1, 1)",
+				"insert into cardTable (cardMemo, cardVisible, cardStatus, cardOrder) values ('생활카드', 1, 'Y', 1)");
+			using (var form = new mideNix.FormBankMove(dir))
+			{
+				form.Show();
+				Assert.Equal(new[] { "3,333", "3,333" }, new[] { Calculated(form, "textBoxMoney_DoubleClick"), Calculated(form, "textBoxCheckMoney_DoubleClick") });
+			}
+			using (var form = new mideNix.FormBankOutput(dir))
+			{
+				form.Show();
+				Assert.Equal(new[] { "3,333", "3,333" }, new[] { Calculated(form, "textBoxCashMoney_DoubleClick"), Calculated(form, "textBoxPayMoney_DoubleClick") });
+			}
+			using (var form = new mideNix.FormCardCash(dir))
+			{
+				AsUser(() => form.Show(), f => Answer(f, DialogResult.OK));
+				Assert.Equal(new[] { "3,333", "3,333" }, new[] { Calculated(form, "textBoxCashMoney_DoubleClick"), Calculated(form, "textBoxPayMoney_DoubleClick") });
+			}
+		}
+
+		[Fact]
+		public void InstalmentDialogClosedByTheWindowGivesNoMonths()
+		{
+			using (var form = new mideNix.FormGetMonth())
+			{
+				AsUser(() => form.ShowDialog(), f => { if (f is mideNix.FormGetMonth) f.Close(); });
+				Assert.Equal(0, form.getMonth());
+			}
+		}
+
+		[Fact]
 		public void CashAdvanceCountsAsSavedOnlyWhenUserAgrees()
 		{
 			string dir = Db("insert into cardTable (cardMemo, cardVisible, cardStatus, cardOrder) values ('생활카드', 1, 'Y', 1)",
@@ -180,6 +226,31 @@ namespace Tests
 				Assert.Equal(500000L, Convert.ToInt64(Scalar(dir, "select bmonth6 from budgetList where byear = 2033 and treeid = 7")));
 			}
 			finally { Scalar(dir, "delete from budgetList where byear = 2033"); }
+		}
+
+		[Fact]
+		public void PhotoSavedIntoTheDiaryKeepsTheDiaryMonth()
+		{
+			string dir = Application.StartupPath, file = Path.Combine(dir, "photo", "m001a-diary.jpg");
+			Directory.CreateDirectory(Path.GetDirectoryName(file));
+			using (var image = new System.Drawing.Bitmap(4, 4)) image.Save(file);
+			try
+			{
+				using (var form = new valteRen.FormNotePhoto(0, "20311026", "점심", 8000))
+				{
+					form.Show();
+					form.GetType().GetField("is_fileName", Any).SetValue(form, "m001a-diary.jpg");
+					Field<CheckBox>(form, "checkBoxDiary").Checked = true;
+					AsUser(() => Click(form, "labelSave_Click"), f => Answer(f, DialogResult.OK));
+				}
+				Assert.Equal(10, Convert.ToInt32(Scalar(dir, "select diaryMonth from diary where diaryDate = '20311026'", "lanrerelDiary.mdb")));
+			}
+			finally
+			{
+				Scalar(dir, "delete from diary where diaryDate = '20311026'", "lanrerelDiary.mdb");
+				Scalar(dir, "delete from notePhotoTable where photoFileName = 'm001a-diary.jpg'");
+				File.Delete(file);
+			}
 		}
 
 		[Fact]
