@@ -76,12 +76,14 @@ namespace garreDex
                 try {
                     adpt.Fill(dataset1);
                 } catch (System.Exception) {
+                    this.oleDbConnection3.Close();
+                    return false;
                 }
             }
 
             System.Data.DataTable dt1;
-            // If Fill failed, the exception was swallowed and the DataSet has no tables, so
-            // indexing Tables[0] throws here, outside any handler.
+            // A failed Fill has already closed the connection and returned false, so the
+            // DataSet holds a table here.
             dt1 = dataset1.Tables[0];
 
             dw_list.Reset();
@@ -252,6 +254,8 @@ namespace garreDex
                 try {
                     adpt.Fill(dataset1);
                 } catch (System.Exception) {
+                    this.oleDbConnection3.Close();
+                    return false;
                 }
             }
 
@@ -372,7 +376,7 @@ namespace garreDex
                     // Unlike the amount columns, the balance is parsed without a catch. A
                     // non-integer balance throws into the outer catch and aborts the load after
                     // the rows already inserted.
-                    dw_list.SetItemDouble(i, "bankremain", Convert.ToInt32(temp));
+                    dw_list.SetItemDouble(i, "bankremain", Convert.ToInt64(temp));
 
                 }//end foreach
 
