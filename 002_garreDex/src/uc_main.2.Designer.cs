@@ -189,7 +189,7 @@ namespace garreDex
                         tmpStr = tmpStr.Replace(" ", "");
                         tmpStr = tmpStr.Replace("원", "");
                         if (tmpStr.Trim() == "") tmpStr = "0";
-                        dw_list.SetItemDouble(iRow, "bankremain", Convert.ToInt32(tmpStr));
+                        dw_list.SetItemDouble(iRow, "bankremain", Convert.ToInt64(tmpStr));
                     }
                 }
             }
@@ -278,6 +278,8 @@ namespace garreDex
                 }
                 catch (Exception e)
                 {
+                    oleDbConnection3.Close();
+                    return false;
                 }
             }
             DataTable dataTable = dataset.Tables[0];
@@ -374,13 +376,14 @@ namespace garreDex
                         tmpStr = tmpStr.Replace(" ", "");
                         tmpStr = tmpStr.Replace("원", "");
                         if (tmpStr.Trim() == "") tmpStr = "0";
-                        dw_list.SetItemDouble(iRow, "bankremain", Convert.ToInt32(tmpStr));
+                        dw_list.SetItemDouble(iRow, "bankremain", Convert.ToInt64(tmpStr));
                     }
                 }
             }
             catch (Exception e)
             {
                 dw_list.DeleteRow(iRow);
+                dw_list.SetRedrawOn();
                 MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다2.\r\n\r\n[" + is_bank + "] 의 엑셀 파일이 맞는지 확인해주십시오.\r\n\r\n또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오.\r\n\r\n엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오.", "obsatec", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
                 return false;
             }
@@ -463,6 +466,8 @@ namespace garreDex
                 }
                 catch (Exception e)
                 {
+                    oleDbConnection3.Close();
+                    return false;
                 }
             }
             DataTable dataTable = dataset.Tables[0];
@@ -559,13 +564,14 @@ namespace garreDex
                         tmpStr = tmpStr.Replace(" ", "");
                         tmpStr = tmpStr.Replace("원", "");
                         if (tmpStr.Trim() == "") tmpStr = "0";
-                        dw_list.SetItemDouble(iRow, "bankremain", Convert.ToInt32(tmpStr));
+                        dw_list.SetItemDouble(iRow, "bankremain", Convert.ToInt64(tmpStr));
                     }
                 }
             }
             catch (Exception e)
             {
                 dw_list.DeleteRow(iRow);
+                dw_list.SetRedrawOn();
                 File.Delete(tmpfname);
                 File.Delete(tmpfname1);
                 MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다2.\r\n\r\n[" + is_bank + "] 의 엑셀 파일이 맞는지 확인해주십시오.\r\n\r\n또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오.\r\n\r\n엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오.", "obsatec", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
@@ -649,6 +655,8 @@ namespace garreDex
                 }
                 catch (Exception e)
                 {
+                    oleDbConnection3.Close();
+                    return false;
                 }
             }
             DataTable dataTable = dataset.Tables[0];
@@ -745,13 +753,14 @@ namespace garreDex
                         tmpStr = tmpStr.Replace(" ", "");
                         tmpStr = tmpStr.Replace("원", "");
                         if (tmpStr.Trim() == "") tmpStr = "0";
-                        dw_list.SetItemDouble(iRow, "bankremain", Convert.ToInt32(tmpStr));
+                        dw_list.SetItemDouble(iRow, "bankremain", Convert.ToInt64(tmpStr));
                     }
                 }
             }
             catch (Exception e)
             {
                 dw_list.DeleteRow(iRow);
+                dw_list.SetRedrawOn();
                 MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다2.\r\n\r\n[" + is_bank + "] 의 엑셀 파일이 맞는지 확인해주십시오.\r\n\r\n또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오.\r\n\r\n엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오.", "obsatec", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
                 return false;
             }
