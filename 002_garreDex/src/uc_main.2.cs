@@ -629,7 +629,7 @@ namespace garreDex
 									// An empty balance becomes 0. A non-numeric balance throws
 									// into the outer catch, which stops reading all remaining
 									// rows.
-									this.dw_list.SetItemDouble(row, "bankremain", (double)Convert.ToInt32(text2));
+									this.dw_list.SetItemDouble(row, "bankremain", (double)Convert.ToInt64(text2));
 									flag = true;
 								}
 							}
