@@ -161,7 +161,7 @@ namespace garreDex
                     dw_list.SetItemDouble(nrow, "o_bankmoney", Convert.ToInt32(moneyout[i].ToString()));
                     dw_list.SetItemString(nrow, "notetype", "1");
                 }
-                dw_list.SetItemDouble(nrow, "bankremain", Convert.ToInt32(restMoney[i].ToString()));
+                dw_list.SetItemDouble(nrow, "bankremain", Convert.ToInt64(restMoney[i].ToString()));
 
                 if (radioButton1.Checked)
                 { dw_list.SetItemString(nrow, "acquaintance", memo[i].ToString()); }
