@@ -403,7 +403,7 @@ namespace garreDex
 					dw_list.SetItemString(re, "notetype", "2");
 				}
 				dw_list.SetItemDouble(re, "o_bankmoney", Convert.ToInt32(product_price));   
-				dw_list.SetItemDouble(re, "bankremain", Convert.ToInt32(s1));   
+				dw_list.SetItemDouble(re, "bankremain", Convert.ToInt64(s1));   
 				if(radioButton1.Checked)
 				{
 					dw_list.SetItemString(re, "acquaintance", product_name);
@@ -634,7 +634,7 @@ namespace garreDex
 							t = "0";
 						}
 					}
-					dw_list.SetItemDouble(re, "bankremain", Convert.ToInt32(t));
+					dw_list.SetItemDouble(re, "bankremain", Convert.ToInt64(t));
 					if(radioButton1.Checked)
 					{
 						dw_list.SetItemString(re, "acquaintance", product_name);
