@@ -365,7 +365,7 @@ namespace garreDex
 						{
 								ls_line = "0";
 						}
-						dw_list.SetItemDouble(li_row, "bankremain", Convert.ToInt32(ls_line));
+						dw_list.SetItemDouble(li_row, "bankremain", Convert.ToInt64(ls_line));
 
 
                     }
@@ -458,6 +458,8 @@ namespace garreDex
 				}
 				catch (Exception )
 				{
+					oleDbConnection3.Close();
+					return false;
 				}
 			}
 			
@@ -598,7 +600,7 @@ namespace garreDex
 						{
 							ls_line = "0";
 						}
-						dw_list.SetItemDouble(li_row, "bankremain", Convert.ToInt32(ls_line));
+						dw_list.SetItemDouble(li_row, "bankremain", Convert.ToInt64(ls_line));
 						
 					}
 				}
@@ -676,6 +678,8 @@ namespace garreDex
 				}
 				catch (Exception)
 				{
+					oleDbConnection3.Close();
+					return false;
 				}
 			}
 
@@ -821,7 +825,7 @@ namespace garreDex
 						{
 							ls_codatMemo = "0";
 						}
-						dw_list.SetItemDouble(rtnvalue, "bankremain", Convert.ToInt32(ls_codatMemo));
+						dw_list.SetItemDouble(rtnvalue, "bankremain", Convert.ToInt64(ls_codatMemo));
 
 
                     }
@@ -946,6 +950,9 @@ namespace garreDex
                 }
                 catch (Exception)
                 {
+                    oleDbConnection3.Close();
+                    System.IO.File.Delete(ls_tmpFile);
+                    return false;
                 }
             }
 
@@ -1096,7 +1103,7 @@ namespace garreDex
                         }
                         // The balance is column 4. A non-numeric value throws to the catch below,
                         // which deletes tmpFile.htm and stops the import.
-                        dw_list.SetItemDouble(li_row, "bankremain", Convert.ToInt32(ls_line));
+                        dw_list.SetItemDouble(li_row, "bankremain", Convert.ToInt64(ls_line));
 
 
                     }
