@@ -302,7 +302,7 @@ namespace garreDex
                             this.dw_list.SetItemDouble(rowIndex, "o_bankmoney", (double)money);
                         }
                         // Unlike the amount columns, the balance has no fallback. Blank text
-                        // becomes "0", but anything else Convert.ToInt32 rejects throws to the
+                        // becomes "0", but anything else Convert.ToInt64 rejects throws to the
                         // outer catch and stops the import.
                         moneyText = row[4].ToString().Replace(",", "");
                         moneyText = moneyText.Replace(" ", "");
@@ -311,7 +311,7 @@ namespace garreDex
                         {
                             moneyText = "0";
                         }
-                        this.dw_list.SetItemDouble(rowIndex, "bankremain", (double)Convert.ToInt32(moneyText));
+                        this.dw_list.SetItemDouble(rowIndex, "bankremain", (double)Convert.ToInt64(moneyText));
                     }
                 }
             }
@@ -527,7 +527,7 @@ namespace garreDex
                         {
                             moneyText = "0";
                         }
-                        this.dw_list.SetItemDouble(index, "bankremain", (double)Convert.ToInt32(moneyText));
+                        this.dw_list.SetItemDouble(index, "bankremain", (double)Convert.ToInt64(moneyText));
                     }
                 }
             }
@@ -715,7 +715,7 @@ namespace garreDex
                         {
                             moneyText = "0";
                         }
-                        this.dw_list.SetItemDouble(index, "bankremain", (double)Convert.ToInt32(moneyText));
+                        this.dw_list.SetItemDouble(index, "bankremain", (double)Convert.ToInt64(moneyText));
                     }
                 }
             }
