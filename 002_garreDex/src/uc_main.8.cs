@@ -92,7 +92,8 @@ namespace garreDex
                     // exist does not throw.
                     System.IO.File.Delete(filename);
                     
-                    return false;
+                    if (oleDbConnection3.State != ConnectionState.Open)
+                        return false;
 
                 }
             }
@@ -285,7 +286,7 @@ namespace garreDex
 
                             // This conversion is not wrapped in its own try. Text that cannot be
                             // parsed goes to the outer catch, which ends the import.
-                            this.dw_list.SetItemDouble(ll_row, "bankremain", Convert.ToInt32(strSQL));
+                            this.dw_list.SetItemDouble(ll_row, "bankremain", Convert.ToInt64(strSQL));
                         
                         }
 
@@ -388,13 +389,13 @@ namespace garreDex
                                 strSQL = "0";
                             }
 
-                            int nremain = 0;
+                            long nremain = 0;
 
                             // Unlike the first layout, a failed balance conversion here leaves the
                             // row with 0 instead of ending the import.
                             try
                             {
-                                nremain = Convert.ToInt32(strSQL);
+                                nremain = Convert.ToInt64(strSQL);
                             } 
                             catch ( Exception ex) {
                                 part3 = ex.Message;
@@ -753,7 +754,7 @@ namespace garreDex
                         }
                         // Unlike the amount columns, this conversion is not wrapped in its own
                         // try. Text that cannot be parsed sends the whole read to the catch below.
-                        this.dw_list.SetItemDouble(ll_row, "bankremain", Convert.ToInt32(as_bank_name));
+                        this.dw_list.SetItemDouble(ll_row, "bankremain", Convert.ToInt64(as_bank_name));
 
                     }
                 }
@@ -996,7 +997,7 @@ namespace garreDex
                         {
                             as_bank_name = "0";
                         }
-                        this.dw_list.SetItemDouble(ll_row, "bankremain", Convert.ToInt32(as_bank_name));
+                        this.dw_list.SetItemDouble(ll_row, "bankremain", Convert.ToInt64(as_bank_name));
 
                     
                 }
