@@ -95,12 +95,14 @@ namespace garreDex
             {
                 try
                 {
-                    // Fill errors are swallowed. If no table was filled, Tables[0] below throws to
-                    // the caller.
+                    // A Fill error closes the connection and ends the import with false before
+                    // Tables[0] below is read.
                     DataAdapter.Fill(TableContent);
                 }
                 catch (Exception)
                 {
+                    oleDbConnection3.Close();
+                    return false;
                 }  
             }
             DataTable TableContent_1 = TableContent.Tables[0];
@@ -247,7 +249,7 @@ namespace garreDex
                         {
                             // A bad balance only shows a message for this row. The row is kept and
                             // the loop goes on to the next one.
-                            dw_list.SetItemDouble(ll_row, "bankremain", Convert.ToInt32(ls_one));
+                            dw_list.SetItemDouble(ll_row, "bankremain", Convert.ToInt64(ls_one));
                         }
                         catch (Exception)
                         {
@@ -368,6 +370,8 @@ namespace garreDex
                 }
                 catch (Exception)
                 {
+                    oleDbConnection3.Close();
+                    return false;
                 }  
               }
             DataTable TableContent_1 = TableContent.Tables[0];
@@ -495,7 +499,7 @@ namespace garreDex
                         }
                             // This parse is not guarded. A non-numeric or out-of-range balance
                             // aborts the whole import through the outer catch.
-                            dw_list.SetItemDouble(ll_row, "bankremain", Convert.ToInt32(ls_one));
+                            dw_list.SetItemDouble(ll_row, "bankremain", Convert.ToInt64(ls_one));
                     }
                 }
             }
@@ -564,6 +568,8 @@ namespace garreDex
                 }
                 catch (Exception)
                 {
+                    oleDbConnection3.Close();
+                    return false;
                 }
             }
             DataTable TableContent_1 = TableContent.Tables[0];
@@ -684,7 +690,7 @@ namespace garreDex
                         }
                             // An unparsable balance aborts the whole import through the outer
                             // catch.
-                            dw_list.SetItemDouble(ll_row, "bankremain", Convert.ToInt32(ls_one));
+                            dw_list.SetItemDouble(ll_row, "bankremain", Convert.ToInt64(ls_one));
                     }
                 }
             }
@@ -785,6 +791,8 @@ namespace garreDex
                 }
                 catch (Exception)
                 {
+                    oleDbConnection3.Close();
+                    return false;
                 }
             }
             DataTable TableContent_1 = TableContent.Tables[0];
@@ -905,7 +913,7 @@ namespace garreDex
                         }
                             // An unparsable balance aborts the whole import through the outer
                             // catch.
-                            dw_list.SetItemDouble(ll_row, "bankremain", Convert.ToInt32(ls_one));
+                            dw_list.SetItemDouble(ll_row, "bankremain", Convert.ToInt64(ls_one));
                     }
                 }
             }
