@@ -89,13 +89,15 @@ namespace garreDex
             {
                 try
                 {
-                    // A Fill failure is only shown to the user. The Tables[0] read below still
-                    // needs Fill to have produced a table.
+                    // A Fill failure is shown to the user and ends the import with false before
+                    // the Tables[0] read below.
                     adapter.Fill(ds);
                 }
                 catch (Exception ex)
                 {
                     MessageBox.Show(ex.Message);
+                    oleDbConnection2.Close();
+                    return false;
                 }
 
             }
@@ -247,6 +249,7 @@ namespace garreDex
                 // This removes the half-filled row being built when the error hit. Rows completed
                 // before it stay in the grid.
                 dw_list.DeleteRow(n_cnt);
+                dw_list.SetRedrawOn();
                 MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다2.\r\n\r\n[" + is_bank + "] 의 엑셀 파일이 맞는지 확인해주십시오.\r\n\r\n또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오.\r\n\r\n엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오.", "알림", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 // File.Delete does not throw when the file is missing, and the relative name
                 // resolves against the current directory.
@@ -344,6 +347,8 @@ namespace garreDex
                 catch (Exception ex)
                 {
                     MessageBox.Show(ex.Message);
+                    oleDbConnection2.Close();
+                    return false;
                 }
 
             }
@@ -465,7 +470,7 @@ namespace garreDex
                             strData = strData.Replace("원", "");
                             if (strData.Trim() == "")
                                 strData = "0";
-                            dw_list.SetItemDouble(n_cnt, "bankremain", Convert.ToInt32(strData));
+                            dw_list.SetItemDouble(n_cnt, "bankremain", Convert.ToInt64(strData));
 
                             if (this.radioButtonAcquaintance.Checked)
                             {
@@ -567,7 +572,7 @@ namespace garreDex
                                 strData = "0";
                             // A balance that is not a number throws and aborts the whole import
                             // through the outer catch.
-                            dw_list.SetItemDouble(n_cnt, "bankremain", Convert.ToInt32(strData));
+                            dw_list.SetItemDouble(n_cnt, "bankremain", Convert.ToInt64(strData));
 
                             if (this.radioButtonAcquaintance.Checked)
                             {
@@ -592,6 +597,7 @@ namespace garreDex
             catch (Exception)
             {
                 dw_list.DeleteRow(n_cnt);
+                dw_list.SetRedrawOn();
                 MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다2.\r\n\r\n[" + is_bank + "] 의 엑셀 파일이 맞는지 확인해주십시오.\r\n\r\n또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오.\r\n\r\n엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오.", "알림", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 File.Delete(ls_Tmp);
                 return false;
@@ -748,6 +754,8 @@ namespace garreDex
                 catch (Exception ex)
                 {
                     MessageBox.Show(ex.Message);
+                    oleDbConnection2.Close();
+                    return false;
                 }
 
             }
@@ -859,7 +867,7 @@ namespace garreDex
                         // does not abort the import.
                         try
                         {
-                            dw_list.SetItemDouble(n_cnt, "bankremain", Convert.ToInt32(strData));
+                            dw_list.SetItemDouble(n_cnt, "bankremain", Convert.ToInt64(strData));
                         }
                         catch (Exception)
                         {
@@ -890,6 +898,7 @@ namespace garreDex
             {
                 // Only the row in progress is removed. Rows inserted before the error remain.
                 dw_list.DeleteRow(n_cnt);
+                dw_list.SetRedrawOn();
                 MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다2.\r\n\r\n[" + is_bank + "] 의 엑셀 파일이 맞는지 확인해주십시오.\r\n\r\n또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오.\r\n\r\n엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오.", "알림", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return false;
             }
