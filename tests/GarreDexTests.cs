@@ -72,16 +72,23 @@ namespace Tests
 		// The screen as the main window opens it, with a Citi statement (HTML, two withdrawals and a deposit) read in.
 		garreDex.uc_main ReadStatement(string account)
 		{
+			string row = "<tr><td>{0}</td><td></td><td></td><td>{1}</td><td></td><td>{2}</td><td>{3}</td><td>{4}</td></tr>";
+			return ReadFile(account, "<table><tr><td>거래일</td><td>시간</td><td>구분</td><td>적요</td><td>-</td><td>출금</td><td>입금</td><td>잔액</td></tr>"
+				+ string.Concat(Enumerable.Repeat(string.Format(row, "-", "-", "-", "-", "-"), 5)) + string.Format(row, "거래일", "적요", "출금", "입금", "잔액")
+				+ string.Format(row, day, "동네마트", "12,300", "0", "87,700") + string.Format(row, day, "급여", "0", "500,000", "587,700")
+				+ string.Format(row, day, "빵집", "4,500", "0", "583,200") + "</table>");
+		}
+
+		// The screen as the main window opens it, with a statement file of the given content read in for the account.
+		garreDex.uc_main ReadFile(string account, string content)
+		{
 			var screen = new garreDex.uc_main();
 			window.Controls.Add(screen);
 			window.Show();
 			var banks = Field<ComboBox>(screen, "comboBoxBank");
 			banks.SelectedIndex = banks.Items.IndexOf(account);
-			string file = Path.Combine(Path.GetTempPath(), "m002_citi" + Guid.NewGuid().ToString("N") + ".xls"), row = "<tr><td>{0}</td><td></td><td></td><td>{1}</td><td></td><td>{2}</td><td>{3}</td><td>{4}</td></tr>";
-			File.WriteAllText(file, "<table><tr><td>거래일</td><td>시간</td><td>구분</td><td>적요</td><td>-</td><td>출금</td><td>입금</td><td>잔액</td></tr>"
-				+ string.Concat(Enumerable.Repeat(string.Format(row, "-", "-", "-", "-", "-"), 5)) + string.Format(row, "거래일", "적요", "출금", "입금", "잔액")
-				+ string.Format(row, day, "동네마트", "12,300", "0", "87,700") + string.Format(row, day, "급여", "0", "500,000", "587,700")
-				+ string.Format(row, day, "빵집", "4,500", "0", "583,200") + "</table>");
+			string file = Path.Combine(Path.GetTempPath(), "m002_statement" + Guid.NewGuid().ToString("N") + ".xls");
+			File.WriteAllText(file, content);
 			try { AsUser(() => Click(screen, "labelReadExcel_Click"), Field<OpenFileDialog>(screen, "openFileDialog1"), file); }
 			finally { File.Delete(file); }
 			return screen;
@@ -98,6 +105,21 @@ namespace Tests
 			Assert.Equal(new[] { "2", "1", "2" }, Enumerable.Range(1, 3).Select(i => list.GetItemString(i, "notetype")));
 			Assert.Equal(500000.0, list.GetItemDouble(2, "notemoney"));
 			Assert.All(Enumerable.Range(1, 3), i => { Assert.Equal(bank, (long)list.GetItemDouble(i, "bankid")); Assert.Equal("씨티 생활비", list.GetItemString(i, "bankname")); });
+		}
+
+		// A KEB statement whose dates carry no time and whose balance passes 2,147,483,647 won.
+		[Fact]
+		public void KebStatementKeepsItsDatesAndLargeBalances()
+		{
+			Account("외환 법인");
+			string row = "<tr><td>{0}</td><td></td><td>{1}</td><td>{2}</td><td>{3}</td><td>{4}</td></tr>", date = day.Substring(0, 4) + "-" + day.Substring(4, 2) + "-" + day.Substring(6);
+			var list = Field<DataWindowControl>(ReadFile("외환 법인", "<table><tr><td>조회</td></tr></table><table>" + string.Format(row, "거래일", "출금", "입금", "잔액", "적요")
+				+ string.Concat(Enumerable.Repeat(string.Format(row, "-", "-", "-", "-", "-"), 4))
+				+ string.Format(row, date, "12,300", "0", "2,500,000,000", "동네마트") + string.Format(row, date, "0", "500,000", "2,500,500,000", "입금") + "</table>"), "dw_list");
+
+			Assert.Equal(2, list.RowCount);
+			Assert.All(Enumerable.Range(1, 2), i => Assert.Equal(day, list.GetItemString(i, "notedate")));
+			Assert.Equal(new[] { 2500000000.0, 2500500000.0 }, Enumerable.Range(1, 2).Select(i => list.GetItemDouble(i, "bankremain")).OrderBy(x => x));
 		}
 
 		[Fact]
