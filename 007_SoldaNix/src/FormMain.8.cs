@@ -539,6 +539,7 @@ namespace SoldaNix
 
 		private void labelOutputDelete_Click(object sender, System.EventArgs e)
 		{
+			if(dw_output.RowCount == 0 || dw_output.CurrentRow < 1) return;
 			if(MessageBox.Show("정말로 삭제하시겠습니까 ?","누리 차계부",MessageBoxButtons.YesNo,MessageBoxIcon.Question) == DialogResult.No) return;
 			
 			if(dw_output.GetItemString(dw_output.CurrentRow, "row_status") != "I")
