@@ -96,6 +96,22 @@ namespace Tests
 			Assert.Equal(1, Sql("select count(*) from oilTable"));
 		}
 
+		// A database from before the 20080221 update (no setupTable and the tables made with it) is upgraded at the
+		// first start and opens again at the next.
+		[Fact]
+		public void StartUpgradesDatabaseOlderThanTheSetupTable()
+		{
+			foreach (string table in new[] { "setupTable", "checkTable", "checkHistoryTable", "carOutputTable" })
+				Process.Start(new ProcessStartInfo("sqlite3", "\"" + Db + "\" \"drop table " + table + "\"") { UseShellExecute = false }).WaitForExit();
+			Sql("insert into oilTable (carid, oilAmount) values (1, 40)");
+			AsUser(() => { using (Start()) { } });
+			AsUser(() => { using (Start()) { } });
+			Assert.Equal("Y", Sql("select tableUpdate20081006 from setupTable"));
+			Assert.Equal("Y", Sql("select tableUpdate20080304 from setupTable"));
+			Assert.Equal(40.0, Sql("select oilAmount from oilTable"));
+			Assert.Equal(0, Sql("select count(*) from carOutputTable"));
+		}
+
 		[Fact]
 		public void CarIsRegisteredWithItsCheckListEditedAndDeleted()
 		{
@@ -201,6 +217,30 @@ namespace Tests
 				AsUser(() => Click(form, "labelCheckDelete_Click"));
 				Assert.Equal(0, Sql("select count(*) from checkHistoryTable"));
 				Assert.Equal(21, Sql("select count(*) from checkTable"));
+			}
+		}
+
+		// 삭제 on an empty list (check items, a check item's history, expenses) leaves everything as it is.
+		[Fact]
+		public void DeleteOnAnEmptyListDoesNothing()
+		{
+			using (var form = Start("모닝"))
+			{
+				Click(form, "pictureBoxBt4_Click");
+				var check = Dw(form, "dw_check");
+				Call(form, "dw_check_ItemFocusChanged", check, new ItemFocusChangedEventArgs { RowNumber = 1, ColumnName = "c_check" });
+				var history = Application.OpenForms.OfType<FormCheckHistory>().Single();
+				Assert.Equal(0, Dw(history, "dw_list").RowCount);
+				AsUser(() => Click(history, "labelDelete_Click"));
+				history.Close();
+				Sql("delete from checkTable");
+				Click(form, "pictureBoxBt4_Click");
+				Assert.Equal(0, check.RowCount);
+				AsUser(() => Click(form, "labelCheckDelete_Click"));
+				Click(form, "pictureBoxBt5_Click");
+				Assert.Equal(0, Dw(form, "dw_output").RowCount);
+				AsUser(() => Click(form, "labelOutputDelete_Click"));
+				Assert.Equal(1, Sql("select count(*) from carInformationTable"));
 			}
 		}
 
