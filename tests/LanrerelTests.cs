@@ -272,6 +272,46 @@ namespace Tests
 			File.Delete(Path.Combine(Application.StartupPath, "skin", file));
 		}
 
+		// 삭제 and 환경 저장 with no skin chosen, 새 스킨 after a chosen skin (file dialog cancelled) and a new skin under a name
+		// already used: no crash, no stray or second row.
+		[Fact]
+		public void SkinManagerCopesWithNothingChosenAndRefusesANewSkinUnderAUsedName()
+		{
+			string image = Path.Combine(Path.GetTempPath(), "sea.png");
+			File.Copy(Path.Combine(Application.StartupPath, "skin", "skinDefault.PNG"), image, true);
+			File.Copy(image, Path.Combine(Application.StartupPath, "skin", "skin_1.png"), true);
+			Sql("lanrerelSkin.mdb", "insert into skinTable (skinName, skinFile, skinIncrement) values ('바다', 'skin_1.png', 1)");
+			try
+			{
+				using (var skin = new FormSetSkin())
+				{
+					skin.Show();
+					AsUser(() => Click(skin, "pictureBoxSkinDelete_Click"));
+					Field<ComboBox>(skin, "comboBoxSelectedSkin").SelectedIndex = -1;
+					AsUser(() => Click(skin, "pictureBoxSetUpSave_Click"));
+					Assert.Equal("0", Sql("lanrerelSkin.mdb", "select startSkin from skinSetup").ToString());
+
+					Click(skin, "pictureBoxSkin1_Click");
+					AsUser(() => Click(skin, "pictureBoxSkinNew_Click"), f => { if (f.GetType().Name == "DialogForm") f.DialogResult = DialogResult.Cancel; });
+					Field<TextBox>(skin, "textBoxSkinTitle").Text = "산";
+					AsUser(() => Click(skin, "pictureBoxSkinSave_Click"));
+					Assert.Equal(0, Convert.ToInt32(Sql("lanrerelSkin.mdb", "select count(*) from skinTable where skinName = '산'")));
+
+					Click(skin, "pictureBoxSkin1_Click");
+					skin.GetType().GetField("ib_newSkin", Any).SetValue(skin, true);
+					skin.GetType().GetField("is_selectedFile", Any).SetValue(skin, image);
+					Field<TextBox>(skin, "textBoxSkinTitle").Text = "바다";
+					AsUser(() => Click(skin, "pictureBoxSkinSave_Click"));
+					Assert.Equal(1, Convert.ToInt32(Sql("lanrerelSkin.mdb", "select count(*) from skinTable where skinName = '바다'")));
+				}
+			}
+			finally
+			{
+				foreach (string file in Directory.GetFiles(Path.Combine(Application.StartupPath, "skin"), "skin_*"))
+					File.Delete(file);
+			}
+		}
+
 		[Fact]
 		public void ToolbarManagerSavesSlotNames()
 		{
