@@ -168,6 +168,7 @@ namespace mideNix
                 {
                     this.comboBoxCard.SelectedIndex = 0;
                     this.dw_list.DeleteRow(row);
+                    this.dw_list.SetRedrawOn();
                     this.oleDbConnection1.Close();
                     MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다3." + "\r\n\r\n[" + is_card + "] 사의 엑셀 파일이 맞는지 확인해주십시오." + "\r\n\r\n또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오." + "\r\n\r\n엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오.", "알림", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return false;
@@ -414,6 +415,7 @@ namespace mideNix
                 {
                     this.comboBoxCard.SelectedIndex = 0;
                     this.dw_list.DeleteRow(row);
+                    this.dw_list.SetRedrawOn();
                     MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다3." + "\r\n\r\n[" + is_card + "] 사의 엑셀 파일이 맞는지 확인해주십시오." + "\r\n\r\n또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오." + "\r\n\r\n엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오.", "알림", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return false;
                 }
@@ -517,6 +519,7 @@ namespace mideNix
                     // On a failure outside the per-row catch, the last inserted row is removed and
                     // earlier rows stay.
                     this.dw_list.DeleteRow(row);
+                    this.dw_list.SetRedrawOn();
                     MessageBox.Show(ex.Message, "e2");
                     MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다3." + "\r\n\r\n[" + is_card + "] 사의 엑셀 파일이 맞는지 확인해주십시오." + "\r\n\r\n또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오." + "\r\n\r\n엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오.", "알림", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return false;
@@ -784,6 +787,7 @@ namespace mideNix
                 {
                     this.comboBoxCard.SelectedIndex = 0;
                     this.dw_list.DeleteRow(row);
+                    this.dw_list.SetRedrawOn();
                     MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다." + "\r\n\r\n[" + is_card + "] 사의 엑셀 파일이 맞는지 확인해주십시오." + "\r\n\r\n또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오." + "\r\n\r\n엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오.", "알림", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     System.IO.File.Delete(lt_fileName);
                     return false;
@@ -959,6 +963,7 @@ namespace mideNix
                 catch (Exception ex)
                 {
                     this.comboBoxCard.SelectedIndex = 0;
+                    this.dw_list.SetRedrawOn();
                     MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다." + "\r\n\r\n[" + is_card + "] 사의 엑셀 파일이 맞는지 확인해주십시오." + "\r\n\r\n또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오." + "\r\n\r\n엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오.", "알림", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 
                     System.IO.File.Delete(lt_fileName);
