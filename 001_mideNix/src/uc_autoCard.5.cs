@@ -32,6 +32,7 @@ namespace mideNix
 			// mapping must be used everywhere these temp paths are deleted.
 			string tmp_path = file_name.Replace("xls", "tmp").Replace("[", "((").Replace("]", "))");
 			string file_path = file_name.Replace("xls", "htm").Replace("[", "((").Replace("]", "))");
+			if (file_path == file_name) { tmp_path = file_name + ".tmp"; file_path = file_name + ".htm"; }
 
 			int account = 0;
 
@@ -217,6 +218,7 @@ namespace mideNix
 				// This removes only the row inserted for the record that failed. Rows already
 				// added stay in dw_list.
 				dw_list.DeleteRow(ii_row2);
+				dw_list.SetRedrawOn();
 
 				System.IO.File.Delete(tmp_path);
 				System.IO.File.Delete(file_path);
@@ -327,6 +329,7 @@ namespace mideNix
 			is_card_name = comboBoxCard.SelectedItem.ToString();
 
 			string file_path = file_name.Replace("xls", "htm").Replace("[", "((").Replace("]", "))");
+			if (file_path == file_name) file_path = file_name + ".htm";
 
 			int account = 0;
 
@@ -530,6 +533,7 @@ namespace mideNix
 				comboBoxCard.SelectedIndex = 0;
 
 				dw_list.DeleteRow(ii_row2);
+				dw_list.SetRedrawOn();
 
 				System.IO.File.Delete(file_path);
 
@@ -745,6 +749,7 @@ namespace mideNix
 				comboBoxCard.SelectedIndex = 0;
 
 				dw_list.DeleteRow(ii_row2);
+				dw_list.SetRedrawOn();
 
 				System.IO.File.Delete(file_path);
 
