@@ -39,6 +39,7 @@ namespace mideNix
 			// Every "xls" anywhere in the path becomes "htm", not just the extension, and brackets
 			// become "((" and "))". So "C:\xls\a[1].xls" becomes "C:\htm\a((1)).htm".
 			string ls_filehtm=ls_file.Replace("xls","htm").Replace("[", "((").Replace("]", "))");
+			if(ls_filehtm==ls_file) ls_filehtm=ls_file + ".htm";
 			string ls_line="";
 			bool lbol_start=false;
 			//htm 파일 감소
@@ -215,6 +216,7 @@ namespace mideNix
 				catch(Exception ex)
 				{
 					comboBoxCard.SelectedIndex=0;
+					dw_list.SetRedrawOn();
 					MessageBox.Show(ex.Message);
 					MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다.\r\n\r\n[" + is_card + "] 사의 엑셀 파일이 맞는지 확인해주십시오.\r\n\r\n또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오.\r\n\r\n엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오.","알림",MessageBoxButtons.OK,MessageBoxIcon.Exclamation);
 					oleDbConnection1.Close();
@@ -255,6 +257,7 @@ namespace mideNix
 			int li_count=0;
 
 			string ls_filehtm=ls_file.Replace("xls","htm").Replace("[", "((").Replace("]", "))");
+			if(ls_filehtm==ls_file) ls_filehtm=ls_file + ".htm";
 			string ls_line="";
 			bool lbol_start=false;
 			int li_table=0;
@@ -423,6 +426,7 @@ namespace mideNix
 				comboBoxCard.SelectedIndex=0;
 				// Only the row being filled is removed. Rows completed earlier stay in the grid.
 				dw_list.DeleteRow(ll_row);
+				dw_list.SetRedrawOn();
 				MessageBox.Show(ex.Message);
 				MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다.\r\n\r\n[" + is_card + "] 사의 엑셀 파일이 맞는지 확인해주십시오.\r\n\r\n또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오.\r\n\r\n엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오.","알림",MessageBoxButtons.OK,MessageBoxIcon.Exclamation);
 				return false;
@@ -612,6 +616,7 @@ namespace mideNix
 			{
 				comboBoxCard.SelectedIndex=0;
 				dw_list.DeleteRow(ll_row);
+				dw_list.SetRedrawOn();
 				MessageBox.Show(ex.Message);
 				MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다.\r\n\r\n[" + is_card + "] 사의 엑셀 파일이 맞는지 확인해주십시오.\r\n\r\n또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오.\r\n\r\n엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오.","알림",MessageBoxButtons.OK,MessageBoxIcon.Exclamation);
 				return false;
