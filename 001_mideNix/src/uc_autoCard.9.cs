@@ -434,6 +434,7 @@ namespace mideNix {
             } catch (Exception e) {
                 comboBoxCard.SelectedIndex = 0;
                 dw_list.DeleteRow(ll_row);
+                dw_list.SetRedrawOn();
                 File.Delete(ls_excelPathFrom);
 
                 MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다4.\r\n\r\n[" + is_card + "] 사의 엑셀 파일이 맞는지 확인해주십시오.\r\n\r\n또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오.\r\n\r\n엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오.", "알림", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -642,6 +643,7 @@ namespace mideNix {
             } catch (Exception e) {
                 comboBoxCard.SelectedIndex = 0;
                 dw_list.DeleteRow(ll_row);
+                dw_list.SetRedrawOn();
                 File.Delete(ls_htmlPath);
 
                 MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다.\r\n\r\n[" + is_card + "] 사의 엑셀 파일이 맞는지 확인해주십시오.\r\n\r\n또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오.\r\n\r\n엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오.", "알림", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
