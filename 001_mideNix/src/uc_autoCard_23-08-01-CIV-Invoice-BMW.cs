@@ -25,6 +25,7 @@ namespace mideNix
             // Name of the temporary .htm file that is deleted at the end: "card[1].xls" becomes
             // "card((1)).htm".
             string html_file = ls_file.Replace("xls", "htm").Replace("[", "((").Replace("]", "))");
+            if (html_file == ls_file) html_file = ls_file + ".htm";
 
 
             int row = 0;
@@ -219,6 +220,7 @@ namespace mideNix
             {
                 comboBoxCard.SelectedIndex = 0;
                 dw_list.DeleteRow(row);
+                dw_list.SetRedrawOn();
                 File.Delete(ls_file);
 
                 MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다4.\r\n\r\n[" + is_card + "] 사의 엑셀 파일이 맞는지 확인해주십시오.\r\n\r\n또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오.\r\n\r\n엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오.", "알림", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -274,6 +276,7 @@ namespace mideNix
             string card_name = comboBoxCard.SelectedItem.ToString();
 
             string html_file = ls_file.Replace("xls", "htm").Replace("[", "((").Replace("]", "))");
+            if (html_file == ls_file) html_file = ls_file + ".htm";
 
             int row = 0;
             int row_count = 0;
@@ -427,6 +430,7 @@ namespace mideNix
             catch (System.Exception tte)
             {
                 dw_list.DeleteRow(row);
+                dw_list.SetRedrawOn();
                 comboBoxCard.SelectedIndex = 0;
                 File.Delete(html_file);
                 MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다.\r\n\r\n[" + is_card + "] 사의 엑셀 파일이 맞는지 확인해주십시오.\r\n\r\n또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오.\r\n\r\n엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오.", "알림", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -626,6 +630,7 @@ namespace mideNix
             {
                 // The guard skips DeleteRow when no row has been inserted yet.
                 if (row > 0) { dw_list.DeleteRow(row); }
+                dw_list.SetRedrawOn();
                 
                 comboBoxCard.SelectedIndex = 0;
                 MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다3.\r\n\r\n[" + is_card + "] 사의 엑셀 파일이 맞는지 확인해주십시오.\r\n\r\n또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오.\r\n\r\n엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오.", "알림", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
