@@ -264,6 +264,31 @@ namespace Tests
 		}
 
 		[Fact]
+		public void CardStatementNamedInCapitalsIsKeptAndItsTenMonthInstalmentRead()
+		{
+			Sql("insert into bankTable (bankName, accountType, bankVisible, bankStatus) values ('결제통장', 0, 1, 'Y')");
+			Sql("insert into cardTable (cardName, cardMemo, cardType, cardCompany, bankID, cardVisible, cardStatus) values ('씨티', '씨티체크', 1, 11, " + Id("select max(bankID) from bankTable") + ", 1, 'Y')");
+			string file = Path.Combine(Path.GetTempPath(), "M001B_CITY" + Guid.NewGuid().ToString("N").ToUpper() + ".XLS"), day = DateTime.Today.ToString("yyyy-MM-dd");
+			File.WriteAllText(file, "<table><tr><td>이용일</td><td>카드</td><td>가맹점</td><td>금액</td><td>-</td><td>구분</td></tr><tr><td>합계</td><td></td><td></td><td>0</td><td></td><td></td></tr>"
+				+ "<tr><td>" + day + "</td><td>1234</td><td>동네마트</td><td>12,300</td><td></td><td>일반</td></tr><tr><td>" + day + "</td><td>1234</td><td>가전마트</td><td>300,000</td><td></td><td>10개월</td></tr></table>");
+			var screen = Open(new mideNix.uc_autoCard());
+			screen.loadCardData();
+			Field<ComboBox>(screen, "comboBoxCard").SelectedIndex = 1;
+			try
+			{
+				PickFile(Field<OpenFileDialog>(screen, "openFileDialog1"), file, () => Click(screen, "labelRegisterCardData_Click"));
+				Assert.True(File.Exists(file));	// the statement itself is not taken for a temporary copy
+			}
+			finally { File.Delete(file); }
+
+			var list = Field<DataWindowControl>(screen, "dw_list");
+			Assert.Equal(2, list.RowCount);
+			int row = Find(list, "acquaintance", "가전마트");
+			Assert.Equal(10d, list.GetItemDouble(row, "paytype"));
+			Assert.Equal("0/10", list.GetItemString(row, "paymonthtext"));
+		}
+
+		[Fact]
 		public void BankAddedIsSavedWithOpeningBalance()
 		{
 			var screen = Open(new mideNix.uc_allProperty());
