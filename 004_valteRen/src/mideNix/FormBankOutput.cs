@@ -651,7 +651,7 @@ namespace mideNix
 			if(myForm.getApplyChecked())
 			{
 				ld_MM = myForm.getCalculatedData();
-				ls_MM = Convert.ToInt64(ld_MM.ToString()).ToString("n");
+				ls_MM = Convert.ToInt64(ld_MM).ToString("n");
 				// The "n" format adds two decimal places, so dropping the last three characters
 				// leaves the grouped whole number. Example: 12345 becomes "12,345.00", which is
 				// cut to "12,345". This assumes the current culture uses a one-character decimal
@@ -673,7 +673,7 @@ namespace mideNix
 			if(myForm.getApplyChecked())
 			{
 				ld_MM = myForm.getCalculatedData();
-				ls_MM = Convert.ToInt64(ld_MM.ToString()).ToString("n");
+				ls_MM = Convert.ToInt64(ld_MM).ToString("n");
 				// Same trim as in textBoxPayMoney_DoubleClick: "n" gives two decimals plus the
 				// separator, and those three characters are removed.
 				ii_cnt = ls_MM.Length - 3;
