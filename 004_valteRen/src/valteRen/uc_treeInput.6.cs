@@ -35,7 +35,7 @@ namespace valteRen
             int year = Year, month = Month;
             int m, n, nday, nn = 0;
             long mstrd, td, xs;
-            int[] su = new int[200];
+            int[] su = new int[year - 1841 + 1];
             int nd, ns;
             bool yoondal = false;
 
