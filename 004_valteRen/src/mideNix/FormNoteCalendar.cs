@@ -337,15 +337,15 @@ namespace mideNix {
 			lunar.h_ddi		= _info_ddi [	indt_year_day3		].ToString();	//-- 양력의 띠 // 
 			lunar.h_day1	= _info_week[	indt__day1			].ToString();	//-- 양력 요일 
 			lunar.h_day2	= _info_gan	[	indt__day2			].ToString();	//-- 양력 일자 간지			
-			lunar.h_day2	= _info_gee	[	indt__day3			].ToString();	//-- 양력 일자 지지 
+			lunar.h_day2	+= _info_gee	[	indt__day3			].ToString();	//-- 양력 일자 지지 
 			lunar.h_year	= _info_gan	[	indt_year_day2		].ToString();	//-- 양력 년도 간지 
-			lunar.h_year	= _info_gee	[	indt_year_day3		].ToString();	//-- 양력 년도 지지 
+			lunar.h_year	+= _info_gee	[	indt_year_day3		].ToString();	//-- 양력 년도 지지 
 
 			lunar.c_day1	= _info_week2	 [		indt__day1		   ].ToString();	//-- 양력 요일 
 			lunar.c_day2	= _info_gan2[		indt__day2			].ToString();	//-- 음력 일자 간지 
-			lunar.c_day2	= _info_gee2[		indt__day3			].ToString();	//-- 음력 일자 지지 
+			lunar.c_day2	+= _info_gee2[		indt__day3			].ToString();	//-- 음력 일자 지지 
 			lunar.c_year	= _info_gan2[		indt_year_day2		].ToString();	//-- 음력 년도 간지 
-			lunar.c_year	= _info_gee2[		indt_year_day3		].ToString();	//-- 음력 년도 지지 
+			lunar.c_year	+= _info_gee2[		indt_year_day3		].ToString();	//-- 음력 년도 지지 
 			lunar.isyoondal = (leaf == 1);										//-- 윤달
 			lunar.month		= mon_index;											//-- 음력 월		
 			// The Dangi year is the solar year plus 2333; for example, 2018 gives 4351.
