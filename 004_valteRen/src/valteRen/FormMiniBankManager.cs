@@ -516,7 +516,7 @@ namespace valteRen
 			oleDbConnection1.Close();
 
 			// 리스트에서 삭제
-			dw_listBank.DeleteRow(dw_listBank.CurrentRow);
+			dw_listBank.RowsDiscard(dw_listBank.CurrentRow, dw_listBank.CurrentRow, Sybase.DataWindow.DataBuffer.Primary);
 			MessageBox.Show("선택하신 통장이 삭제되었습니다.", "알림", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 			ib_save = true;
 		}
