@@ -222,6 +222,35 @@ namespace Tests
 			Assert.True(form.checkSave());
 		}
 
+		// An only row named like the cash account is refused; a saved account deleted with the delete button stays in
+		// bankTable, hidden, when the list is saved afterwards.
+		[Fact]
+		public void MiniBankManagerRefusesAReservedNameAndKeepsADeletedAccount()
+		{
+			var form = new valteRen.FormMiniBankManager();
+			AsUser(() => { form.Show(); Application.DoEvents(); });
+			var list = Field<DataWindowControl>(form, "dw_listBank");
+			Action<string> add = name =>
+			{
+				Click(form, "labelBankAdd_Click");
+				list.SetItemString(1, "bankName", name);
+				list.SetItemDouble(1, "bankMoney", 0);
+				AsUser(() => Click(form, "labelBankSave_Click"));
+			};
+			add("현금");
+			Assert.Equal(0L, Id("select count(*) from bankTable"));
+			list.SetItemString(1, "bankName", "월급통장");
+			AsUser(() => Click(form, "labelBankSave_Click"));
+			add("생활통장");
+			list.SetRow(list.FindRow("bankname = '월급통장'", 1, list.RowCount));
+			AsUser(() => Click(form, "labelBankDelete_Click"));
+			add("비상금통장");
+			form.Close();
+
+			Assert.Equal(1L, Id("select count(*) from bankTable where bankName = '[삭제]월급통장' and bankVisible = 0"));
+			Assert.Equal(1L, Id("select count(*) from bankTable where bankName = '비상금통장'"));
+		}
+
 		[Fact]
 		public void CheckCardIsAddedInMiniCardManager()
 		{
@@ -240,6 +269,87 @@ namespace Tests
 			form.Close();
 
 			Assert.Equal(bank, Id("select bankID from cardTable where cardMemo = '생활체크' and cardType = 0"));
+		}
+
+		// With saved check cards (pay day -1) in the list another card still saves, and a card deleted with the delete
+		// button keeps its row, hidden.
+		[Fact]
+		public void MiniCardManagerSavesBesideSavedCheckCardsAndKeepsADeletedCard()
+		{
+			Sql("insert into bankTable (bankName, bankdate, accountType, bankVisible, bankStatus, bankOrder) values ('결제통장', '" + today + "', 0, 1, 'Y', 1)");
+			long bank = Id("select max(bankID) from bankTable");
+			valteRen.FormMiniCardManager form = null;
+			DataWindowControl list = null;
+			Action open = () =>
+			{
+				form = new valteRen.FormMiniCardManager();
+				form.Show();
+				Application.DoEvents();
+				list = Field<DataWindowControl>(form, "dw_listCard");
+			};
+			Action<string> add = name =>
+			{
+				AsUser(() => Click(form, "labelCardAdd_Click"));
+				list.SetItemString(1, "cardmemo", name);
+				list.SetItemDouble(1, "cardtype", 0);
+				list.SetItemDouble(1, "cardcompany", 1);
+				list.SetItemDouble(1, "cardpaybank", bank);
+			};
+			open();
+			add("생활체크");
+			add("교통체크");
+			AsUser(() => Click(form, "labelCardSave_Click"));
+			form.Close();
+			open();
+			list.SetRow(list.FindRow("cardmemo = '생활체크'", 1, list.RowCount));
+			AsUser(() => Click(form, "labelCardDelete_Click"));
+			add("새체크");
+			AsUser(() => Click(form, "labelCardSave_Click"));
+			form.Close();
+
+			Assert.Equal(1L, Id("select count(*) from cardTable where cardMemo = '새체크'"));
+			Assert.Equal(1L, Id("select count(*) from cardTable where cardMemo = '[삭제카드]생활체크' and cardVisible = 0"));
+		}
+
+		// Saving an edited prepaid card that has spending keeps the remaining amount shown.
+		[Fact]
+		public void PrepaidCardKeepsItsRemainingAmountWhenSaved()
+		{
+			long food = Food();
+			Sql("insert into bankTable (bankName, bankdate, accountType, bankVisible, bankStatus, bankOrder) values ('생활통장', '" + today + "', 0, 1, 'Y', 1)");
+			Sql("insert into cardTable (cardMemo, cardName, cardOrder, cardCompany, cardType, cardNumber, cardStatus, cardVisible) values ('교통카드', '티머니', 1, 50000, 9, '****', 'Y', 1)");
+			long card = Id("select max(cardid) from cardTable");
+			Sql("insert into noteDetail (nodeID, noteValue, noteEval, noteDate, noteDateDay, payType, noteMemo, payDate, payDateDay, payID, cardID, acquaintance) values (" + food + ", 8000, 0, '" + today.Substring(0, 6) + "', '" + today.Substring(6) + "', 3, '버스', '" + today.Substring(0, 6) + "', '" + today.Substring(6) + "', 0, " + card + ", ' ')");
+			var form = new valteRen.FormMiniCardManager();
+			form.Show();
+			Application.DoEvents();
+			Field<ComboBox>(form, "comboBoxCardType").SelectedIndex = 1;
+			var list = Field<DataWindowControl>(form, "dw_listCard");
+			Assert.Equal(42000d, list.GetItemDouble(1, "remainedmoney"));
+			var grid = list.Controls.OfType<DataGridView>().First();
+			Call(list, "Push", 0, grid.Columns.Cast<DataGridViewColumn>().First(c => string.Equals(c.Name, "cardname", StringComparison.OrdinalIgnoreCase)).Index, "교통카드2");
+			AsUser(() => Click(form, "labelCardSave_Click"));
+
+			Assert.Equal(42000d, list.GetItemDouble(1, "remainedmoney"));
+			form.Close();
+		}
+
+		// A fractional calculator result in the cash service amount is rounded to whole won.
+		[Fact]
+		public void CardCashAmountFromTheCalculatorIsRoundedToWholeWon()
+		{
+			using (var form = new mideNix.FormCardCash2("C"))
+			{
+				bool applied = false;
+				AsUser(() => Call(form, "textBoxCashMoney_DoubleClick", null, EventArgs.Empty), f =>
+				{
+					if (applied) return;
+					applied = true;
+					Field<TextBox>(f, "calculText").Text = "1000.4";
+					f.BeginInvoke((Action)(() => Click(f, "buttonApply_Click")));
+				});
+				Assert.Equal("1,000", Field<TextBox>(form, "textBoxCashMoney").Text);
+			}
 		}
 
 		[Fact]
