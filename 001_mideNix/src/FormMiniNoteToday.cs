@@ -795,12 +795,12 @@ namespace mideNix
 			ls_content = ls_content.Replace("&lt;-", "<-");
 			ls_content = ls_content.Replace("-&gt;", "->");
 			
-			// The fields are joined as form pairs without URL encoding, so an "&" or "=" in the
-			// title, comment or content is read by the server as a field separator.
-			ls_parameter = "id=pain&user_id=" + this.is_userID + "&listURL=http://lanrerel.example/story/story04.html&";
-			ls_parameter = ls_parameter + "nickname=obsatec&subject=" + ls_subject + "&";
+			// Field values have %, &, = and + escaped, so those characters in the title, comment
+			// or content are not read by the server as separators.
+			ls_parameter = "id=pain&user_id=" + encodeFormValue(this.is_userID) + "&listURL=http://lanrerel.example/story/story04.html&";
+			ls_parameter = ls_parameter + "nickname=obsatec&subject=" + encodeFormValue(ls_subject) + "&";
 			ls_parameter = ls_parameter + "no=&sidx=&category=&";
-			ls_parameter = ls_parameter + "content=" + ls_content;
+			ls_parameter = ls_parameter + "content=" + encodeFormValue(ls_content);
 
 			if(!requestWeb(ls_parameter)) return false;
 			
@@ -808,6 +808,15 @@ namespace mideNix
 			// longer shown in the form.
 			this.textBoxText.Text = ". [공개 가계부 등록] 이야기-> 공개 가계부 게시판을 확인해주십시오.";
 			return true;
+		}
+
+		private static string encodeFormValue(string as_value)
+		{
+			if(as_value == null)
+			{
+				return "";
+			}
+			return as_value.Replace("%", "%25").Replace("&", "%26").Replace("=", "%3D").Replace("+", "%2B");
 		}
 
 		private bool requestWeb(string as_parameter)
