@@ -7,7 +7,7 @@
 //   (instance fields, without static, where the code reads them as this._info_*).
 // _info_array[y - 1841, m - 1] for lunar years 1841-2043, month m: 1 = 29 days, 2 = 30 days; a month followed by
 // its leap month: 3 = 29+29, 4 = 29+30, 5 = 30+29, 6 = 30+30. Filled from KoreanLunisolarCalendar.
-// Note: the readers' per-year day sums are new int[200] (1841-2040); 2041-2043 need 203 (mended in 006 FormDiaryMain).
+// Note: the readers' per-year day sums cover 1841-2043 (2043 - 1841 + 1 years).
 // _info_gan/_info_gee (한글) and _info_gan2/_info_gee2 (漢字): stems 갑..계 and branches 자..해, index 0 = 갑/자;
 // _info_ddi: the animal (띠) of each branch; _info_week/_info_week2: 일..토 / 日..土, index 0 = Sunday.
 using System.Globalization;

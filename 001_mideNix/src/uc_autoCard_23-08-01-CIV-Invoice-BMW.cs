@@ -714,7 +714,7 @@ namespace mideNix
             int i, j, k, loc, count_year, count_month;
             int t, d, m;
             long Prev_Days, Solar_Days;
-            int[] _info_count = new int[200];
+            int[] _info_count = new int[2043 - 1841 + 1];
 
             // Validation failures are shown in a message box and reported only as false. lunar is
             // left unchanged.
@@ -893,15 +893,15 @@ namespace mideNix
             lunar.h_ddi = _info_ddi[count_month].ToString();
             lunar.h_day1 = _info_week[loc].ToString();
             lunar.h_day2 = _info_gan[m].ToString();
-            lunar.h_day2 = _info_gee[d].ToString();
+            lunar.h_day2 += _info_gee[d].ToString();
             lunar.h_year = _info_gan[count_year].ToString();
-            lunar.h_year = _info_gee[count_month].ToString();
+            lunar.h_year += _info_gee[count_month].ToString();
 
             lunar.c_day1 = _info_week2[loc].ToString();
             lunar.c_day2 = _info_gan2[m].ToString();
-            lunar.c_day2 = _info_gee2[d].ToString();
+            lunar.c_day2 += _info_gee2[d].ToString();
             lunar.c_year = _info_gan2[count_year].ToString();
-            lunar.c_year = _info_gee2[count_month].ToString();
+            lunar.c_year += _info_gee2[count_month].ToString();
 
             lunar.isyoondal = yun;
             lunar.month = j;
