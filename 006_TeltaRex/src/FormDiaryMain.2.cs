@@ -685,14 +685,14 @@ namespace TeltaRex
 			lunar.h_ddi=_info_ddi[cGan1].ToString();
 			lunar.h_day1=_info_week[WeekDay1].ToString();
 			lunar.h_day2=_info_gan[Gan1].ToString();
-			lunar.h_day2=_info_gee[Gee].ToString();
+			lunar.h_day2+=_info_gee[Gee].ToString();
 			lunar.h_year=_info_gan[h_ddi].ToString();
-			lunar.h_year=_info_gee[cGan1].ToString();
+			lunar.h_year+=_info_gee[cGan1].ToString();
 			lunar.c_day1=_info_week2[WeekDay1].ToString();
 			lunar.c_day2=_info_gan2[Gan1].ToString();
-			lunar.c_day2=_info_gee2[Gee].ToString();
+			lunar.c_day2+=_info_gee2[Gee].ToString();
 			lunar.c_year=_info_gan2[h_ddi].ToString();
-			lunar.c_year=_info_gee2[cGan1].ToString();
+			lunar.c_year+=_info_gee2[cGan1].ToString();
 			lunar.isyoondal=isyoondal;
 			lunar.month=jj;
 			// The Dangi year is the solar input year + 2333, not the lunar year kk. For example,
