@@ -1535,7 +1535,7 @@ namespace mideNix
 					oleDbCommand1.Dispose() ;				
 				}
 				
-				ls_SQL = ls_SQL + "		(treeData.treeID = " + il_treeID.ToString() + " or treeData.treePath = '" + ls_parentId +  "' or treeData.treePath like '" + ls_parentId + "_%')";
+				ls_SQL = ls_SQL + "		(treeData.treeID = " + il_treeID.ToString() + " or treeData.treePath = '" + ls_parentId +  "' or instr(treeData.treePath, '" + ls_parentId + "_') = 1)";
 	
 			}
 			else
@@ -1970,7 +1970,7 @@ namespace mideNix
 						MessageBox.Show(ex0.Message);
 					}				
 					
-					ls_SQL = ls_SQL + "		and (treeData.treeID = " + il_treeID.ToString() + " or treeData.treePath = '" + ls_ParentPath +  "' or treeData.treePath like '" + ls_ParentPath + "_%')";
+					ls_SQL = ls_SQL + "		and (treeData.treeID = " + il_treeID.ToString() + " or treeData.treePath = '" + ls_ParentPath +  "' or instr(treeData.treePath, '" + ls_ParentPath + "_') = 1)";
 					oleDbCommand1.Dispose() ;				
 				}
 	
@@ -2197,7 +2197,7 @@ namespace mideNix
 						MessageBox.Show(ex0.Message);
 					}				
 					
-					ls_SQL = ls_SQL + "		and (treeData.treeID = " + il_treeID.ToString() + " or treeData.treePath = '" + ls_ParentPath +  "' or treeData.treePath like '" + ls_ParentPath + "_%')";
+					ls_SQL = ls_SQL + "		and (treeData.treeID = " + il_treeID.ToString() + " or treeData.treePath = '" + ls_ParentPath +  "' or instr(treeData.treePath, '" + ls_ParentPath + "_') = 1)";
 					oleDbCommand1.Dispose() ;				
 				}
 	
@@ -2436,7 +2436,7 @@ namespace mideNix
 						MessageBox.Show(ex0.Message);
 					}				
 					
-					ls_SQL = ls_SQL + "		and (treeData.treeID = " + il_treeID.ToString() + " or treeData.treePath = '" + ls_ParentPath +  "' or treeData.treePath like '" + ls_ParentPath + "_%')";
+					ls_SQL = ls_SQL + "		and (treeData.treeID = " + il_treeID.ToString() + " or treeData.treePath = '" + ls_ParentPath +  "' or instr(treeData.treePath, '" + ls_ParentPath + "_') = 1)";
 					oleDbCommand1.Dispose() ;				
 				}
 	
