@@ -286,11 +286,11 @@ public partial class uc_insure : UserControl
 					{
 						num7 = Convert.ToInt32(text2);
 					}
-					if (dw_detail.GetItemDouble(num, "paytype") == -1.0)
+					if (dw_detail.GetItemDouble(num, "paytype2") == -1.0)
 					{
 						num7 = -1;
 					}
-					if (dw_detail.GetItemDouble(num, "paytype") == -2.0)
+					if (dw_detail.GetItemDouble(num, "paytype2") == -2.0)
 					{
 						num7 = -2;
 					}
@@ -895,11 +895,11 @@ public partial class uc_insure : UserControl
 							oleDbCommand1.Parameters.Add("@bankWeek", getWeek(value.DayOfWeek.ToString()).ToString());
 							oleDbCommand1.Parameters.Add("@bankMoney", dw_detail.GetItemDouble(num, "detailmoney"));
 							oleDbCommand1.Parameters.Add("@bankType", 2);
-							if (dw_detail.GetItemDouble(num, "paytype") == -1.0)
+							if (dw_detail.GetItemDouble(num, "paytype2") == -1.0)
 							{
 								text2 = "[직불카드]";
 							}
-							else if (dw_detail.GetItemDouble(num, "paytype") == -2.0)
+							else if (dw_detail.GetItemDouble(num, "paytype2") == -2.0)
 							{
 								text2 = "[체크카드]";
 							}
@@ -910,7 +910,7 @@ public partial class uc_insure : UserControl
 							text2 = text2 + " <" + text3 + "> 결제금";
 							oleDbCommand1.Parameters.Add("@bankMemo", text2);
 							oleDbCommand1.Parameters.Add("@bankDateDay", dw_detail.GetItemString(num, "payDate").Substring(6, 2));
-							if (dw_detail.GetItemDouble(num, "paytype") == -1.0 || dw_detail.GetItemDouble(num, "paytype") == -2.0)
+							if (dw_detail.GetItemDouble(num, "paytype2") == -1.0 || dw_detail.GetItemDouble(num, "paytype2") == -2.0)
 							{
 								oleDbCommand1.Parameters.Add("@treeID", num18);
 							}
@@ -1268,7 +1268,7 @@ public partial class uc_insure : UserControl
 					}
 					else
 					{
-						oleDbCommand1.Parameters.Add("@bankMemo", text2);
+						oleDbCommand1.Parameters.Add("@bankMemo", "");
 					}
 					oleDbCommand1.Parameters.Add("@bankDateDay", dw_detail.GetItemString(num, "detaildate").Substring(6, 2));
 					oleDbCommand1.Parameters.Add("@treeid", num5.ToString());
@@ -1566,7 +1566,7 @@ public partial class uc_insure : UserControl
 						text2 = text2 + " <" + text3 + "> 결제금";
 						oleDbCommand1.Parameters.Add("@bankMemo", text2);
 						oleDbCommand1.Parameters.Add("@bankDateDay", dw_detail.GetItemString(num, "payDate").Substring(6, 2));
-						if (dw_detail.GetItemDouble(num, "paytype") == -1.0 || dw_detail.GetItemDouble(num, "paytype") == -2.0)
+						if (dw_detail.GetItemDouble(num, "paytype2") == -1.0 || dw_detail.GetItemDouble(num, "paytype2") == -2.0)
 						{
 							oleDbCommand1.Parameters.Add("@treeID", num26);
 						}
