@@ -2089,8 +2089,8 @@ namespace mideNix
 			oleDbConnection2.Open();
 
 			ls_parentInfo = "" ;
-			// Each step moves to the parent that was just read. This ends only when a root with
-			// parent 0 is reached or a node is missing.
+			// Each step moves to the parent that was just read. This ends when a root with
+			// parent 0 is reached, a node is missing or a read fails.
 			while (li_id != 0)
 			{
 				ls_sql  = " select ";
@@ -2132,6 +2132,7 @@ namespace mideNix
 				}
 				catch(Exception e)
 				{
+					li_id = 0;
 					MessageBox.Show(e.Message);
 				}
 			} 
