@@ -2171,11 +2171,10 @@ namespace mideNix
 				return;
 			}
 
-			saveFileDialog1.ShowDialog();
+			if (saveFileDialog1.ShowDialog() != System.Windows.Forms.DialogResult.OK) return;
 			ls_fileName = saveFileDialog1.FileName;
 
-			// A cancelled dialog leaves the last file name in place, so cancelling does not always
-			// stop the save.
+			// An empty file name is not saved.
 			if (ls_fileName.Trim() == "")
 				return;
 
@@ -2262,6 +2261,7 @@ namespace mideNix
 				}
 				catch (System.Exception lext_Exception)
 				{
+					li_parent = 0;
 					System.Windows.Forms.MessageBox.Show(lext_Exception.Message);
 				}
 			}
