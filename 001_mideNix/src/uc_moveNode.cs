@@ -301,6 +301,8 @@ namespace mideNix
 
 		public void makeTrees()
 		{
+			ib_isExpanded = true;
+			ib_isExpanded2 = true;
 			makeTree();
 			makeTree2();
 		}
@@ -669,8 +671,8 @@ namespace mideNix
 		}
 
 		/// <summary>
-		/// makeTree runs only on the first selection after load. Later calls do nothing until
-		/// ib_isExpanded is reset.
+		/// makeTree runs here only if makeTrees has not built the tree yet. Later calls do nothing
+		/// until ib_isExpanded is reset.
 		/// </summary>
 		private void treeSelect()
 		{
@@ -682,8 +684,8 @@ namespace mideNix
 		}
 
 		/// <summary>
-		/// makeTree2 runs only on the first call. After add, edit or delete, treeSelect2 therefore
-		/// reloads nothing.
+		/// makeTree2 runs here only if makeTrees has not built the tree yet. After add, edit or
+		/// delete, treeSelect2 therefore reloads nothing.
 		/// </summary>
 		private void treeSelect2()
 		{
