@@ -567,6 +567,7 @@ namespace mideNix
 			}
 			catch(Exception)
 			{
+				ll_money = 0;
 				MessageBox.Show("전체 자산 현황에서 보험 자산 파악에 문제가 있습니다.\r\n\r\n고객센터로 문의주십시오.", "알림", MessageBoxButtons.OK, MessageBoxIcon.Warning );
 			}		
 			
