@@ -1053,7 +1053,7 @@ namespace mideNix
 			long ll_total4 = 0;
 			try
 			{
-				ll_total4 = Convert.ToInt32(this.oleDbCommand1.ExecuteScalar().ToString());
+				ll_total4 = Convert.ToInt64(this.oleDbCommand1.ExecuteScalar().ToString());
 			}
 			catch(Exception err2)
 			{
