@@ -891,9 +891,8 @@ namespace mideNix
 			oleDbCommand1 = new OleDbCommand(ls_sql, oleDbConnection1);
 			long ll_nowAsset;
 			try {
-				// Convert.ToInt32 overflows above about 2.1 billion, and an empty sum also throws.
-				// Either case falls to zero in the catch.
-				ll_nowAsset = Convert.ToInt32(oleDbCommand1.ExecuteScalar().ToString());
+				// An empty sum throws and falls to zero in the catch.
+				ll_nowAsset = Convert.ToInt64(oleDbCommand1.ExecuteScalar().ToString());
 			} catch (Exception le) {
 				string ls_err = le.Message;
 				ll_nowAsset = 0;
