@@ -119,6 +119,37 @@ namespace Tests
 			Assert.Equal("300,000", Field<Label>(screen, "labelTotalLoan").Text);
 		}
 
+		// A repayment saved as a bank withdrawal, then changed to cash: the account loses the withdrawal.
+		[Fact]
+		public void RepaymentChangedFromBankToCashLeavesTheAccount()
+		{
+			Category("대출상환금", "지출");
+			long bank = Bank("급여 통장", 0, 0);
+			var screen = Open(new mideNix.uc_loan());
+			var list = Field<DataWindowControl>(screen, "dw_loanList");
+			var detail = Field<DataWindowControl>(screen, "dw_detail");
+			Click(screen, "labelLoanAdd_Click");
+			Edit(list, 1, "loanname", "전세 대출");
+			Edit(list, 1, "loancompany", "국민은행");
+			Edit(list, 1, "loanoriginal", 10000000);
+			Edit(list, 1, "loanremain", 500000);
+			Edit(list, 1, "loanstatus", 1);
+			AsUser(() => Click(screen, "labelSave_Click"));
+
+			Click(screen, "labelLoanDetailAdd_Click");
+			Edit(detail, 1, "detailDate", today);
+			Edit(detail, 1, "payType", 2);
+			Edit(detail, 1, "bankid", "급여 통장");
+			Edit(detail, 1, "detailmoney", 300000);
+			AsUser(() => Click(screen, "labelLoanDetailSave_Click"));
+			Assert.Equal(300000L, Id("select sum(bankMoney) from bankDetail where bankID = " + bank));
+
+			Edit(detail, 1, "payType", 0);
+			AsUser(() => Click(screen, "labelLoanDetailSave_Click"));
+			Assert.Equal(0L, Id("select count(*) from noteDetail where payType <> 0 and noteValue = 300000"));
+			Assert.Equal(0L, Id("select count(*) from bankDetail where bankID = " + bank));
+		}
+
 		// Selects the category named `name`, opening the tree down to it as the user does.
 		static void Select(TreeView tree, string name)
 		{
@@ -208,6 +239,32 @@ namespace Tests
 			Assert.Equal(20000, amounts.GetItemDouble(Find(amounts, "datatitle", "교통"), "datavalue"));
 			Assert.Equal(9000, amounts.GetItemDouble(Find(amounts, "datatitle", "식비"), "datavalue"));
 			Assert.Equal(2, counts.GetItemDouble(Find(counts, "datatitle", "식비"), "datavalue"));
+		}
+
+		// Statistics of one category and its whole subtree: a sibling whose id starts with that category's id stays out.
+		[Fact]
+		public void StatisticsOfACategoryLeaveOutASiblingWithALongerId()
+		{
+			long root = Id("select treeID from treeTable where treeName = '지출' and treeParent = 0");
+			Sql("insert into treeTable (treeID, treeName, treeType, treeParent, treePath, treeMemo, treeIcon, treeChild) values (700, '생활', '지출', " + root + ", '0_" + root + "', ' ', 0, 1)");
+			Sql("insert into treeTable (treeID, treeName, treeType, treeParent, treePath, treeMemo, treeIcon, treeChild) values (701, '생필품', '지출', 700, '0_" + root + "_700', ' ', 0, 1)");
+			Sql("insert into treeTable (treeID, treeName, treeType, treeParent, treePath, treeMemo, treeIcon) values (702, '세제', '지출', 701, '0_" + root + "_700_701', ' ', 0)");
+			Sql("insert into treeTable (treeID, treeName, treeType, treeParent, treePath, treeMemo, treeIcon, treeChild) values (7001, '여가', '지출', " + root + ", '0_" + root + "', ' ', 0, 1)");
+			Sql("insert into treeTable (treeID, treeName, treeType, treeParent, treePath, treeMemo, treeIcon) values (7002, '영화', '지출', 7001, '0_" + root + "_7001', ' ', 0)");
+			Sql("update treeTable set treeChild = treeChild + 2 where treeID = " + root);
+			Note(701, 5000, today);
+			Note(702, 3000, today);
+			Note(7002, 12000, today);
+			var screen = Open(new mideNix.uc_stastics());
+			var tree = Field<mideNix.uc_itemTree>(screen, "uc_itemTree1");
+			tree.Visible = true;
+			Select(Field<TreeView>(tree, "treeView1"), "생활");
+			Click(tree, "labelApply_Click");
+			Click(screen, "pictureBoxSet_Click");
+			var amounts = Field<DataWindowControl>(screen, "dw_valueList");
+			Assert.Equal(5000, amounts.GetItemDouble(Find(amounts, "datatitle", "생필품"), "datavalue"));
+			Assert.Equal(3000, amounts.GetItemDouble(Find(amounts, "datatitle", "세제"), "datavalue"));
+			Assert.Equal(0, Find(amounts, "datatitle", "영화"));
 		}
 
 		// The settlement of this month, then its post to the public ledger board: refused while the board can't be
@@ -300,6 +357,18 @@ namespace Tests
 			Assert.Equal(1993000, Field<DataWindowControl>(net, "dw_graph").GetItemDouble(1, "save" + month));
 		}
 
+		// With the settlement starting on the 31st, January's period runs to the end of February.
+		[Fact]
+		public void NetIncomeOfAMonthEndSettlementCountsFebruary()
+		{
+			string year = DateTime.Today.Year.ToString();
+			Note(Category("식비", "지출"), 7000, year + "0210");
+			var net = Open(new mideNix.uc_pureIncomeMonthly());
+			net.setMonth(year + "0131");
+			net.readData();
+			Assert.Equal(7000, Field<DataWindowControl>(net, "dw_graph").GetItemDouble(1, "bank1"));
+		}
+
 		// A bank account; accountType 0 savings book, 3 fund.
 		static long Bank(string name, int type, int money)
 		{
@@ -321,6 +390,20 @@ namespace Tests
 			Edit(detail, 1, "fundincome", 3.5);
 			AsUser(() => Click(screen, "labelIncomeSave_Click"));
 			Assert.Equal(1L, Id("select count(*) from fundIncomeTable where fundID = " + fund + " and fundmoney = 500000 and fundamount = 40 and fundType = 0 and detaildate = '" + today + "'"));
+		}
+
+		// An entry added before its date is chosen, then another chart: the chart is drawn.
+		[Fact]
+		public void FundChartWithAnUndatedEntry()
+		{
+			Bank("성장 펀드", 3, 1000000);
+			var screen = Open(new mideNix.uc_fund());
+			screen.readFundList();
+			var detail = Field<DataWindowControl>(screen, "dw_detail");
+			Click(screen, "labelIncomeAdd_Click");
+			Edit(detail, 1, "fundamount", 40);
+			Field<RadioButton>(screen, "radioButtonGraphAmount").Checked = true;
+			Assert.Equal(40, Field<DataWindowControl>(screen, "dw_graph").GetItemDouble(1, "data1"));
 		}
 
 		[Fact]
