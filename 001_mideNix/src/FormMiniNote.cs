@@ -1110,8 +1110,8 @@ namespace mideNix
 					ls_sql				+= "		treeID = " + dw_list.GetItemDouble(i, "treeid").ToString();
 					oleDbCommand1		= new OleDbCommand(ls_sql, oleDbConnection1);
 					// A category's descendants carry a treePath that begins with the parent's
-					// path, "_" and the parent's id. LIKE on that prefix plus "%" sums the whole
-					// subtree, and the OR adds the category's own notes.
+					// path, "_" and the parent's id. That path, or a path that begins with it and
+					// "_", sums the whole subtree, and the OR adds the category's own notes.
 					ls_treePath			= oleDbCommand1.ExecuteScalar().ToString() + "_" +
 						dw_list.GetItemDouble(i, "treeid").ToString();
 					oleDbCommand1.Dispose();
@@ -1123,13 +1123,14 @@ namespace mideNix
 					ls_sql				+= "	where ";
 					ls_sql				+= "		noteData.nodeID = treeData.treeid ";
 					ls_sql				+= "		and treeData.treeType = '지출' ";
-					ls_sql				+= "		and (treeData.treePath like ? ";
+					ls_sql				+= "		and (treeData.treePath = ? or instr(treeData.treePath, ?) = 1 ";
 					ls_sql				+= "			 or treeData.treeid = " + dw_list.GetItemDouble(i, "treeid").ToString() + ") ";
 					ls_sql				+= "		and noteData.noteDate + noteData.noteDateDay between ? and ?";
 					oleDbCommand1		= new OleDbCommand(ls_sql, oleDbConnection1);
-					// The parameter order must match the '?' marks: the path pattern first, then
-					// start date, then end date.
-					oleDbCommand1.Parameters.AddWithValue("@treePath", ls_treePath + "%");
+					// The parameter order must match the '?' marks: the path and the path with "_"
+					// first, then start date, then end date.
+					oleDbCommand1.Parameters.AddWithValue("@treePath", ls_treePath);
+					oleDbCommand1.Parameters.AddWithValue("@treePathBelow", ls_treePath + "_");
 					oleDbCommand1.Parameters.AddWithValue("@startDate", is_startDate);
 					oleDbCommand1.Parameters.AddWithValue("@toDate", is_toDate);
 					try {
