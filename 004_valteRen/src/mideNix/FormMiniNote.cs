@@ -973,8 +973,8 @@ namespace mideNix
 					oleDbCommand1 = new System.Data.OleDb.OleDbCommand(ls_vansi , oleDbConnection1);
 
 					// Path of descendants is the parent's treePath, "_" and this id. For example
-					// treePath "3_7" on id 12 gives "3_7_12", and the like pattern "3_7_12%" then
-					// matches every category below it.
+					// treePath "3_7" on id 12 gives "3_7_12"; that path, or one that begins with
+					// "3_7_12_", is a category below it.
 					ls_path =  oleDbCommand1.ExecuteScalar().ToString() + "_" + 
 						dw_list.GetItemDouble(li_row , "treeid").ToString();
 
@@ -987,12 +987,13 @@ namespace mideNix
 					ls_vansi = ls_vansi +	"\twhere ";
 					ls_vansi = ls_vansi +	"\t\tnoteData.nodeID = treeData.treeid ";
 					ls_vansi = ls_vansi +	"\t\tand treeData.treeType = '지출' ";
-					ls_vansi = ls_vansi +	"\t\tand (treeData.treePath like ? " ;
+					ls_vansi = ls_vansi +	"\t\tand (treeData.treePath = ? or instr(treeData.treePath, ?) = 1 " ;
 					ls_vansi = ls_vansi +	"\t\t\t or treeData.treeid = " + dw_list.GetItemDouble(li_row , "treeid").ToString() + ") " ;
 					ls_vansi = ls_vansi +	"\t\tand noteData.noteDate + noteData.noteDateDay between ? and ?" ;
 
 					oleDbCommand1 = new System.Data.OleDb.OleDbCommand(ls_vansi , oleDbConnection1);
-					oleDbCommand1.Parameters.AddWithValue("@treePath", ls_path + "%");
+					oleDbCommand1.Parameters.AddWithValue("@treePath", ls_path);
+					oleDbCommand1.Parameters.AddWithValue("@treePathBelow", ls_path + "_");
 					oleDbCommand1.Parameters.AddWithValue("@startDate", is_startDate);
 					oleDbCommand1.Parameters.AddWithValue("@toDate", is_toDate);
 					try
