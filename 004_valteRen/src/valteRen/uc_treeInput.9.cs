@@ -199,9 +199,9 @@ namespace valteRen
 				ls_sql = ls_sql + "	from ";
 				ls_sql = ls_sql + "		noteDetail t1, treeTable t2";
 				ls_sql = ls_sql + "	where ";
-				// Takes the chosen node and every node below it. The like pattern is the path plus
-				// "_%", and the equality matches the node itself.
-				ls_sql = ls_sql + "	(t2.treePath like ?";
+				// Takes the chosen node and every node below it. instr matches the paths that begin
+				// with the path plus "_", and the equality matches the node itself.
+				ls_sql = ls_sql + "	(instr(t2.treePath, ?) = 1";
 				ls_sql = ls_sql + "	or t2.treePath = ?)";
 				ls_sql = ls_sql + "		and t1.nodeID = t2.treeID ";
 				if (ii_noteInputStandard == 0)
@@ -248,7 +248,7 @@ namespace valteRen
 				oleDbCommand1 = new OleDbCommand(ls_sql, oleDbConnection1);
 				if (ii_treeChild > 0)
 				{
-					oleDbCommand1.Parameters.AddWithValue("?", ls_path + "_%");
+					oleDbCommand1.Parameters.AddWithValue("?", ls_path + "_");
 					oleDbCommand1.Parameters.AddWithValue("?", ls_path);
 				}
 				dr = oleDbCommand1.ExecuteReader();
@@ -337,7 +337,7 @@ namespace valteRen
 				ls_sql = ls_sql + "	from ";
 				ls_sql = ls_sql + "		noteDetail t1, treeTable t2";
 				ls_sql = ls_sql + "	where ";
-				ls_sql = ls_sql + "		(t2.treePath like ?";
+				ls_sql = ls_sql + "		(instr(t2.treePath, ?) = 1";
 				ls_sql = ls_sql + "		or t2.treePath = ?)";
 				ls_sql = ls_sql + "		and t1.nodeID = t2.treeID ";
 				// Nodes of type '자산' are left out of the subtree total.
@@ -372,7 +372,7 @@ namespace valteRen
 			oleDbCommand1 = new OleDbCommand(ls_sql, oleDbConnection1);
 			if (ii_treeChild > 0)
 			{
-				oleDbCommand1.Parameters.AddWithValue("?", ls_date1 + "_%");
+				oleDbCommand1.Parameters.AddWithValue("?", ls_date1 + "_");
 				oleDbCommand1.Parameters.AddWithValue("?", ls_date1);
 			}
 			oleDbCommand1.Parameters.AddWithValue("?", is_settleStartDay);
