@@ -1503,10 +1503,9 @@ namespace mideNix
 
             oleDbConnection1.Close();
 
-            // The row is removed only from the visible buffer. It is already marked hidden in the
-            // database, so a later save that deletes the rows in the delete buffer removes the
-            // table row as well.
-            dw_listBank.DeleteRow(dw_listBank.CurrentRow);
+            // The row is discarded without going to the delete buffer. It is already marked hidden
+            // in the database, so a later save must not delete the table row.
+            dw_listBank.RowsDiscard(dw_listBank.CurrentRow, dw_listBank.CurrentRow, DataBuffer.Primary);
             ((uc_main)(this.Parent)).setStatus();
             MessageBox.Show("선택하신 통장이 삭제되었습니다.", "유리트", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 
@@ -2419,7 +2418,7 @@ namespace mideNix
 
                 oleDbConnection1.Close();
 
-                dw_listCard.DeleteRow(dw_listCard.CurrentRow);
+                dw_listCard.RowsDiscard(dw_listCard.CurrentRow, dw_listCard.CurrentRow, DataBuffer.Primary);
             }
             else
             {
@@ -2495,7 +2494,7 @@ namespace mideNix
 
                 oleDbConnection1.Close();
 
-                dw_listCard.DeleteRow(dw_listCard.CurrentRow);
+                dw_listCard.RowsDiscard(dw_listCard.CurrentRow, dw_listCard.CurrentRow, DataBuffer.Primary);
             }
 
             MessageBox.Show("선택하신 카드가 삭제되었습니다.", "유리트", MessageBoxButtons.OK, MessageBoxIcon.Warning);
