@@ -5,7 +5,7 @@ using System.Windows.Forms;
 namespace mideNix
 {
 	/// <summary>
-	/// 보험 관리: 생성자, 필드 (mideNix.dll.cs 의 InitializeComponent 가 만드는 컨트롤들)
+	/// 보험 관리: 생성자, 필드 (uc_insure.Designer.cs 의 InitializeComponent 가 만드는 컨트롤들)
 	/// </summary>
 	public partial class uc_insure : System.Windows.Forms.UserControl
 	{
