@@ -41,10 +41,10 @@ namespace Tests
 			cs.SetValue(c, ((string)cs.GetValue(c)).Replace(Application.StartupPath, dir));
 		}
 
-		// As Main starts it: Form1 loads the list and opens the notes marked for the start. The notes take their folder from it.
-		Form1 Start()
+		// As Main starts it: FormPostItMain loads the list and opens the notes marked for the start. The notes take their folder from it.
+		FormPostItMain Start()
 		{
-			var main = new Form1();
+			var main = new FormPostItMain();
 			main.GetType().GetField("is_nowDir", All).SetValue(main, dir);
 			Redirect(main);
 			main.Show();
@@ -63,13 +63,13 @@ namespace Tests
 			t.Start();
 		}
 
-		static DataWindowControl List(Form1 main) { return (DataWindowControl)Get(main, "dw_list"); }
-		static FormPostIt LastNote(Form1 main) { return (FormPostIt)main.OwnedForms[main.OwnedForms.Length - 1]; }
+		static DataWindowControl List(FormPostItMain main) { return (DataWindowControl)Get(main, "dw_list"); }
+		static FormPostIt LastNote(FormPostItMain main) { return (FormPostIt)main.OwnedForms[main.OwnedForms.Length - 1]; }
 		static RichTextBox Text(FormPostIt note) { return (RichTextBox)Get(note, "richTextBox1"); }
 
-		static void Quit(Form1 main) { Click(main, "menuClose_Click"); }
+		static void Quit(FormPostItMain main) { Click(main, "menuClose_Click"); }
 
-		FormPostIt NewSavedNote(Form1 main, string text)
+		FormPostIt NewSavedNote(FormPostItMain main, string text)
 		{
 			Click(main, "labelNew_Click");
 			FormPostIt note = LastNote(main);
@@ -82,7 +82,7 @@ namespace Tests
 		[Fact]
 		public void NewNoteIsInsertedThenUpdatedAndListed()
 		{
-			Form1 main = Start();
+			FormPostItMain main = Start();
 			Assert.Equal(0, List(main).RowCount);
 			FormPostIt note = NewSavedNote(main, "우유 사기\n빵");
 			Assert.Equal(1, List(main).RowCount);
@@ -100,7 +100,7 @@ namespace Tests
 		[Fact]
 		public void NoteLeftOutOfTheStartIsReopenedFromTheListWithTheSettingsAndSavedOnQuit()
 		{
-			Form1 main = Start();
+			FormPostItMain main = Start();
 			NewSavedNote(main, "회의 3시");
 			Click(main, "dw_list_ItemChanged", new Sybase.DataWindow.ItemChangedEventArgs { RowNumber = 1, ColumnName = "chk", Data = "0" });
 			Quit(main);
@@ -124,7 +124,7 @@ namespace Tests
 		[Fact]
 		public void DeletedNoteLeavesListAndDatabase()
 		{
-			Form1 main = Start();
+			FormPostItMain main = Start();
 			NewSavedNote(main, "지울 메모");
 			Answer(DialogResult.Yes);
 			Click(LastNote(main), "menuDelete_Click");
@@ -138,7 +138,7 @@ namespace Tests
 		[Fact]
 		public void CancelledBackgroundColourLeavesNoteAsItWas()
 		{
-			Form1 main = Start();
+			FormPostItMain main = Start();
 			Click(main, "labelNew_Click");
 			FormPostIt note = LastNote(main);
 			Color before = Text(note).BackColor;
@@ -152,7 +152,7 @@ namespace Tests
 		[Fact]
 		public void BoldTextOfASavedNoteIsStillBoldAtTheNextStart()
 		{
-			Form1 main = Start();
+			FormPostItMain main = Start();
 			FormPostIt note = NewSavedNote(main, "bold plain");
 			Text(note).Select(0, 4);
 			Click(note, "menuBold_Click");
@@ -173,7 +173,7 @@ namespace Tests
 		[Fact]
 		public void CopiedWordIsPastedAsItWasCopied()
 		{
-			Form1 main = Start();
+			FormPostItMain main = Start();
 			Click(main, "labelNew_Click");
 			FormPostIt note = LastNote(main);
 			Text(note).Text = "hello world";

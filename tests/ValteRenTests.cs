@@ -16,7 +16,7 @@ namespace Tests
 	[CollectionDefinition("ValteRen", DisableParallelization = true)]
 	public class ValteRenCollection { }
 
-	// 004 valteRen (issue 13): the easy-note panel valteRen.UserControl1 as the main window hosts it, and the mini managers.
+	// 004 valteRen (issue 13): the easy-note panel valteRen.uc_easyNote as the main window hosts it, and the mini managers.
 	[Collection("ValteRen")]
 	public class ValteRenTests : IDisposable
 	{
@@ -53,7 +53,7 @@ namespace Tests
 
 		static object Sql(string sql)
 		{
-			Assembly asm = typeof(valteRen.UserControl1).Assembly;
+			Assembly asm = typeof(valteRen.uc_easyNote).Assembly;
 			var con = Activator.CreateInstance(asm.GetType("System.Data.OleDb.OleDbConnection"), "Data Source=" + db);
 			Call(con, "Open");
 			try { return Call(Activator.CreateInstance(asm.GetType("System.Data.OleDb.OleDbCommand"), sql, con), "ExecuteScalar"); }
@@ -63,9 +63,9 @@ namespace Tests
 		static long Id(string sql) { return Convert.ToInt64(Sql(sql)); }
 
 		// The easy-note panel as the main window hosts it (iform_easyNote).
-		valteRen.UserControl1 Open()
+		valteRen.uc_easyNote Open()
 		{
-			var note = new valteRen.UserControl1("tester", "P") { Dock = DockStyle.Fill };
+			var note = new valteRen.uc_easyNote("tester", "P") { Dock = DockStyle.Fill };
 			note.setUserClass("P");
 			window.Controls.Add(note);
 			window.Show();
@@ -83,7 +83,7 @@ namespace Tests
 		}
 
 		// The tree entry panel (menu 2) with 지출 > 식비 chosen in its tree.
-		valteRen.uc_treeInput TreeEntry(valteRen.UserControl1 note)
+		valteRen.uc_treeInput TreeEntry(valteRen.uc_easyNote note)
 		{
 			note.setMenuView(2);
 			var tree = Field<valteRen.uc_treeInput>(note, "uc_treeInput1");

@@ -771,7 +771,7 @@ namespace PostIt {
 		/// </summary>
 		private void menuNew_Click(object sender, System.EventArgs e)
 		{
-			((PostIt.Form1)this.Owner).newPostIt();
+			((PostIt.FormPostItMain)this.Owner).newPostIt();
 		}
 
 		private void richTextBox1_TextChanged(object sender, System.EventArgs e)
@@ -917,7 +917,7 @@ namespace PostIt {
 
 			
 			// main.cs에 display
-			((PostIt.Form1)this.Owner).loadPostItList();
+			((PostIt.FormPostItMain)this.Owner).loadPostItList();
 			// 저장했습니다. 알려줌
 			MessageBox.Show("저장하였습니다.", "알림", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
 			// Cleared only after the insert, so the next save on this form takes the update
@@ -1056,7 +1056,7 @@ namespace PostIt {
 			// 변경사항 저장가능성이 있으면...
 			if(ib_saveChk)	{
 				
-				((PostIt.Form1)this.Owner).uncheckPostItTopMost();
+				((PostIt.FormPostItMain)this.Owner).uncheckPostItTopMost();
 
 				// 변경 사항을 저장확인하는 메시지를 Display
 				DialogResult li_result;
@@ -1066,7 +1066,7 @@ namespace PostIt {
 					savePostIt();
 				}
 			}
-			((PostIt.Form1)this.Owner).checkPostItTopMostSub();
+			((PostIt.FormPostItMain)this.Owner).checkPostItTopMostSub();
 			this.Hide();
 		}
 
@@ -1152,7 +1152,7 @@ namespace PostIt {
 				} else {
 					deletePostIt();
 					is_postState = "2";
-					((PostIt.Form1)this.Owner).deleteRow(Convert.ToInt32(il_postItID));
+					((PostIt.FormPostItMain)this.Owner).deleteRow(Convert.ToInt32(il_postItID));
 				}
 				this.Close();
 			}
@@ -1447,8 +1447,8 @@ namespace PostIt {
 			labelResize.Location = new Point(li_resizeX - 1, li_resizeY - 1);
 			pictureBox1.Location = new Point(li_resizeX + 8, li_imgY);
 
-			ls_dir = ((PostIt.Form1)this.Owner).getNowDir();
-			// Requires Owner to be a Form1 before the form loads. The database path comes from its
+			ls_dir = ((PostIt.FormPostItMain)this.Owner).getNowDir();
+			// Requires Owner to be a FormPostItMain before the form loads. The database path comes from its
 			// getNowDir and replaces whatever connection string the constructor set.
 			this.oleDbConnection1.ConnectionString = @"Jet OLEDB:Global Partial Bulk Ops=2;Jet OLEDB:Registry Path=;Jet OLEDB:Database Locking Mode=1;Data Source=""" + ls_dir + @"\\lanrerelPostIt.mdb"";Mode=Share Deny None;Jet OLEDB:Engine Type=5;Provider=""Microsoft.Jet.OLEDB.4.0"";Jet OLEDB:System database=;Jet OLEDB:SFP=False;persist security info=False;Extended Properties=;Jet OLEDB:Compact Without Replica Repair=False;Jet OLEDB:Encrypt Database=False;Jet OLEDB:Create System Database=False;Jet OLEDB:Don't Copy Locale on Compact=False;User ID=Admin;Jet OLEDB:DataBase Password=DB_PASSWORD; Jet OLEDB:Global Bulk Transactions=1";
 		}

@@ -4,15 +4,15 @@ using System.Windows.Forms;
 namespace Lanrerel
 {
 	/// <summary>
-	/// 메인 창의 간편 입력(valteRen.UserControl1)과 환경설정.
+	/// 메인 창의 간편 입력(valteRen.uc_easyNote)과 환경설정.
 	/// </summary>
 	public partial class FormLanrerelMain
 	{
-		public valteRen.UserControl1 iform_easyNote;
+		public valteRen.uc_easyNote iform_easyNote;
 
 		partial void makeEasyNote()
 		{
-			this.iform_easyNote = new valteRen.UserControl1(is_userID, is_userClass);
+			this.iform_easyNote = new valteRen.uc_easyNote(is_userID, is_userClass);
 			this.iform_easyNote.Dock = DockStyle.Fill;
 			this.iform_easyNote.setUserClass(is_userClass);
 			// 동기화 관리(99번 화면)가 동기화 서버에 보내는 ID 와 암호

@@ -9,7 +9,7 @@ namespace valteRen {
     /// Dashboard page for one pay period and the one before it. The period bounds are built by
     /// makeSettleDays as yyyyMMdd strings, and every query compares them against noteDate +
     /// noteDateDay as text. Opening a detail form depends on the parent being a
-    /// valteRen.UserControl1, because several members cast this.Parent to it.
+    /// valteRen.uc_easyNote, because several members cast this.Parent to it.
     /// </summary>
     public class uc_firstStatus : System.Windows.Forms.UserControl {
         private System.Windows.Forms.Label label4;
@@ -1038,7 +1038,7 @@ namespace valteRen {
         public void makeSettleDays(int ai_type, int ai_year, int ai_month) {
             int li_settleStartDay = 1, li_subMonth, li_subDay, li_temp, li_startMonth;
             string ls_subMonth = "", ls_startDate = "", ls_endDate = "", ls_sql = "";
-            string ls_nowDate = ((valteRen.UserControl1)this.Parent).getNowDay();
+            string ls_nowDate = ((valteRen.uc_easyNote)this.Parent).getNowDay();
 
             // 설정 가져오기
             if (this.oleDbConnection1.State == System.Data.ConnectionState.Closed) {
@@ -1870,7 +1870,7 @@ namespace valteRen {
             // 목적 자금 데이터 읽기.
             string ls_sql = "", ls_temp;
             int li_row;
-            string ls_todate = ((valteRen.UserControl1)this.Parent).getNowDay();
+            string ls_todate = ((valteRen.uc_easyNote)this.Parent).getNowDay();
 
             this.dw_hopePurpose.SetRedrawOff();
             this.dw_hopePurpose.Reset();
@@ -2147,8 +2147,8 @@ namespace valteRen {
         }
 
         private void labelWriteNote_Click(object sender, System.EventArgs e) {
-            ((valteRen.UserControl1)this.Parent).setMenuView(1);
-            ((valteRen.UserControl1)this.Parent).setTitleEvent();
+            ((valteRen.uc_easyNote)this.Parent).setMenuView(1);
+            ((valteRen.uc_easyNote)this.Parent).setTitleEvent();
 
         }
 
@@ -2169,7 +2169,7 @@ namespace valteRen {
         }
 
         private void buttonSetHopePurpose_Click(object sender, System.EventArgs e) {
-            ((valteRen.UserControl1)this.Parent).goToHopePurposeEvent();
+            ((valteRen.uc_easyNote)this.Parent).goToHopePurposeEvent();
         }
 
         private void labelSaveMemo_Click(object sender, System.EventArgs e) {
@@ -2292,10 +2292,10 @@ namespace valteRen {
         }
 
         private void labelGoToHopePurpose_Click(object sender, System.EventArgs e) {
-            ((valteRen.UserControl1)this.Parent).goToHopePurposeEvent();
+            ((valteRen.uc_easyNote)this.Parent).goToHopePurposeEvent();
         }
         private void labelGoToOpenNote_Click(object sender, System.EventArgs e) {
-            ((valteRen.UserControl1)this.Parent).goToOpenNoteEvent();
+            ((valteRen.uc_easyNote)this.Parent).goToOpenNoteEvent();
         }
 
         private void labelSave_Click(object sender, System.EventArgs e) {

@@ -7,7 +7,7 @@ using System.Data.OleDb;
 namespace valteRen
 {
 	/// <summary>
-	/// 간편 입력: 하루치 가계 내역을 한 줄씩 적는 화면 (UserControl1 의 1번 화면).
+	/// 간편 입력: 하루치 가계 내역을 한 줄씩 적는 화면 (uc_easyNote 의 1번 화면).
 	/// 분류(treeTable 의 수입/지출 최하위 항목), 내용, 금액, 결제(현금 또는 통장)를 적고 [저장]하면
 	/// noteDetail 에 넣고, 통장이면 bankDetail 에도 입금(1)/출금(2)으로 넣는다. 아래 목록은 그날의 내역이다.
 	/// </summary>
@@ -209,17 +209,17 @@ namespace valteRen
 
 		private void labelTreeInput_Click(object sender, System.EventArgs e)
 		{
-			((UserControl1)this.Parent).setMenuView(2);
+			((uc_easyNote)this.Parent).setMenuView(2);
 		}
 
 		private void labelFirstStatus_Click(object sender, System.EventArgs e)
 		{
-			((UserControl1)this.Parent).setMenuView(3);
+			((uc_easyNote)this.Parent).setMenuView(3);
 		}
 
 		private void labelSync_Click(object sender, System.EventArgs e)
 		{
-			((UserControl1)this.Parent).setMenuView(99);
+			((uc_easyNote)this.Parent).setMenuView(99);
 		}
 
 		/// <summary>
@@ -313,7 +313,7 @@ namespace valteRen
 
 			setReady();
 			labelDaySelected_Click(this, null);
-			if(this.Parent is UserControl1) ((UserControl1)this.Parent).fireMakeUCmainStatusEvent();
+			if(this.Parent is uc_easyNote) ((uc_easyNote)this.Parent).fireMakeUCmainStatusEvent();
 			return true;
 		}
 
@@ -337,7 +337,7 @@ namespace valteRen
 			}
 			oleDbConnection1.Close();
 			labelDaySelected_Click(this, null);
-			if(this.Parent is UserControl1) ((UserControl1)this.Parent).fireMakeUCmainStatusEvent();
+			if(this.Parent is uc_easyNote) ((uc_easyNote)this.Parent).fireMakeUCmainStatusEvent();
 		}
 	}
 }

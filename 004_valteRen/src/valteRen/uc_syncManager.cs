@@ -293,7 +293,7 @@ namespace valteRen
 		{
 			if(System.Windows.Forms.MessageBox.Show("PC 의 유리트 가계부 자료들을 재동기화하도록 초기화하시겠습니까 ?\r\n\r\nPC 유리트의 모든 자료들을 동기화 서버에 올려서 다시 아이폰으로 전송합니다.\r\n\r\n아이폰에서 유리트 앱을 재설치한 경우에 권장되는 방식으로, 이미 아이폰에 자료가 있는데 초기화 후 다시 전송하시면 아이폰에 중복 등록되므로 아이폰에서 유리트앱을 꼭 재설치해야합니다.\r\n\r\n\r\n정말로 PC 의 유리트 가계부 자료들의 동기화 설정을 초기화하시겠습니까 ?", "확인", MessageBoxButtons.YesNo, MessageBoxIcon.Question)==DialogResult.No) return;
 
-			if(!controlSyncServer(((UserControl1)this.Parent).getA(), ((UserControl1)this.Parent).getB(), "deleteSyncServer"))
+			if(!controlSyncServer(((uc_easyNote)this.Parent).getA(), ((uc_easyNote)this.Parent).getB(), "deleteSyncServer"))
 			{
 				System.Windows.Forms.MessageBox.Show("동기화 서버의 초기화에 문제가 있습니다.\r\n\r\n서버와의 연결이 원활하지 않습니다.\r\n\r\n잠시 후 다시 동기화 관리를 해주십시오.", "알림", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				return;
@@ -361,7 +361,7 @@ namespace valteRen
 			if(System.Windows.Forms.MessageBox.Show("아이폰에서 작성 후 동기화 서버로 올려둔 자료들을 초기화하시겠습니까 ?\r\n\r\n초기화 후 PC 유리트를 다시 실행하시면 아이폰을 통해 동기화 서버에 등록된 모든 자료들을 다시 내려받게되며 자료의 양에 따라 수초에서 수분 정도 걸립니다.\r\n\r\n특별한 이유가 없는 한은 권장되지 않는 방식입니다.\r\n\r\n\r\n정말로 동기화 서버에서 아이폰에서 작성한 자료들의 동기화 설정들을 초기화하시겠습니까 ?", "확인", MessageBoxButtons.YesNo, MessageBoxIcon.Question)==DialogResult.No) return;
 
 
-			if(!controlSyncServer(((UserControl1)this.Parent).getA(), ((UserControl1)this.Parent).getB(), "IFI"))
+			if(!controlSyncServer(((uc_easyNote)this.Parent).getA(), ((uc_easyNote)this.Parent).getB(), "IFI"))
 			{
 				System.Windows.Forms.MessageBox.Show("동기화 서버의 초기화에 문제가 있습니다.\r\n\r\n서버와의 연결이 원활하지 않습니다.\r\n\r\n잠시 후 다시 동기화 관리를 해주십시오.", "알림", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				return;
@@ -374,7 +374,7 @@ namespace valteRen
 			if(System.Windows.Forms.MessageBox.Show("PC 유리트에서 작성 후 동기화 서버로 올려둔 자료들을 초기화하시겠습니까 ?\r\n\r\n초기화 후 아이폰에서 유리트를 다시 실행하시면 PC 에서 동기화 서버로 올려둔 모든 자료들을 다시 내려받게되며 자료의 양에 따라 수초에서 수분 정도 걸립니다.\r\n\r\n특별한 이유가 없는 한은 권장되지 않는 방식입니다.\r\n\r\n\r\n정말로 동기화 서버에 등록된 PC 유리트에서 작성한 자료들의 동기화 설정들을 초기화하시겠습니까 ?", "확인", MessageBoxButtons.YesNo, MessageBoxIcon.Question)==DialogResult.No) return;
 
 
-			if(!controlSyncServer(((UserControl1)this.Parent).getA(), ((UserControl1)this.Parent).getB(), "IFP"))
+			if(!controlSyncServer(((uc_easyNote)this.Parent).getA(), ((uc_easyNote)this.Parent).getB(), "IFP"))
 			{
 				System.Windows.Forms.MessageBox.Show("동기화 서버의 초기화에 문제가 있습니다.\r\n\r\n서버와의 연결이 원활하지 않습니다.\r\n\r\n잠시 후 다시 동기화 관리를 해주십시오.", "알림", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				return;
@@ -447,7 +447,7 @@ namespace valteRen
 		private void labelDeleteServerPC_Click(object sender, System.EventArgs e)
 		{
 			// 모든 자료 동기화 초기화
-			if(!controlSyncServer(((UserControl1)this.Parent).getA(), ((UserControl1)this.Parent).getB(), "deleteSyncServer"))
+			if(!controlSyncServer(((uc_easyNote)this.Parent).getA(), ((uc_easyNote)this.Parent).getB(), "deleteSyncServer"))
 			{
 				System.Windows.Forms.MessageBox.Show("동기화 서버의 초기화에 문제가 있습니다.\r\n\r\n서버와의 연결이 원활하지 않습니다.\r\n\r\n잠시 후 다시 동기화 관리를 해주십시오.", "알림", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				return;

@@ -120,7 +120,7 @@ namespace valteRen
 
         private void labelNoteSelected_Click(object sender, EventArgs e)
         {
-            ((UserControl1)this.Parent).setMenuView(1);
+            ((uc_easyNote)this.Parent).setMenuView(1);
         }
 
         private void listView1_MouseDown(object sender, MouseEventArgs e)

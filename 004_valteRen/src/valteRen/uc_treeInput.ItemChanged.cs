@@ -234,7 +234,7 @@ namespace valteRen {
                             // AcceptText pushes any pending edit into the buffer before the parent
                             // recalculates its status display.
                             dw_list.AcceptText();
-                            ((UserControl1)(this.Parent)).fireMakeUCmainStatusEvent();
+                            ((uc_easyNote)(this.Parent)).fireMakeUCmainStatusEvent();
                             // row_status is written again under ib_resetChk, so the nested
                             // ItemChanged is ignored and the row stays "N", already saved.
                             ib_resetChk = true;
@@ -480,7 +480,7 @@ namespace valteRen {
 
                             dw_list.AcceptText();
 
-                            ((UserControl1)(this.Parent)).fireMakeUCmainStatusEvent();
+                            ((uc_easyNote)(this.Parent)).fireMakeUCmainStatusEvent();
                             System.Windows.Forms.MessageBox.Show("통장 계좌 이체 내역을 저장했습니다.\r\n\r\n적금/펀드 자료는 [자산관리->적금] 또는 [자산관리->펀드] 에서 관리됩니다.\r\n\r\n현재 화면의 적금 내역은 임시로 출력된 내역입니다.",
                                 "알림", System.Windows.Forms.MessageBoxButtons.OK,
                                 System.Windows.Forms.MessageBoxIcon.Asterisk);
@@ -1091,7 +1091,7 @@ namespace valteRen {
                             dw_list.Refresh();
 
                             ib_resetChk = false;
-                            ((UserControl1)(this.Parent)).fireMakeUCmainStatusEvent();
+                            ((uc_easyNote)(this.Parent)).fireMakeUCmainStatusEvent();
                             System.Windows.Forms.MessageBox.Show("현금 서비스 내역을 저장했습니다.",
                                 "알림", System.Windows.Forms.MessageBoxButtons.OK,
                                 System.Windows.Forms.MessageBoxIcon.Asterisk);

@@ -2273,7 +2273,7 @@ namespace valteRen {
             }
             this.oleDbConnection1.Close();
             this.ib_dwSave = false;
-            ((UserControl1)(Parent)).fireMakeUCmainStatusEvent();
+            ((uc_easyNote)(Parent)).fireMakeUCmainStatusEvent();
             for (i = 1; (i < (dw_list.RowCount + 1)); i++) {
                 dw_list.SetItemString(i, "row_status", "N");
             }

@@ -464,7 +464,7 @@ namespace valteRen
 			treeSelect();
 			loadListView();
 
-			((UserControl1)this.Parent).fireMakeUCmainStatusEvent();
+			((uc_easyNote)this.Parent).fireMakeUCmainStatusEvent();
 		}
 
 		/// <summary>

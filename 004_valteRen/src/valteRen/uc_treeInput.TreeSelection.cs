@@ -475,7 +475,7 @@ namespace valteRen
 		    }
 
             /// <summary>
-            /// Falls back to January 1 of the current year when the parent is not a UserControl1 or
+            /// Falls back to January 1 of the current year when the parent is not a uc_easyNote or
             /// its call fails, so the result is always an eight digit yyyyMMdd string.
             /// </summary>
             private string getNowDay()
@@ -484,7 +484,7 @@ namespace valteRen
 
                 try
                 {
-                    ls_reqDay = ((UserControl1)this.Parent).getNowDay();
+                    ls_reqDay = ((uc_easyNote)this.Parent).getNowDay();
 
                 }
                 catch (Exception)

@@ -8,9 +8,9 @@ using System.Windows.Forms;
 namespace valteRen
 {
 	/// <summary>
-	/// UserControl1에 대한 요약 설명입니다.
+	/// uc_easyNote에 대한 요약 설명입니다.
 	/// </summary>
-	public class UserControl1 : System.Windows.Forms.UserControl
+	public class uc_easyNote : System.Windows.Forms.UserControl
 	{
 		private uc_treeInput uc_treeInput1;
 		private uc_noteInput uc_noteInput1;
@@ -34,12 +34,12 @@ namespace valteRen
 		/// </summary>
 		private System.ComponentModel.Container components = null;
 
-		public UserControl1()
+		public uc_easyNote()
 		{
 			// 이 호출은 Windows.Forms 폼 디자이너에 필요합니다.
 			InitializeComponent();
 		}
-		public UserControl1(string as_userID, string as_userClass)
+		public uc_easyNote(string as_userID, string as_userClass)
 		{
 			// 이 호출은 Windows.Forms 폼 디자이너에 필요합니다.
 			InitializeComponent();
@@ -67,7 +67,7 @@ namespace valteRen
 		/// </summary>
 		private void InitializeComponent() {
 			this.BackColor = System.Drawing.Color.White;
-			this.Name = "UserControl1";
+			this.Name = "uc_easyNote";
 			this.Size = new System.Drawing.Size(1187, 555);
 			this.Load += new System.EventHandler(this.UserControl1_Load);
 		}

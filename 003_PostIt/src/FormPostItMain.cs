@@ -12,9 +12,9 @@ using System.Threading;
 namespace PostIt
 {
 	/// <summary>
-	/// Form1에 대한 요약 설명입니다.
+	/// FormPostItMain에 대한 요약 설명입니다.
 	/// </summary>
-	public class Form1 : System.Windows.Forms.Form {
+	public class FormPostItMain : System.Windows.Forms.Form {
 		private System.Windows.Forms.NotifyIcon notifyIcon1;
 		private System.Windows.Forms.ContextMenu contextMenu1;
 		private System.Windows.Forms.MenuItem menuNew;
@@ -43,7 +43,7 @@ namespace PostIt
 		private System.Windows.Forms.Label label2;
 		public static bool bEndSession;
 
-		public Form1() {
+		public FormPostItMain() {
 			//
 			// Windows Form 디자이너 지원에 필요합니다.
 			//
@@ -101,7 +101,7 @@ namespace PostIt
 		#region Windows Form Designer generated code
 		private void InitializeComponent() {
 			this.components = new System.ComponentModel.Container();
-			System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(Form1));
+			System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(FormPostItMain));
 			this.notifyIcon1 = new System.Windows.Forms.NotifyIcon(this.components);
 			this.contextMenu1 = new System.Windows.Forms.ContextMenu();
 			this.menuNew = new System.Windows.Forms.MenuItem();
@@ -313,7 +313,7 @@ namespace PostIt
 			this.toolTip1.SetToolTip(this.label2, "Lanrerel 홈페이지로 이동합니다");
 			this.label2.Click += new System.EventHandler(this.labelHomepage_Click);
 			// 
-			// Form1
+			// FormPostItMain
 			// 
 			this.AutoScaleBaseSize = new System.Drawing.Size(6, 14);
 			this.BackColor = System.Drawing.Color.White;
@@ -330,7 +330,7 @@ namespace PostIt
 			this.Controls.Add(this.labelClose);
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
 			this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
-			this.Name = "Form1";
+			this.Name = "FormPostItMain";
 			this.Text = "Lanrerel 포스트잇";
 			this.TransparencyKey = System.Drawing.Color.FromArgb(((System.Byte)(255)), ((System.Byte)(253)), ((System.Byte)(230)));
 			this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.Form1_MouseDown);
@@ -348,7 +348,7 @@ namespace PostIt
 		[STAThread]
 		static void Main() 
 		{
-			Application.Run(new Form1());
+			Application.Run(new FormPostItMain());
 		}
 
 		protected override void WndProc(ref Message m) {
@@ -644,7 +644,7 @@ namespace PostIt
 
 		#region 포스트잇 전체 보이 보이지 않게
 
-		// Mono의 MessageBox는 Owner 없이 띄워도 메인 폼(Form1)을 Owner로 잡고, 닫힌 뒤에도 OwnedForms에 남습니다.
+		// Mono의 MessageBox는 Owner 없이 띄워도 메인 폼(FormPostItMain)을 Owner로 잡고, 닫힌 뒤에도 OwnedForms에 남습니다.
 		// OwnedForms를 도는 곳들이 포스트잇(FormPostIt)만 보도록 합니다.
 		public new System.Windows.Forms.Form[] OwnedForms {
 			get { return Array.FindAll(base.OwnedForms, f => f is FormPostIt); }
