@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 namespace mideNix
 {
-	// The handlers and members that only the 004 half of FormNoteCalendar had (004_valteRen/src/mideNix/
+	// The handlers and members that only the 004 half of FormNoteCalendar had (valteRen/src/mideNix/
 	// FormNoteCalendar.LoadAndEntry.cs and .CellsAndGraph.cs), moved here so the one built FormNoteCalendar has both halves.
 	public partial class FormNoteCalendar : System.Windows.Forms.Form
 	{

@@ -1,6 +1,6 @@
 // 음력 변환표: the tables that the SolarToLunar/LunarToSolar copies read as _info_* (written once here).
 // Usage: this file is compiled into mideNix and linked into each other part that needs it
-//   (<Compile Include="../001_mideNix/src/LunarTables.cs" Link="src/LunarTables.cs" />); the class is internal.
+//   (<Compile Include="../mideNix/src/LunarTables.cs" Link="src/LunarTables.cs" />); the class is internal.
 //   A reading class declares the members it reads, pointing here, e.g.
 //     static int[,] _info_array = mideNix.LunarTables._info_array;
 //     static string[] _info_gan = mideNix.LunarTables._info_gan;   (likewise _gan2, _gee, _gee2, _ddi, _week, _week2)
