@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Tests
 {
-	// 002 garreDex (issue 14): the bank import screen as the main window hosts it, and the bank manager.
+	// 002 garreDex: the bank import screen as the main window hosts it, and the bank manager.
 	// Both databases are copied before each test and put back afterwards.
 	public class GarreDexTests : IDisposable
 	{
@@ -174,7 +174,7 @@ namespace Tests
 			Assert.Equal("123-45-678901", Sql(1, "select bankAccount from autoBank where bankid = " + bank + " and bankType = '국민은행' and bankUserID = 'kbuser'"));
 		}
 
-		// Issue 20/1: the KB personal statement is read through temp files the code names relatively, from the current
+		// The KB personal statement is read through temp files the code names relatively, from the current
 		// directory (lanrerel started from the repository root), not the program folder.
 		[Fact]
 		public void KbStatementImportsWhenStartedOutsideTheProgramFolder()

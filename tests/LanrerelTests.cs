@@ -43,7 +43,7 @@ namespace Tests
 		}
 	}
 
-	// lanrerel.exe (issue 9): the forms made and joined as Main and FormLanrerelMain make them. They read their
+	// lanrerel.exe: the forms made and joined as Main and FormLanrerelMain make them. They read their
 	// databases from the program folder, so each test works there on the files it changes and puts them back.
 	public class LanrerelTests : IClassFixture<LanrerelServer>, IDisposable
 	{
@@ -137,7 +137,7 @@ namespace Tests
 			Assert.Equal("1", Sql("lanrerelData.mdb", "select startFlag from lanrerelSetupTable").ToString());
 		}
 
-		// Issue 26: 서버 전송된 자료 with the FTP server unreachable finds nothing sent and signs in with the computer's data.
+		// 서버 전송된 자료 with the FTP server unreachable finds nothing sent and signs in with the computer's data.
 		[Fact]
 		public void ServerDataSignInWithoutFtpFolderGoesOnWithTheComputersData()
 		{
@@ -326,7 +326,7 @@ namespace Tests
 			Assert.Equal("입력", Sql("lanrerelData.mdb", "select tName from toolbarTable where tNo = 1"));
 		}
 
-		// Issue 18 item 2: the board sums ledger entries by their category's type (income 6, spending 7 are the shipped
+		// The board sums ledger entries by their category's type (income 6, spending 7 are the shipped
 		// roots), on the entry date or, after 메인 화면 설정 → 결제일자, on the payment date.
 		[Fact]
 		public void MainBoardSumsEasyNoteEntriesByCategoryTypeAndFollowsMainStatusType()
@@ -351,7 +351,7 @@ namespace Tests
 			}
 		}
 
-		// Issue 18 item 3: a goal added in 목적 자금 관리 is 진행중 and the board shows what it reached: the start amount plus
+		// A goal added in 목적 자금 관리 is 진행중 and the board shows what it reached: the start amount plus
 		// the linked account's balance (or the linked category's sum in the goal's dates); stopped or done goals are not shown.
 		[Fact]
 		public void MainBoardShowsTheProgressOfGoalsInProgress()
@@ -384,7 +384,7 @@ namespace Tests
 			}
 		}
 
-		// Issue 18 item 7: leaving 대출 관리 (a loan listed) for another menu entry shows that entry.
+		// Leaving 대출 관리 (a loan listed) for another menu entry shows that entry.
 		[Fact]
 		public void LeavingLoanScreenShowsTheNextMenuScreen()
 		{
@@ -399,7 +399,7 @@ namespace Tests
 			}
 		}
 
-		// Issue 19: a menu chosen for a slot in the grid's drop-down (the user's edit, ItemChanged "tmenu") becomes its label.
+		// A menu chosen for a slot in the grid's drop-down (the user's edit, ItemChanged "tmenu") becomes its label.
 		[Fact]
 		public void ToolbarSlotTakesTheLabelOfTheMenuChosenForIt()
 		{
@@ -443,14 +443,14 @@ namespace Tests
 			return shown;
 		}
 
-		// Issue 20/6: closing with "send to server" on and the FTP folder missing gives the code's own message and closes.
+		// Closing with "send to server" on and the FTP folder missing gives the code's own message and closes.
 		[Fact]
 		public void ServerBackupWithoutFtpFolderSaysTheServerCannotBeReached()
 		{
 			Assert.Contains("FTP 서버에 연결할 수 없습니다", CloseSendingToServer(Path.Combine(keep, "ftp")));
 		}
 
-		// Issue 29: the exit upload always sends the 가계부 (ftp1 starts as 'Y' in the fresh yuritftp.mdb).
+		// The exit upload always sends the 가계부 (ftp1 starts as 'Y' in the fresh yuritftp.mdb).
 		[Fact]
 		public void ServerBackupSendsTheHouseholdBookToTheFtpFolder()
 		{

@@ -8,7 +8,7 @@ using static Tests.Reflect;
 
 namespace Tests
 {
-	// The 001 forms and shared dialogs (issues 7 and 12), driven the way their callers drive them.
+	// The 001 forms and shared dialogs, driven the way their callers drive them.
 	public class MideNixFormsTests
 	{
 		// Runs `run` while a timer plays the user on every open window (modal dialogs, message boxes).

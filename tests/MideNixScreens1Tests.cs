@@ -13,7 +13,7 @@ namespace Tests
 	[CollectionDefinition("MideNixScreens1", DisableParallelization = true)]
 	public class MideNixScreens1Collection { }
 
-	// 001 screens, first half (issue 10), each opened inside mideNix.uc_main as the main window does.
+	// 001 screens, first half, each opened inside mideNix.uc_main as the main window does.
 	[Collection("MideNixScreens1")]
 	public class MideNixScreens1Tests : IDisposable
 	{
@@ -393,7 +393,7 @@ namespace Tests
 			try { Assert.Contains("50000", File.ReadAllText(file)); } finally { File.Delete(file); }
 		}
 
-		// Issue 20/2, 20/3: a card file with no table gets the code's message and leaves the screen usable; the partners
+		// A card file with no table gets the code's message and leaves the screen usable; the partners
 		// the next import saves (by name only) are listed by 거래처 관리 and 거래처별 현황.
 		[Fact]
 		public void WrongCardFileIsRefusedAndTheNextImportsWithItsPartnersListed()
@@ -435,7 +435,7 @@ namespace Tests
 			}
 		}
 
-		// Issue 20/4: the opening-balance row that 예금/적금 writes when an account is made is refused on delete.
+		// The opening-balance row that 예금/적금 writes when an account is made is refused on delete.
 		[Fact]
 		public void OpeningBalanceOfNewAccountCannotBeDeleted()
 		{
@@ -458,7 +458,7 @@ namespace Tests
 			Assert.Equal(250000L, Id("select sum(bankMoney) from bankDetail where bankID = " + bank));
 		}
 
-		// Issue 20/5: a top-up made from the recharge card list raises the card's balance there.
+		// A top-up made from the recharge card list raises the card's balance there.
 		[Fact]
 		public void RechargeCardTopUpRaisesItsBalance()
 		{

@@ -12,7 +12,7 @@ using static Tests.Reflect;
 
 namespace Tests
 {
-	// 001 screens, second half (issue 11), each opened inside mideNix.uc_main as the main window does.
+	// 001 screens, second half, each opened inside mideNix.uc_main as the main window does.
 	// They read lanrerelData.mdb and lanrerelLoan.mdb from the program folder: each test puts both files back afterwards.
 	public class MideNixScreens2Tests : IDisposable
 	{
@@ -421,7 +421,7 @@ namespace Tests
 			AsUser(() => Click(screen, "labelSave_Click"));
 			Assert.Equal(1L, Id("select count(*) from hopePurposeTable where hpName = '제주 여행' and hpMoney = 1500000 and hpBank = " + bank));
 			Assert.Contains("제주 여행", Field<Label>(screen.Parent, "labelHopePurpose").Text);
-			Assert.Equal(1, list.RowCount); // listed again under 진행중 (issue 19: hpStatus 'P' for a new goal)
+			Assert.Equal(1, list.RowCount); // listed again under 진행중 (hpStatus 'P' for a new goal)
 		}
 
 		[Fact]
@@ -441,7 +441,7 @@ namespace Tests
 			Assert.Equal(300000, Field<DataWindowControl>(total, "dw_graph").GetItemDouble(1, "bank" + DateTime.Today.Month));
 		}
 
-		// Issue 19: the user clicked a cell of an entry, then leaves the screen for another: no focus event, no calendar.
+		// The user clicked a cell of an entry, then leaves the screen for another: no focus event, no calendar.
 		[Fact]
 		public void LeavingTheFundScreenOpensNoCalendar()
 		{

@@ -12,7 +12,7 @@ using static Tests.Reflect;
 
 namespace Tests
 {
-	// SoldaNix.exe (issue 8): FormMain made as Main makes it and driven through its handlers. FormMain reads
+	// SoldaNix.exe: FormMain made as Main makes it and driven through its handlers. FormMain reads
 	// soldaNixNote.mdb from its own folder, so each test puts there a fresh pre-upgrade copy made from
 	// data/soldaNixNote.sql (as the build makes it) and puts the previous file back afterwards.
 	public class SoldaNixTests : IDisposable
@@ -369,7 +369,7 @@ namespace Tests
 			Call(dw, "Push", row - 1, grid.Columns.Cast<DataGridViewColumn>().First(c => string.Equals(c.Name, column, StringComparison.OrdinalIgnoreCase)).Index, text);
 		}
 
-		// Issue 19: fuel typed into the grid. A row without km is refused; bought by money, its litres follow from money
+		// Fuel typed into the grid. A row without km is refused; bought by money, its litres follow from money
 		// and price; bought by litres, its expense keeps 0 won; 통계 then gives km/L.
 		[Fact]
 		public void FuelTypedByMoneyOrByLitresIsSavedAndARowWithoutKmIsRefused()

@@ -16,7 +16,7 @@ namespace Tests
 	[CollectionDefinition("ValteRen", DisableParallelization = true)]
 	public class ValteRenCollection { }
 
-	// 004 valteRen (issue 13): the easy-note panel valteRen.uc_easyNote as the main window hosts it, and the mini managers.
+	// 004 valteRen: the easy-note panel valteRen.uc_easyNote as the main window hosts it, and the mini managers.
 	[Collection("ValteRen")]
 	public class ValteRenTests : IDisposable
 	{
@@ -384,7 +384,7 @@ namespace Tests
 			}
 		}
 
-		// Issue 19: a card cash service (내역구분 5 typed in the row, then FormCardCash2) is charged to the card's payment
+		// A card cash service (내역구분 5 typed in the row, then FormCardCash2) is charged to the card's payment
 		// once, also when the next entry is saved; that entry, typed without a memo, is saved with a blank memo.
 		[Fact]
 		public void CardCashServiceIsChargedOnceAndAnEntryWithoutMemoSaves()
@@ -416,7 +416,7 @@ namespace Tests
 			Assert.Equal(100000L, Id("select sum(bankMoney) from bankDetail where cardid = " + card));
 		}
 
-		// Issue 19: in 현금 입출금, 내역구분 2 typed into a new row opens the withdrawal dialog and 3 the transfer dialog;
+		// In 현금 입출금, 내역구분 2 typed into a new row opens the withdrawal dialog and 3 the transfer dialog;
 		// cancelled, the row goes and the grid's edit ends.
 		[Fact]
 		public void CashWithdrawalAndTransferOpenTheirDialogs()
@@ -442,7 +442,7 @@ namespace Tests
 			Assert.Equal(new[] { "FormBankOutput", "FormBankMove" }, opened.Distinct());
 		}
 
-		// Issue 19: a user's double-click on the amount cell of a saved entry opens the calculator once, and its result is saved.
+		// A user's double-click on the amount cell of a saved entry opens the calculator once, and its result is saved.
 		// The cell is current, so the first press opens the cell's editor and the second press reaches the editor, as Mono's
 		// input delivers them; here each press and release is handed to the window under the pointer, as the X driver does.
 		[Fact]
