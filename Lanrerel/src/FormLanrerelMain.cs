@@ -212,7 +212,7 @@ namespace Lanrerel
 			this.Closing += new System.ComponentModel.CancelEventHandler(this.FormLanrerelMain_Closing);
 		}
 
-		// 간편 입력(valteRen.uc_easyNote)을 만듭니다. FormLanrerelMain.2.cs 가 빌드에 들어오면 채워집니다.
+		// 간편 입력(valteRen.uc_easyNote)을 만듭니다. 두 메서드의 본문은 FormLanrerelMain.EasyNote.cs 에 있습니다.
 		partial void makeEasyNote();
 		partial void openSetup();
 
