@@ -49,7 +49,7 @@ namespace Tests
 			finally { Call(con, "Close"); }
 		}
 
-		static int Id(string dir, string bank) { return Convert.ToInt32(Scalar(dir, "select bankID from bankTable where bankName = '" + bank + "'")); }
+		static int BankId(string dir, string bank) { return Convert.ToInt32(Scalar(dir, "select bankID from bankTable where bankName = '" + bank + "'")); }
 
 		// Double-clicks an amount box and works out 10000 / 3 on the calculator that opens, then applies it.
 		static string Calculated(Form form, string handler)
@@ -107,7 +107,7 @@ namespace Tests
 				Field<TextBox>(form, "textBoxPayMoney").Text = "1,000";
 				AsUser(() => Click(form, "labelOK_Click"), f => Answer(f, DialogResult.Yes));
 				Assert.Equal(spending, (long)form.getTreeID());
-				Assert.Equal(Id(dir, "급여통장"), form.getBankID());
+				Assert.Equal(BankId(dir, "급여통장"), form.getBankID());
 				Assert.Equal(50000, form.getCashMoney());
 				Assert.Equal(spending, Convert.ToInt64(Scalar(dir, "select bankOutputMoneyTreeID from lanrerelSetupTable")));
 			}
@@ -127,7 +127,7 @@ namespace Tests
 				Field<TextBox>(form, "textBoxMoney").Text = "300,000";
 				Field<TextBox>(form, "textBoxCheckMoney").Text = "500";
 				Click(form, "label3_Click");
-				Assert.Equal(new[] { Id(dir, "급여통장"), Id(dir, "적금통장"), 300000, 500, 7 }, new[] { form.getSelectedOutputBank(), form.getSelectedInputBank(), form.getMoney(), form.getCheckMoney(), form.getTreeID() });
+				Assert.Equal(new[] { BankId(dir, "급여통장"), BankId(dir, "적금통장"), 300000, 500, 7 }, new[] { form.getSelectedOutputBank(), form.getSelectedInputBank(), form.getMoney(), form.getCheckMoney(), form.getTreeID() });
 			}
 		}
 
