@@ -435,6 +435,29 @@ namespace Tests
 			}
 		}
 
+		// A saved account deleted while the card list shows 충전카드 stays in bankTable, hidden, after the next save.
+		[Fact]
+		public void DeletedAccountStaysHiddenAfterTheNextSave()
+		{
+			var screen = Open(new mideNix.uc_allProperty());
+			screen.readDw();
+			var banks = Field<DataWindowControl>(screen, "dw_listBank");
+			AsUser(() => Click(screen, "labelBankAdd_Click"));
+			banks.SetItemString(banks.CurrentRow, "bankName", "여행통장");
+			banks.SetItemDouble(banks.CurrentRow, "bankMoney", 0);
+			banks.SetItemDouble(banks.CurrentRow, "accountType", 0);
+			banks.SetItemString(banks.CurrentRow, "bankStatus", "Y");
+			AsUser(() => Click(screen, "labelBankSave_Click"));
+			long bank = Id("select bankID from bankTable where bankName = '여행통장'");
+
+			Field<ComboBox>(screen, "comboBoxCardType").SelectedIndex = 1;
+			banks.SetRow(Find(banks, "bankName", "여행통장"));
+			AsUser(() => Click(screen, "labelBankDelete_Click"));
+			AsUser(() => Click(screen, "labelBankSave_Click"));
+
+			Assert.Equal(1L, Id("select count(*) from bankTable where bankVisible = 0 and bankID = " + bank));
+		}
+
 		// The opening-balance row that 예금/적금 writes when an account is made is refused on delete.
 		[Fact]
 		public void OpeningBalanceOfNewAccountCannotBeDeleted()
