@@ -554,13 +554,11 @@ namespace Lanrerel
 			if( ib_retrieve )
 				return;
 
+			// The column name is compared in lower case, as it is passed to GetChild in loadDDDW.
 			// The new dropdown value is not yet in the buffer, so the choice just made is read
 			// from the event data rather than the previous one.
-			string ls_newMenu = e.Data;
-
-			// The column name is compared in lower case, as it is passed to GetChild in loadDDDW.
 			if( e.ColumnName == "tmenu" ) {
-                dw_list.SetItemString(e.RowNumber, "tName" , ls_newMenu);
+                dw_list.SetItemString(e.RowNumber, "tName" , e.Data);
 			}
 		}
 	}
