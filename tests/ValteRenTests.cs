@@ -184,6 +184,31 @@ namespace Tests
 			Assert.Equal(1L, Id("select count(*) from treeTable where treeFavorite = 'Y'"));
 		}
 
+		// A right-click on a category whose favourite flag is null opens its menu unticked, in the entry tree and in the
+		// category picker.
+		[Fact]
+		public void RightClickOnACategoryWithANullFavouriteFlag()
+		{
+			long food = Food();
+			Sql("update treeTable set treeFavorite = null where treeID = " + food);
+			var tree = TreeEntry(Open());
+			var view = Field<TreeView>(tree, "treeView1");
+			var at = view.SelectedNode.Bounds;
+			AsUser(() => Call(tree, "treeView1_MouseDown", view, new MouseEventArgs(MouseButtons.Right, 1, at.X + 1, at.Y + 1, 0)));
+			Assert.False(Field<MenuItem>(tree, "menuItemFavorite").Checked);
+			using (var form = new mideNix.FormItemTree("C"))
+			{
+				form.Show();
+				var picker = Field<TreeView>(form, "treeView1");
+				TreeNode spending = picker.Nodes[0].Nodes.Cast<TreeNode>().First(n => n.Text == "지출");
+				spending.Expand();
+				at = spending.Nodes[0].Bounds;
+				Call(form, "treeView1_MouseDown", picker, new MouseEventArgs(MouseButtons.Right, 1, at.X + 1, at.Y + 1, 0));
+				Assert.Equal("식비", picker.SelectedNode.Text);
+				Assert.False(Field<MenuItem>(form, "menuItemFavorite").Checked);
+			}
+		}
+
 		[Fact]
 		public void EasyEntryIsSavedToNoteDetailAndBank()
 		{

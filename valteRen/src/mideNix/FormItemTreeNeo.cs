@@ -432,8 +432,8 @@ namespace mideNix
 
                 this.oleDbCommand1 = new OleDbCommand(ls_sql, dbconnect);
 
-                // The cast assumes treeFavorite is a text column.
-                if ((string)this.oleDbCommand1.ExecuteScalar() == "Y")
+                // A null treeFavorite (DBNull) is not "Y" and leaves the item unchecked.
+                if ((this.oleDbCommand1.ExecuteScalar() as string) == "Y")
                 {
                     this.menuItemFavorite.Checked = true;
                 }

@@ -248,7 +248,7 @@ namespace valteRen
 				    this.oleDbCommand1 = new System.Data.OleDb.OleDbCommand(ls_req, this.oleDbConnection1);
 				    // Only the exact value "Y" checks the favorite item; a null or any other value
 				    // leaves it unchecked.
-				    if((string)this.oleDbCommand1.ExecuteScalar()=="Y")
+				    if((this.oleDbCommand1.ExecuteScalar() as string)=="Y")
 				    {
 					    this.menuItemFavorite.Checked=true;
 				    }
