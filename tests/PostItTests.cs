@@ -122,6 +122,21 @@ namespace Tests
 		}
 
 		[Fact]
+		public void TextEditedBeforeAResizeAndAMoveIsStillSavedOnQuit()
+		{
+			FormPostItMain main = Start();
+			FormPostIt note = NewSavedNote(main, "장보기");
+			Text(note).Text = "장보기 두부";
+			Click(note, "labelResize_MouseUp", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+			Click(note, "FormPostIt_MouseUp", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+			Assert.True(note.getSaveChk());
+			Quit(main);
+			main = Start();
+			Assert.Equal("장보기 두부", List(main).GetItemString(1, "postmemo"));
+			Quit(main);
+		}
+
+		[Fact]
 		public void DeletedNoteLeavesListAndDatabase()
 		{
 			FormPostItMain main = Start();

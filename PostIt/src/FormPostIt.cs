@@ -1336,8 +1336,8 @@ namespace PostIt {
 		/// </summary>
 		private void saveSize()
 		{
-			// Writes only the size columns. The change flag is cleared when the command reports
-			// zero or more rows.
+			// Writes only the size columns. The change flag is left as it is: text or colour
+			// edits still wait for the note's own save.
 			oleDbConnection1.Open();
 			String ls_query;
 
@@ -1355,8 +1355,6 @@ namespace PostIt {
 
 			if (oleDbCommand1.ExecuteNonQuery()	< 0	)		{
 				System.Windows.Forms.MessageBox.Show("자료 저장에 문제가 있습니다.\r\n\r\n고객 지원팀에 알려주시기 바랍니다.", "알림");
-			} else {
-				ib_saveChk = false;
 			}
 			oleDbConnection1.Close();
 		
@@ -1368,7 +1366,7 @@ namespace PostIt {
 		private void saveLocation()
 		{
 			// Writes only the position columns, taken from DesktopLocation when the mouse is
-			// released.
+			// released. The change flag is left as it is, as in saveSize.
 			oleDbConnection1.Open();
 			String ls_query;
 
@@ -1386,8 +1384,6 @@ namespace PostIt {
 
 			if (oleDbCommand1.ExecuteNonQuery()	< 0	)		{
 				System.Windows.Forms.MessageBox.Show("자료 저장에 문제가 있습니다.\r\n\r\n고객 지원팀에 알려주시기 바랍니다.", "알림");
-			} else {
-				ib_saveChk = false;
 			}
 			oleDbConnection1.Close();
 		}
