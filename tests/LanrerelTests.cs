@@ -137,6 +137,16 @@ namespace Tests
 			Assert.Equal("1", Sql("lanrerelData.mdb", "select startFlag from lanrerelSetupTable").ToString());
 		}
 
+		// 암호 저장 unchecked leaves no password in lanrerel.mdb; checked stores it for the next start.
+		[Fact]
+		public void SignInStoresThePasswordOnlyWhenSavePasswordIsChecked()
+		{
+			Assert.True(SignIn("tester", "pw1234", l => Field<CheckBox>(l, "checkBox1").Checked = false).checkLogin());
+			Assert.NotEqual("pw1234", Sql("lanrerel.mdb", "select userPassword from lanrerelUser").ToString());
+			Assert.True(SignIn("tester", "pw1234", l => Field<CheckBox>(l, "checkBox1").Checked = true).checkLogin());
+			Assert.Equal("pw1234", Sql("lanrerel.mdb", "select userPassword from lanrerelUser").ToString());
+		}
+
 		// 서버 전송된 자료 with the FTP server unreachable finds nothing sent and signs in with the computer's data.
 		[Fact]
 		public void ServerDataSignInWithoutFtpFolderGoesOnWithTheComputersData()

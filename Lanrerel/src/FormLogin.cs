@@ -1048,7 +1048,7 @@ namespace Lanrerel
 					
 					this.oleDbCommand1 = new OleDbCommand(ls_sql, this.oleDbConnection1);
 					this.oleDbCommand1.Parameters.AddWithValue("@userID", this.textBoxID.Text);
-					this.oleDbCommand1.Parameters.AddWithValue("@userPassword", this.textBoxPw.Text);
+					this.oleDbCommand1.Parameters.AddWithValue("@userPassword", this.checkBox1.Checked ? this.textBoxPw.Text : " ");
 					this.oleDbCommand1.ExecuteNonQuery();
 					this.oleDbCommand1.Dispose();
 					this.oleDbConnection1.Close();
@@ -1122,7 +1122,7 @@ namespace Lanrerel
 
 					this.oleDbCommand1 = new OleDbCommand(ls_sql, this.oleDbConnection1);
 					this.oleDbCommand1.Parameters.AddWithValue("@userID", this.textBoxID.Text);
-					this.oleDbCommand1.Parameters.AddWithValue("@userPassword", this.textBoxPw.Text);
+					this.oleDbCommand1.Parameters.AddWithValue("@userPassword", this.checkBox1.Checked ? this.textBoxPw.Text : " ");
 					this.oleDbCommand1.ExecuteNonQuery();
 					this.oleDbCommand1.Dispose();
 					this.oleDbConnection1.Close();
@@ -1389,7 +1389,7 @@ namespace Lanrerel
 				
 				this.oleDbCommand1 = new OleDbCommand(ls_sql, this.oleDbConnection1);
 				this.oleDbCommand1.Parameters.AddWithValue("@userID", this.textBoxID.Text);
-				this.oleDbCommand1.Parameters.AddWithValue("@userPassword", this.textBoxPw.Text);
+				this.oleDbCommand1.Parameters.AddWithValue("@userPassword", this.checkBox1.Checked ? this.textBoxPw.Text : " ");
 				this.oleDbCommand1.ExecuteNonQuery();
 				this.oleDbCommand1.Dispose();
 
