@@ -470,6 +470,20 @@ namespace Tests
 			Assert.True(File.Exists(Path.Combine(ftp, "home", "mdbftp", "34", "tester_yuritdata.mdb")));
 		}
 
+		// 모바일 동기화 with the server unreachable keeps a deleted note's record to send next time, and says it failed.
+		[Fact]
+		public void MobileSyncWithoutServerKeepsTheDeletionToSendLater()
+		{
+			Sql("lanrerelData.mdb", "insert into deletedNoteID (chk, noteID) values ('N', 77)");
+			IWebProxy proxy = WebRequest.DefaultWebProxy;
+			WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", 1);
+			string shown = "";
+			try { using (var exit = new FormDbOptimize("1234")) AsUser(() => Call(exit, "shareServer"), read: text => shown += text); }
+			finally { WebRequest.DefaultWebProxy = proxy; }
+			Assert.Equal(1, Convert.ToInt32(Sql("lanrerelData.mdb", "select count(*) from deletedNoteID where noteID = 77")));
+			Assert.Contains("동기화가 되지 않았습니다", shown);
+		}
+
 		[Fact]
 		public void EasyNoteStillShowsAfterOtherScreens()
 		{

@@ -1980,7 +1980,11 @@ namespace Lanrerel
 			this.labelShareTitle.Text = "컴퓨터의 삭제된 자료를 서버와 동기화중입니다.";
 			while( lreader1.Read() )
 			{
-				this.sendToServerDelete(lreader1.GetInt32(0));
+				if ( !this.sendToServerDelete(lreader1.GetInt32(0)) )
+				{
+					lb_share = true;
+					break;
+				}
 				ls_status = ld_total.ToString("n");
 				this.labelNCount.Text = ls_status.Substring(0, ls_status.Length - 3) + " 건";
 				this.labelNTime.Text = li_time.ToString() + " 초";
@@ -3240,7 +3244,11 @@ namespace Lanrerel
 			this.labelShareTitle.Text = "가계부의 삭제된 자료를 동기화중입니다.";
 			while( lreader.Read() )
 			{
-				this.sendToIPhoneServerDelete(lreader.GetInt32(0), "noteDetail");
+				if ( !this.sendToIPhoneServerDelete(lreader.GetInt32(0), "noteDetail") )
+				{
+					lb_share = true;
+					break;
+				}
 				ls_status = ld_total.ToString("n");
 				this.labelNCount.Text = ls_status.Substring(0, ls_status.Length - 3) + " 건";
 				this.labelNTime.Text = li_time.ToString() + " 초";
@@ -3324,7 +3332,11 @@ namespace Lanrerel
 			this.labelShareTitle.Text = "분류 항목의 삭제된 자료를 동기화중입니다.";
 			while( lreader.Read() )
 			{
-				this.sendToIPhoneServerDelete(lreader.GetInt32(0), "treeTable");
+				if ( !this.sendToIPhoneServerDelete(lreader.GetInt32(0), "treeTable") )
+				{
+					lb_share = true;
+					break;
+				}
 				ls_status = ld_total.ToString("n");
 				this.labelNCount.Text = ls_status.Substring(0, ls_status.Length - 3) + " 건";
 				this.labelNTime.Text = li_time.ToString() + " 초";
@@ -3397,7 +3409,11 @@ namespace Lanrerel
 			this.labelShareTitle.Text = "고정 지출의 삭제된 자료를 동기화중입니다.";
 			while( lreader.Read() )
 			{
-				this.sendToIPhoneServerDelete(lreader.GetInt32(0), "fixedTable");
+				if ( !this.sendToIPhoneServerDelete(lreader.GetInt32(0), "fixedTable") )
+				{
+					lb_share = true;
+					break;
+				}
 				ls_status = ld_total.ToString("n");
 				this.labelNCount.Text = ls_status.Substring(0, ls_status.Length - 3) + " 건";
 				this.labelNTime.Text = li_time.ToString() + " 초";
@@ -3470,7 +3486,11 @@ namespace Lanrerel
 			this.labelShareTitle.Text = "통장의 삭제된 자료를 동기화중입니다.";
 			while( lreader.Read() )
 			{
-				this.sendToIPhoneServerDelete(lreader.GetInt32(0), "bankTable");
+				if ( !this.sendToIPhoneServerDelete(lreader.GetInt32(0), "bankTable") )
+				{
+					lb_share = true;
+					break;
+				}
 				ls_status = ld_total.ToString("n");
 				this.labelNCount.Text = ls_status.Substring(0, ls_status.Length - 3) + " 건";
 				this.labelNTime.Text = li_time.ToString() + " 초";
@@ -3642,7 +3662,11 @@ namespace Lanrerel
 			this.labelShareTitle.Text = "카드의 삭제된 자료를 동기화중입니다.";
 			while( lreader.Read() )
 			{
-				this.sendToIPhoneServerDelete(lreader.GetInt32(0), "cardTable");
+				if ( !this.sendToIPhoneServerDelete(lreader.GetInt32(0), "cardTable") )
+				{
+					lb_share = true;
+					break;
+				}
 				ls_status = ld_total.ToString("n");
 				this.labelNCount.Text = ls_status.Substring(0, ls_status.Length - 3) + " 건";
 				this.labelNTime.Text = li_time.ToString() + " 초";
@@ -3760,7 +3784,11 @@ namespace Lanrerel
 			this.labelShareTitle.Text = "은행 거래 내역의 삭제된 자료를 동기화중입니다.";
 			while( lreader.Read() )
 			{
-				this.sendToIPhoneServerDelete(lreader.GetInt32(0), "bankDetail");
+				if ( !this.sendToIPhoneServerDelete(lreader.GetInt32(0), "bankDetail") )
+				{
+					lb_share = true;
+					break;
+				}
 				ls_status = ld_total.ToString("n");
 				this.labelNCount.Text = ls_status.Substring(0, ls_status.Length - 3) + " 건";
 				this.labelNTime.Text = li_time.ToString() + " 초";
