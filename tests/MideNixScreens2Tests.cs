@@ -220,6 +220,24 @@ namespace Tests
 			Assert.Equal(1, detail.RowCount);
 		}
 
+		// A payment switched to bank keeps its account and drops the card; switched to card, the reverse.
+		[Fact]
+		public void PaymentTypeChangeKeepsTheIdTheNewTypeUses()
+		{
+			Sql("insert into insureTable (iname, icompany, fixed, itreeid) values ('실손 보험', '한화생명', 'N', 7)");
+			var screen = Open(new mideNix.uc_insure());
+			screen.readInsureList();
+			var detail = Field<DataWindowControl>(screen, "dw_detail");
+			Click(screen, "labelLoanDetailAdd_Click");
+			detail.SetItemDouble(1, "bankid", 1);
+			detail.SetItemDouble(1, "cardid", 1);
+			Edit(detail, 1, "paytype", 2);
+			Assert.Equal(new[] { false, true }, new[] { detail.IsItemNull(1, "bankid"), detail.IsItemNull(1, "cardid") });
+			detail.SetItemDouble(1, "cardid", 1);
+			Edit(detail, 1, "paytype", 3);
+			Assert.Equal(new[] { true, false }, new[] { detail.IsItemNull(1, "bankid"), detail.IsItemNull(1, "cardid") });
+		}
+
 		static int Find(DataWindowControl dw, string column, string value)
 		{
 			for (int i = 1; i <= dw.RowCount; i++) if (dw.GetItemString(i, column) == value) return i;

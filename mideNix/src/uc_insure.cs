@@ -1030,14 +1030,14 @@ namespace mideNix
                 else if (e.Data.ToString() == "2")
                 {
 
-                    dw_detail.SetItemNull(e.RowNumber, "bankid");
+                    dw_detail.SetItemNull(e.RowNumber, "cardid");
 
                 }
 
                 else if (e.Data.ToString() == "3")
                 {
 
-                    dw_detail.SetItemNull(e.RowNumber, "cardid");
+                    dw_detail.SetItemNull(e.RowNumber, "bankid");
 
                 }
 
