@@ -207,8 +207,8 @@ namespace mideNix
 
 
                 // Credit-card charges (cardType 2) are pooled into one bank entry per card, day
-                // and yyyyMM month, built from detaildate characters 6-7 and 0-5. Other cards link
-                // by treeid = noteid.
+                // and yyyyMM month of the pay date the charge was filed under, o_payDate
+                // characters 6-7 and 0-5. Other cards link by treeid = noteid.
                 if (li_cardType == 2)
                     /*신용카드*/
                 {
@@ -254,9 +254,9 @@ namespace mideNix
                 {
                     // OleDb binds by position, so these two Add calls must stay in the same order
                     // as the two ? markers in the query.
-                    oleDbCommand1.Parameters.Add("@bankDateDay", dw_detail.GetItemString(dw_detail.CurrentRow, "detaildate").Substring(6, 2));
+                    oleDbCommand1.Parameters.Add("@bankDateDay", dw_detail.GetItemString(dw_detail.CurrentRow, "o_payDate").Substring(6, 2));
 
-                    oleDbCommand1.Parameters.Add("@bankDate", dw_detail.GetItemString(dw_detail.CurrentRow, "detaildate").Substring(0, 6));
+                    oleDbCommand1.Parameters.Add("@bankDate", dw_detail.GetItemString(dw_detail.CurrentRow, "o_payDate").Substring(0, 6));
                 }
 
                 OleDbDataReader oleDbDataReader1 = oleDbCommand1.ExecuteReader();
