@@ -238,6 +238,28 @@ namespace Tests
 			Assert.Equal(new[] { true, false }, new[] { detail.IsItemNull(1, "bankid"), detail.IsItemNull(1, "cardid") });
 		}
 
+		// Two credit-card payments used in March share the card's April pay-day entry; one is deleted.
+		[Fact]
+		public void CardPaymentDeletedComesOffThePolicyAndThePayDayEntry()
+		{
+			long bank = Bank("결제 통장", 0, 0);
+			Sql("insert into cardTable (cardMemo, cardName, cardType, bankID) values ('생활카드', '생활카드', 2, " + bank + ")");
+			long card = Id("select max(cardid) from cardTable");
+			Sql("insert into insureTable (iname, icompany, fixed, itreeid, itotal) values ('실손 보험', '한화생명', 'N', 7, 75000)");
+			long iid = Id("select max(iid) from insureTable");
+			foreach (string day in new[] { "02", "03" })
+				Sql("insert into noteDetail (nodeID, noteValue, noteDate, noteDateDay, payType, cardID, insureID, payDate, payDateDay, noteMemo) values (7, " + (day == "02" ? 30000 : 45000) + ", '202403', '" + day + "', 3, " + card + ", " + iid + ", '202404', '15', ' ')");
+			Sql("insert into bankDetail (bankID, bankDate, bankDateDay, bankMoney, bankType, cardid, bankMemo) values (" + bank + ", '202404', '15', 75000, 2, " + card + ", ' ')");
+			var screen = Open(new mideNix.uc_insure());
+			screen.readInsureList();
+			var detail = Field<DataWindowControl>(screen, "dw_detail");
+			detail.SetRow(1);
+			Assert.Equal(45000, detail.GetItemDouble(1, "detailmoney"));
+			AsUser(() => Click(screen, "labelLoanDetailDelete_Click"));
+			Assert.Equal(30000L, Id("select itotal from insureTable where iid = " + iid));
+			Assert.Equal(30000L, Id("select bankMoney from bankDetail where cardid = " + card));
+		}
+
 		static int Find(DataWindowControl dw, string column, string value)
 		{
 			for (int i = 1; i <= dw.RowCount; i++) if (dw.GetItemString(i, column) == value) return i;

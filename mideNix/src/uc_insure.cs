@@ -79,7 +79,7 @@ namespace mideNix
             oleDbCommand1.Dispose();
 
             // altBalMoney starts as this payment's own amount. It is later subtracted from the
-            // policy's itotal. For credit-card payments it is replaced below.
+            // policy's itotal. For card payments it is set again below, to the same amount.
             int altBalMoney = Convert.ToInt32(ls_curBankMoney);
 
 
@@ -342,14 +342,14 @@ namespace mideNix
 
                     oleDbCommand1 = new OleDbCommand(s, oleDbConnection1);
 
-                    li_balMoney = Convert.ToInt32(oleDbCommand1.ExecuteScalar().ToString());
+                    int li_bankMoney = Convert.ToInt32(oleDbCommand1.ExecuteScalar().ToString());
 
                     oleDbCommand1.Dispose();
 
 
 
                     // A pooled entry that drops to 0 has no charges left and is removed.
-                    if (li_balMoney == 0)
+                    if (li_bankMoney == 0)
                     {
 
                         s = " delete ";
@@ -368,8 +368,8 @@ namespace mideNix
 
                     }
 
-                    // For card payments this replaces the amount subtracted from itotal with the
-                    // remaining bank balance, not the deleted payment's amount.
+                    // li_balMoney still holds the deleted payment's amount, read before its row
+                    // was deleted; that is what comes off itotal.
                     altBalMoney = li_balMoney;
 
                 }
