@@ -368,6 +368,17 @@ namespace Tests
 			Assert.Equal(year + "/12", graph.GetItemString(graph.RowCount, "title1"));
 		}
 
+		// With the settlement starting on the 31st, February's period runs to March 30.
+		[Fact]
+		public void MonthEndSettlementCountsTheLastDaysOfMarchInFebruary()
+		{
+			string year = DateTime.Today.Year.ToString();
+			Sql("update lanrerelSetupTable set settleStartDay = '31'");
+			Note(Category("식비", "지출"), 7000, year + "0330");
+			var list = Field<DataWindowControl>(Open(new mideNix.uc_monthPropertyStas()), "dw_list");
+			Assert.Equal(7000, list.GetItemDouble(Find(list, "notedateday", "2 월"), "cash"));
+		}
+
 		[Fact]
 		public void AnalysisOfTheSettlementMonthIsShown()
 		{

@@ -411,14 +411,15 @@ namespace mideNix {
 			for (int i=1; i<13; i++){
 
 				// Each period ends the day before the start day. A start day of 1 wraps to 31, and
-				// the end day is cut down to the days in month i. Example: start 1 in Feb 2023
-				// gives 31, cut to 28, so the period is 20230201 to 20230228.
+				// the end day is cut down to the days in the month the period ends in (month i for
+				// start 1, else the next month). Example: start 1 in Feb 2023 gives 31, cut to 28,
+				// so the period is 20230201 to 20230228; start 31 in Feb 2023 ends on 20230330.
 				settingMonthStartDayBefore = settingMonthStartDay - 1;
 				if (settingMonthStartDayBefore == 0){
 					settingMonthStartDayBefore = 31;
 				}
-				if (DateTime.DaysInMonth(nYear, i) < settingMonthStartDayBefore){
-					settingMonthStartDayBefore = DateTime.DaysInMonth(nYear, i);		// 설정일 없는 달은 그 달의 일수에 맞춤
+				if (DateTime.DaysInMonth(nYear, settingMonthStartDay == 1 ? i : i % 12 + 1) < settingMonthStartDayBefore){
+					settingMonthStartDayBefore = DateTime.DaysInMonth(nYear, settingMonthStartDay == 1 ? i : i % 12 + 1);		// 설정일 없는 달은 그 달의 일수에 맞춤
 				}
 
 				tempStr = i.ToString();
