@@ -307,6 +307,15 @@ namespace Tests
 			Assert.Equal(0, Find(amounts, "datatitle", "영화"));
 		}
 
+		// A right-click on a category opens the add / rename / delete / favourite menu, in both category pickers.
+		[Fact]
+		public void CategoryPickerTreesOpenTheirMenuOnRightClick()
+		{
+			foreach (Control picker in new Control[] { new mideNix.uc_itemTree(), new valteRen.uc_itemTree() })
+				using (picker)
+					Assert.Same(Field<ContextMenu>(picker, "contextMenu1"), Field<TreeView>(picker, "treeView1").ContextMenu);
+		}
+
 		// The settlement of this month, then its post to the public ledger board: refused while the board can't be
 		// reached (the sheet stays), done through the web stand-in.
 		[Fact]

@@ -149,6 +149,7 @@ namespace mideNix
 			// treeView1
 			// 
 			this.treeView1.BorderStyle = System.Windows.Forms.BorderStyle.None;
+			this.treeView1.ContextMenu = this.contextMenu1;
 			this.treeView1.ImageList = this.imageList1;
 			this.treeView1.ItemHeight = 16;
 			this.treeView1.Location = new System.Drawing.Point(16, 6);
