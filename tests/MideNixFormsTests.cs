@@ -208,6 +208,18 @@ namespace Tests
 			finally { Scalar(dir, "delete from noteDetail where noteMemo = 'm001a 설 장보기'"); }
 		}
 
+		// The balance list types (6 예금, 7 적금, 8 대출) have no query of their own: the list opens empty.
+		[Fact]
+		public void BalanceListTypesOpenEmpty()
+		{
+			foreach (int type in new[] { 6, 7, 8 })
+				using (var form = new mideNix.FormMiniNote("C", type, "20240301", "20240331"))
+				{
+					form.Show();
+					Assert.True(Field<Label>(form, "labelNotice").Visible);
+				}
+		}
+
 		[Fact]
 		public void AutoBudgetSavesTheMonthsBudgetPerCategory()
 		{

@@ -862,6 +862,13 @@ namespace mideNix
 					li_dateParams		= 0;
 				}
 
+				// Types 6–8 build no query of their own: without a note key their list stays empty.
+				if(ls_sql.Length == 0) {
+					oleDbConnection1.Close();
+					labelNotice.Visible		= true;
+					return;
+				}
+
 				oleDbCommand1					= new OleDbCommand(ls_sql, oleDbConnection1);
 				// OleDb binds '?' placeholders by position, not by name. The start date must be
 				// added before the end date, and the count must match the '?' marks in ls_sql.
