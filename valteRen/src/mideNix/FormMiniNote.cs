@@ -1250,10 +1250,8 @@ namespace mideNix
 					ls_vansi = ls_vansi +	"\t\tand noteData.cardid > 0 ";
 					// The note id is negated before it is compared with payID, so the rows listed
 					// are the card spendings whose payID holds the negative of the given id.
-					// Because the field itself is overwritten, it holds the negated value from
-					// here on, including when FormMiniNote_Load runs.
-					ii_noteID = -ii_noteID;
-					ls_vansi = ls_vansi +	"\t\tand noteData.payID = " + ii_noteID.ToString();
+					// The field itself keeps the given id, so FormMiniNote_Load still sees it.
+					ls_vansi = ls_vansi +	"\t\tand noteData.payID = " + (-ii_noteID).ToString();
 					ls_vansi = ls_vansi +	" order by " ;
 					ls_vansi = ls_vansi +	"\t\tnoteData.noteDate + noteData.noteDateDay asc " ;
 				}
