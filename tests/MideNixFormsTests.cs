@@ -289,6 +289,18 @@ namespace Tests
 			}
 		}
 
+		// A file that can't be opened leaves the boxes empty; OK is refused and the query maps no column.
+		[Fact]
+		public void ExcelFileThatFailsToLoadGivesAnEmptyQuery()
+		{
+			using (var form = new mideNix.FormGetFromExcel(Path.Combine(Db(), "없는 파일.xls")))
+			{
+				AsUser(() => { form.Show(); Click(form, "labelOK_Click"); }, f => Answer(f, DialogResult.OK));
+				Assert.False(form.checkLoaded());
+				Assert.Equal("' ', ' ', ' ', ' ', ' ' ", form.getQuery());
+			}
+		}
+
 		[Fact]
 		public void RechargeFromAnAccountShowsInTheCardsChargeList()
 		{

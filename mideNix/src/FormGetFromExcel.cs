@@ -569,33 +569,34 @@ namespace mideNix
 
 		/// <summary>
 		/// This builds five select items in a fixed order: party, date, memo, income or amount,
-		/// expense. Unchosen items become ' ' so the count stays five. With only the party set in
-		/// two-column mode, the result is "[거래처], ' ', ' ', ' ', ' ' ".
+		/// expense. Unchosen items, and the empty boxes of a failed load, become ' ' so the count
+		/// stays five. With only the party set in two-column mode, the result is
+		/// "[거래처], ' ', ' ', ' ', ' ' ".
 		/// </summary>
 		public string getQuery()
 		{
 			string s = "";
 
-			if(this.comboBoxAcquaintance.SelectedIndex == 0) s += "' ', ";
+			if(this.comboBoxAcquaintance.SelectedIndex < 1) s += "' ', ";
 			else s += "[" + this.comboBoxAcquaintance.SelectedItem.ToString() + "], ";
 
-			if(this.comboBoxDate.SelectedIndex == 0) s += "' ', ";
+			if(this.comboBoxDate.SelectedIndex < 1) s += "' ', ";
 			else s += "[" + this.comboBoxDate.SelectedItem.ToString() + "], ";
 
-			if(this.comboBoxMemo.SelectedIndex == 0) s += "' ', ";
+			if(this.comboBoxMemo.SelectedIndex < 1) s += "' ', ";
 			else s += "[" + this.comboBoxMemo.SelectedItem.ToString() + "], ";
 
 			if(this.radioButton2.Checked)
 			{
-				if(this.comboBoxMoney.SelectedIndex == 0) s += "' ', ";
+				if(this.comboBoxMoney.SelectedIndex < 1) s += "' ', ";
 				else s += "[" + this.comboBoxMoney.SelectedItem.ToString() + "],  ";
 
-				if(this.comboBoxMoney2.SelectedIndex == 0) s += "' ' ";
+				if(this.comboBoxMoney2.SelectedIndex < 1) s += "' ' ";
 				else s += "[" + this.comboBoxMoney2.SelectedItem.ToString() + "]  ";
 			}
 			else
 			{
-				if(this.comboBoxMoney.SelectedIndex == 0) s += "' ', ";
+				if(this.comboBoxMoney.SelectedIndex < 1) s += "' ', ";
 				else s += "[" + this.comboBoxMoney.SelectedItem.ToString() + "],  ";
 
 				// One-column mode always sends ' ' for the expense item.
