@@ -314,6 +314,16 @@ namespace Tests
 			foreach (Control picker in new Control[] { new mideNix.uc_itemTree(), new valteRen.uc_itemTree() })
 				using (picker)
 					Assert.Same(Field<ContextMenu>(picker, "contextMenu1"), Field<TreeView>(picker, "treeView1").ContextMenu);
+			// A category whose favourite flag is null opens the menu with the favourite item unticked.
+			Category("간식", "지출");
+			Sql("update treeTable set treeFavorite = null where treeName = '간식'");
+			var tree = Field<mideNix.uc_itemTree>(Open(new mideNix.uc_stastics()), "uc_itemTree1");
+			tree.Visible = true;
+			var view = Field<TreeView>(tree, "treeView1");
+			Select(view, "간식");
+			var at = view.SelectedNode.Bounds;
+			AsUser(() => Call(tree, "treeView1_MouseDown", view, new MouseEventArgs(MouseButtons.Right, 1, at.X + 1, at.Y + 1, 0)));
+			Assert.False(Field<MenuItem>(tree, "menuItemFavorite").Checked);
 		}
 
 		// The settlement of this month, then its post to the public ledger board: refused while the board can't be

@@ -372,7 +372,7 @@ namespace mideNix
 										
 				oleDbCommand1 = new OleDbCommand(ls_sql, oleDbConnection1);
 
-				if((string)oleDbCommand1.ExecuteScalar() == "Y")
+				if((oleDbCommand1.ExecuteScalar() as string) == "Y")
 				{
 					menuItemFavorite.Checked = true;
 				}

@@ -495,7 +495,7 @@ namespace valteRen
 
 				// Sets the favourite menu check from the stored 'Y'/'N' flag, so
 				// menuItemFavorite_Click knows which way to toggle.
-				if ((string)oleDbCommand1.ExecuteScalar() == "Y")
+				if ((oleDbCommand1.ExecuteScalar() as string) == "Y")
 				{
 					menuItemFavorite.Checked = true;
 				}
