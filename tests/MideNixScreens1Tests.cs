@@ -435,6 +435,33 @@ namespace Tests
 			}
 		}
 
+		// A Lotte statement that is a workbook, not a saved page, is read from the file the user picked.
+		[Fact]
+		public void LotteStatementWorkbookIsReadFromThePickedFile()
+		{
+			Sql("insert into bankTable (bankName, accountType, bankVisible, bankStatus) values ('결제통장', 0, 1, 'Y')");
+			Sql("insert into cardTable (cardName, cardMemo, cardType, cardCompany, bankID, cardVisible, cardStatus) values ('롯데', '롯데체크', 1, 8, " + Id("select max(bankID) from bankTable") + ", 1, 'Y')");
+			string text = Path.Combine(Path.GetTempPath(), "m001b_lotte" + Guid.NewGuid().ToString("N")), file = text + ".xls";
+			File.WriteAllText(text, "이용일\t카드\t구분\t가맹점\t-\t금액\t-\t할부\t-\t취소\n-\t\t\t\t\t0\t\t-\t\tN\n" + DateTime.Today.ToString("yyyy-MM-dd") + "\t1234\t\t동네마트\t\t12300\t\t-\t\tN\n");
+			var screen = Open(new mideNix.uc_autoCard());
+			screen.SaveAsExcelFile(text);	// the reader takes the second sheet in name order: Sheet0 goes before Sheet1
+			using (var zip = System.IO.Compression.ZipFile.Open(file, System.IO.Compression.ZipArchiveMode.Update))
+			{
+				var entry = zip.GetEntry("xl/workbook.xml");
+				string xml;
+				using (var r = new StreamReader(entry.Open())) xml = r.ReadToEnd();
+				entry.Delete();
+				using (var w = new StreamWriter(zip.CreateEntry("xl/workbook.xml").Open())) w.Write(xml.Replace("</sheets>", "<sheet name=\"Sheet0\" sheetId=\"2\" r:id=\"rId1\"/></sheets>"));
+			}
+			screen.loadCardData();
+			Field<ComboBox>(screen, "comboBoxCard").SelectedIndex = 1;
+			try { PickFile(Field<OpenFileDialog>(screen, "openFileDialog1"), file, () => Click(screen, "labelRegisterCardData_Click")); } finally { File.Delete(text); File.Delete(file); }
+
+			var list = Field<DataWindowControl>(screen, "dw_list");
+			Assert.Equal(1, list.RowCount);
+			Assert.Equal(12300, list.GetItemDouble(1, "notemoney"));
+		}
+
 		// A saved account deleted while the card list shows 충전카드 stays in bankTable, hidden, after the next save.
 		[Fact]
 		public void DeletedAccountStaysHiddenAfterTheNextSave()

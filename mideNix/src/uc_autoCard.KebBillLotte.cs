@@ -284,8 +284,6 @@ namespace mideNix {
             int li_cardid = System.Convert.ToInt32(comboBoxCardID.Items[comboBoxCard.SelectedIndex].ToString());
             string ls_cardname = comboBoxCard.SelectedItem.ToString();
 
-            string ls_excelPathFrom = @"C:\CyraRia\data.xls";
-
             int li_count = 0;
             int li_excel_row = 0;
 
@@ -296,13 +294,13 @@ namespace mideNix {
             try {
                 oleDbConnection1.Open();
             } catch (Exception e1) {
-                oleDbConnection1.ConnectionString = "Provider=Microsoft.ACE.OLEDB.12.0;Data Source=\"" + ls_excelPathFrom + "\";" + "Extended Properties=\"Excel 8.0;HDR=YES;IMEX=1\"";
+                oleDbConnection1.ConnectionString = "Provider=Microsoft.ACE.OLEDB.12.0;Data Source=\"" + ls_file + "\";" + "Extended Properties=\"Excel 8.0;HDR=YES;IMEX=1\"";
 
                 try {
                     oleDbConnection1.Open();
                 } catch (Exception e2) {
                     if (e2.Message.IndexOf("외부 테이블 형식") > -1) {
-                        oleDbConnection1.ConnectionString = "Provider=Microsoft.ACE.OLEDB.12.0;Data Source=\"" + ls_excelPathFrom + "\";" + "Extended Properties=\"Excel 12.0 Xml;IMEX=1;HDR=YES;\"";
+                        oleDbConnection1.ConnectionString = "Provider=Microsoft.ACE.OLEDB.12.0;Data Source=\"" + ls_file + "\";" + "Extended Properties=\"Excel 12.0 Xml;IMEX=1;HDR=YES;\"";
                         try {
                             oleDbConnection1.Open();
                         } catch (Exception e3) { }
@@ -315,7 +313,6 @@ namespace mideNix {
                         MessageBox.Show("[확인] 을 누르시면 엑셀 드라이버를 업데이트합니다.\r\n\r\n업데이트를 완료 후 다시 엑셀 불러오기를 해주십시오.", "엑셀 업데이트", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     }
                     comboBoxCard.SelectedIndex = 0;
-                    File.Delete(ls_excelPathFrom);
                     return false;
                 }
             }
@@ -334,7 +331,6 @@ namespace mideNix {
                     comboBoxCard.SelectedIndex = 0;
                     oleDbCommand1.Dispose();
                     oleDbConnection1.Close();
-                    File.Delete(ls_excelPathFrom);
 
                     MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다3.\r\n\r\n[" + is_card + "] 사의 엑셀 파일이 맞는지 확인해주십시오.\r\n\r\n또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오.\r\n\r\n엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오.", "알림", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     oleDbConnection1.Close();
@@ -435,7 +431,6 @@ namespace mideNix {
                 comboBoxCard.SelectedIndex = 0;
                 dw_list.DeleteRow(ll_row);
                 dw_list.SetRedrawOn();
-                File.Delete(ls_excelPathFrom);
 
                 MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다4.\r\n\r\n[" + is_card + "] 사의 엑셀 파일이 맞는지 확인해주십시오.\r\n\r\n또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오.\r\n\r\n엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오.", "알림", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return false;
@@ -451,7 +446,6 @@ namespace mideNix {
             dw_list.Refresh();
             dw_list.Invalidate();
 
-            File.Delete(ls_excelPathFrom);
             MessageBox.Show(li_count.ToString() + " 건의 자료를 엑셀 파일에서 불러왔습니다.\r\n\r\n[분류 항목] 등 내용을 편집 후 저장해주십시오.", "유리트", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             return true;
         }
