@@ -312,8 +312,10 @@ namespace mideNix {
                         } catch (Exception e3) { }
                         MessageBox.Show("[확인] 을 누르시면 엑셀 드라이버를 업데이트합니다.\r\n\r\n업데이트를 완료 후 다시 엑셀 불러오기를 해주십시오.", "엑셀 업데이트", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     }
-                    comboBoxCard.SelectedIndex = 0;
-                    return false;
+                    if (oleDbConnection1.State != ConnectionState.Open) {
+                        comboBoxCard.SelectedIndex = 0;
+                        return false;
+                    }
                 }
             }
 
