@@ -393,6 +393,19 @@ namespace Tests
 			try { Assert.Contains("50000", File.ReadAllText(file)); } finally { File.Delete(file); }
 		}
 
+		// A date box holding no yyyy/MM/dd date is refused with a message, and the loading window closes.
+		[Fact]
+		public void CashStatsRefusesMalformedDateAndClosesItsLoadingWindow()
+		{
+			var screen = Open(new mideNix.uc_cashStas());
+			foreach (string date in new[] { "2024/13/01", "2024/1/5", "어제" })
+			{
+				Field<TextBox>(screen, "textBoxDateFrom").Text = date;
+				AsUser(() => Click(screen, "labelLoadList_Click"));
+				Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f is mideNix.FormLoading);
+			}
+		}
+
 		// A card file with no table gets the code's message and leaves the screen usable; the partners
 		// the next import saves (by name only) are listed by 거래처 관리 and 거래처별 현황.
 		[Fact]

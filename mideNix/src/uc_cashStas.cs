@@ -407,6 +407,15 @@ namespace mideNix
 			else
 				ls_toDay = ls_toDay + System.DateTime.Now.Day.ToString();
 
+			// Text typed into a date box that is not yyyy/MM/dd with a month of 01-12 is refused here;
+			// the walk below would throw on it with the loading form left open.
+			if(!System.Text.RegularExpressions.Regex.IsMatch(ls_dateFrom + ls_dateTo, @"^(\d{4}(0[1-9]|1[0-2])\d{2}){2}$"))
+			{
+				lw_loading.Close();
+				MessageBox.Show("날짜를 yyyy/MM/dd 형식으로 입력해주십시오.", "알림", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+				return;
+			}
+
 			int li_dateFrom = Convert.ToInt32(ls_dateFrom);
 			int li_dateTo = Convert.ToInt32(ls_dateTo);
 
@@ -467,9 +476,8 @@ namespace mideNix
 
 				li_year = Convert.ToInt32(i.ToString().Substring(0, 4));
 				li_month = Convert.ToInt32(i.ToString().Substring(4, 2));
-				// DaysInMonth throws for a month outside 1..12, so both date fields must hold a
-				// valid yyyy/MM/dd before the loop; any other text makes this or the
-				// Convert.ToInt32 calls above throw.
+				// DaysInMonth throws for a month outside 1..12; the check above lets only months
+				// 01-12 reach the loop.
 				li_day = System.DateTime.DaysInMonth(li_year, li_month);		//해당 월의 총 날수
 
 				if(Convert.ToInt32(i.ToString().Substring(6, 2)) > li_day)
