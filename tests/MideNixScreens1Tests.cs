@@ -498,6 +498,32 @@ namespace Tests
 			Assert.Equal(1L, Id("select count(*) from bankTable where bankVisible = 0 and bankID = " + bank));
 		}
 
+		// The only row of a list is checked as any other: its account is refused 만기/해지 while a card pays
+		// from it, and its card may not take the name of a closed card.
+		[Fact]
+		public void OnlyAccountOrCardInItsListIsCheckedOnSave()
+		{
+			Sql("insert into bankTable (bankName, bankMoney, accountType, bankVisible, bankStatus, bankOrder, bankAccountNumber, bankMemo, bankdate) values ('결제통장', 0, 0, 1, 'Y', 1, ' ', ' ', '" + today + "')");
+			long bank = Id("select max(bankID) from bankTable");
+			Sql("insert into cardTable (cardName, cardMemo, cardNumber, cardCashFrom, cardCashTo, cardDateFrom, cardDateTo, cardPayDay, cardExpireDate, cardType, cardCompany, bankID) values ('씨티', '씨티체크', ' ', ' ', ' ', ' ', ' ', '-1', ' ', 1, 11, " + bank + ")");
+			var screen = Open(new mideNix.uc_allProperty());
+			screen.readDw();
+			var banks = Field<DataWindowControl>(screen, "dw_listBank");
+			Assert.Equal(1, banks.RowCount);
+			banks.SetItemString(1, "bankStatus", "N");
+			banks.SetItemString(1, "row_status", "U");
+			AsUser(() => Click(screen, "labelBankSave_Click"));
+
+			Assert.Equal("Y", Sql("select bankStatus from bankTable where bankID = " + bank));
+
+			Sql("insert into cardTable (cardMemo, cardStatus) values ('생활체크', 'N')");
+			var cards = Field<DataWindowControl>(screen, "dw_listCard");
+			cards.SetItemString(1, "cardmemo", "생활체크");
+			cards.SetItemString(1, "row_status", "U");
+			AsUser(() => Click(screen, "labelCardSave_Click"));
+			Assert.Equal(1L, Id("select count(*) from cardTable where cardMemo = '생활체크'"));
+		}
+
 		// The opening-balance row that 예금/적금 writes when an account is made is refused on delete.
 		[Fact]
 		public void OpeningBalanceOfNewAccountCannotBeDeleted()

@@ -1741,11 +1741,11 @@ namespace mideNix
             int li_card;
 
 
-            if (dw_listBank.RowCount > 1)
+            if (dw_listBank.RowCount > 0)
             {
                 // Pairwise comparison of names within the list. With n rows this makes n(n−1)/2
                 // comparisons, for example 6 for 4 rows.
-                for (li_row = 1; li_row < dw_listBank.RowCount; li_row++)
+                for (li_row = 1; li_row < dw_listBank.RowCount + 1; li_row++)
                 {
                     ls_temp = dw_listBank.GetItemString(li_row, "bankName");
                     for (li_son = li_row + 1; li_son < dw_listBank.RowCount + 1; li_son++)
@@ -1870,7 +1870,7 @@ namespace mideNix
             
 
             //-----------------------------------------
-            if (dw_listBank.RowCount > 1)
+            if (dw_listBank.RowCount > 0)
             {
                 for (li_row = 1; li_row < dw_listBank.RowCount + 1; li_row++)
                 {
@@ -2625,9 +2625,9 @@ namespace mideNix
             }
 
 
-            if (dw_listCard.RowCount > 1)
+            if (dw_listCard.RowCount > 0)
             {
-                for (li_row = 1; li_row < dw_listCard.RowCount; li_row++)
+                for (li_row = 1; li_row < dw_listCard.RowCount + 1; li_row++)
                 {
                     ls_temp = dw_listCard.GetItemString(li_row, "cardName");
                     for (li_son = li_row + 1; li_son < dw_listCard.RowCount + 1; li_son++)
@@ -2955,9 +2955,9 @@ namespace mideNix
             }
 
 
-            if (dw_listCard.RowCount > 1)
+            if (dw_listCard.RowCount > 0)
             {
-                for (li_row = 1; li_row < dw_listCard.RowCount; li_row++)
+                for (li_row = 1; li_row < dw_listCard.RowCount + 1; li_row++)
                 {
                     ls_temp = dw_listCard.GetItemString(li_row, "cardMemo");
                     for (li_son = li_row + 1; li_son < dw_listCard.RowCount + 1; li_son++)
