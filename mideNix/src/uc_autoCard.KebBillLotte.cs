@@ -284,6 +284,8 @@ namespace mideNix {
             int li_cardid = System.Convert.ToInt32(comboBoxCardID.Items[comboBoxCard.SelectedIndex].ToString());
             string ls_cardname = comboBoxCard.SelectedItem.ToString();
 
+            string ls_excelPathFrom = @"C:\CyraRia\data.xls";
+
             int li_count = 0;
             int li_excel_row = 0;
 
@@ -314,6 +316,7 @@ namespace mideNix {
                     }
                     if (oleDbConnection1.State != ConnectionState.Open) {
                         comboBoxCard.SelectedIndex = 0;
+                        File.Delete(ls_excelPathFrom);
                         return false;
                     }
                 }
@@ -333,6 +336,7 @@ namespace mideNix {
                     comboBoxCard.SelectedIndex = 0;
                     oleDbCommand1.Dispose();
                     oleDbConnection1.Close();
+                    File.Delete(ls_excelPathFrom);
 
                     MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다3.\r\n\r\n[" + is_card + "] 사의 엑셀 파일이 맞는지 확인해주십시오.\r\n\r\n또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오.\r\n\r\n엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오.", "알림", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     oleDbConnection1.Close();
@@ -433,6 +437,7 @@ namespace mideNix {
                 comboBoxCard.SelectedIndex = 0;
                 dw_list.DeleteRow(ll_row);
                 dw_list.SetRedrawOn();
+                File.Delete(ls_excelPathFrom);
 
                 MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다4.\r\n\r\n[" + is_card + "] 사의 엑셀 파일이 맞는지 확인해주십시오.\r\n\r\n또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오.\r\n\r\n엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오.", "알림", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return false;
@@ -448,6 +453,7 @@ namespace mideNix {
             dw_list.Refresh();
             dw_list.Invalidate();
 
+            File.Delete(ls_excelPathFrom);
             MessageBox.Show(li_count.ToString() + " 건의 자료를 엑셀 파일에서 불러왔습니다.\r\n\r\n[분류 항목] 등 내용을 편집 후 저장해주십시오.", "유리트", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             return true;
         }
