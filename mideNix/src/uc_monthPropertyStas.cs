@@ -418,8 +418,9 @@ namespace mideNix {
 				if (settingMonthStartDayBefore == 0){
 					settingMonthStartDayBefore = 31;
 				}
-				if (DateTime.DaysInMonth(nYear, settingMonthStartDay == 1 ? i : i % 12 + 1) < settingMonthStartDayBefore){
-					settingMonthStartDayBefore = DateTime.DaysInMonth(nYear, settingMonthStartDay == 1 ? i : i % 12 + 1);		// 설정일 없는 달은 그 달의 일수에 맞춤
+				int endMonth = settingMonthStartDay == 1 ? i : i % 12 + 1;
+				if (DateTime.DaysInMonth(nYear, endMonth) < settingMonthStartDayBefore){
+					settingMonthStartDayBefore = DateTime.DaysInMonth(nYear, endMonth);		// 설정일 없는 달은 그 달의 일수에 맞춤
 				}
 
 				tempStr = i.ToString();
