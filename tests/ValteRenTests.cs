@@ -209,6 +209,31 @@ namespace Tests
 			}
 		}
 
+		// A favourite category keeps its name while its memo is edited: both category pickers save the edit.
+		[Fact]
+		public void FavouriteCategoryMemoIsEditedUnderTheSameName()
+		{
+			long food = Food();
+			Sql("update treeTable set treeFavorite = 'Y' where treeID = " + food);
+			var picker = new valteRen.uc_itemTree();
+			window.Controls.Add(picker);
+			Open();
+			using (var form = new mideNix.FormItemTree("C"))
+			{
+				form.Show();
+				foreach (var (owner, memo) in new[] { ((Control)form, "외식 포함"), (picker, "간식 포함") })
+				{
+					var view = Field<TreeView>(owner, "treeView1");
+					TreeNode spending = view.Nodes[0].Nodes.Cast<TreeNode>().First(n => n.Text == "지출");
+					spending.Expand();
+					var at = spending.Nodes.Cast<TreeNode>().First(n => n.Text == "식비").Bounds;
+					AsUser(() => Call(owner, "treeView1_MouseDown", view, new MouseEventArgs(MouseButtons.Right, 1, at.X + 1, at.Y + 1, 0)));
+					AsUser(() => Click(owner, "menuItem2_Click"), f => { Field<TextBox>(f, "textBoxMemo").Text = memo; Click(f, "buttonOK_Click"); });
+					Assert.Equal(memo, Sql("select treeMemo from treeTable where treeID = " + food));
+				}
+			}
+		}
+
 		[Fact]
 		public void EasyEntryIsSavedToNoteDetailAndBank()
 		{

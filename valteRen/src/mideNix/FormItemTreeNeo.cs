@@ -910,6 +910,7 @@ namespace mideNix
             ls_sql += "	where ";
             ls_sql += "		treeFavorite = 'Y' ";
             ls_sql += "		and treeName = ?";
+            ls_sql += "		and treeID <> " + ll_selectedNode.ToString();
 
             this.oleDbCommand1 = new OleDbCommand(ls_sql, this.oleDbConnection1);
             this.oleDbCommand1.Parameters.AddWithValue("@treeName", ef.getName() ?? "");

@@ -917,6 +917,7 @@ namespace valteRen
 			strSQL += "	where ";
 			strSQL += "		treeFavorite = 'Y' ";
 			strSQL += "		and treeName = ?";
+			strSQL += "		and treeID <> " + ll_node.ToString();
 			
 			oleDbCommand1 = new OleDbCommand(strSQL, oleDbConnection1);
 			oleDbCommand1.Parameters.AddWithValue("@treeName", f.getName());
