@@ -373,6 +373,21 @@ namespace Tests
 			}
 		}
 
+		// A month whose every budgeted category also has spending keeps its budgets: the rows are not marked nobudget.
+		[Fact]
+		public void SettlementKeepsTheBudgetOfACategoryWithSpending()
+		{
+			long food = Category("식비", "지출");
+			Note(food, 5000, today);
+			var screen = Open(new mideNix.uc_openNote());
+			Sql("insert into budgetList (treeID, byear, bmonth" + Field<ComboBox>(screen, "comboBoxMonth").SelectedIndex + ") values (" + food + ", " + (Field<ComboBox>(screen, "comboBoxYear").SelectedIndex + 2005) + ", 10000)");
+			screen.queryDW(false);
+			var list = Field<DataWindowControl>(screen, "dw_list");
+			int row = Find(list, "treename", "식비");
+			Assert.Equal(10000, list.GetItemDouble(row, "budget"));
+			Assert.NotEqual("Y", list.GetItemString(row, "nobudget"));
+		}
+
 		// With the settlement starting on the 15th, January's period (1/15 ~ 2/14) is labelled January in the chart.
 		[Fact]
 		public void MonthlyExpensesByPayTypeFollowTheSettlementDay()

@@ -1099,6 +1099,7 @@ namespace mideNix
 							// Adds to the budget already on the row, so a budget is never
 							// overwritten here.
 							this.dw_list.SetItemDouble(li_row, "budget", this.dw_list.GetItemDouble(li_row, "budget") + reader.GetInt32(1));
+							li_budgetValue = li_budgetValue + reader.GetInt32(1);
 						}
 						else
 						{
@@ -1110,8 +1111,8 @@ namespace mideNix
 								this.dw_list.SetItemString(li_row, "treename", reader.GetString(0));
 								this.dw_list.SetItemDouble(li_row, "treeid", reader.GetInt32(7));
 								this.dw_list.SetItemDouble(li_row, "budget", reader.GetInt32(1));
-								// Only budgets that got a new row count toward li_budgetValue,
-								// which decides the nobudget flag below.
+								// Every budget found counts toward li_budgetValue, which decides
+								// the nobudget flag below.
 								li_budgetValue = li_budgetValue + reader.GetInt32(1);
 							} 
 							catch (System.Exception lext_exception)
