@@ -524,6 +524,26 @@ namespace Tests
 			Assert.Equal(1L, Id("select count(*) from cardTable where cardMemo = '생활체크'"));
 		}
 
+		// A new account that the database refuses gets no opening-balance row, under its own or any other account.
+		[Fact]
+		public void RefusedNewAccountWritesNoOpeningBalance()
+		{
+			Sql("insert into bankTable (bankName, bankMoney, accountType, bankVisible, bankStatus, bankOrder, bankAccountNumber, bankMemo, bankdate) values ('급여통장', 0, 0, 1, 'Y', 1, ' ', ' ', '" + today + "')");
+			long bank = Id("select max(bankID) from bankTable");
+			Sql("create trigger refuseTravel before insert on bankTable when new.bankName = '여행통장' begin select raise(abort, 'constraint failed'); end");
+			var screen = Open(new mideNix.uc_allProperty());
+			screen.readDw();
+			var banks = Field<DataWindowControl>(screen, "dw_listBank");
+			AsUser(() => Click(screen, "labelBankAdd_Click"));
+			banks.SetItemString(banks.CurrentRow, "bankName", "여행통장");
+			banks.SetItemDouble(banks.CurrentRow, "bankMoney", 30000);
+			banks.SetItemDouble(banks.CurrentRow, "accountType", 0);
+			banks.SetItemString(banks.CurrentRow, "bankStatus", "Y");
+			AsUser(() => Click(screen, "labelBankSave_Click"));
+
+			Assert.Equal(0L, Id("select count(*) from bankDetail where bankID = " + bank));
+		}
+
 		// The opening-balance row that 예금/적금 writes when an account is made is refused on delete.
 		[Fact]
 		public void OpeningBalanceOfNewAccountCannotBeDeleted()

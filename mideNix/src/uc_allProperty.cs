@@ -2105,6 +2105,9 @@ namespace mideNix
                     catch (Exception e)
                     {
                         MessageBox.Show(e.Message);
+                        // A refused insert made no account, so no opening-balance row is written.
+                        oleDbCommand1.Dispose();
+                        continue;
                     }
 
                     oleDbCommand1.Dispose();
