@@ -220,6 +220,23 @@ namespace Tests
 				}
 		}
 
+		// The card spendings of one note, opened by its key, print through the program folder's library and print layout.
+		[Fact]
+		public void NoteDetailPrintsThroughTheProgramsLibrary()
+		{
+			string dir = Db("insert into cardTable (cardName, cardMemo) values ('씨티', '생활카드')");
+			Scalar(dir, "insert into noteDetail (nodeID, noteMemo, noteDate, noteDateDay, noteValue, payType, cardID, payID, payDate, payDateDay, acquaintance) values (7, '할부 결제', '202403', '05', 12000, 3, " + Scalar(dir, "select max(cardID) from cardTable") + ", -5, '202404', '10', ' ')");
+			using (var form = new mideNix.FormMiniNote(dir, 5))
+			{
+				form.Show();
+				var print = Field<Sybase.DataWindow.DataWindowControl>(form, "dw_print");
+				AsUser(() => Click(form, "labelPrint_Click"), f => { if (f.GetType().Name == "DialogForm") f.DialogResult = DialogResult.Cancel; });
+				Assert.Equal(1, print.RowCount);
+				Assert.Equal(Application.StartupPath + "\\yuritdw.pbl", print.LibraryList);
+				Assert.Equal("dw_mininote_print", print.DataWindowObject);
+			}
+		}
+
 		[Fact]
 		public void AutoBudgetSavesTheMonthsBudgetPerCategory()
 		{

@@ -314,9 +314,11 @@ namespace mideNix
 			
 			dw_list.LibraryList					= ls_path + "\\yuritdw.pbl";
 			dw_list.DataWindowObject			= "dw_mininote";
+			dw_print.LibraryList				= ls_path + "\\yuritdw.pbl";
+			dw_print.DataWindowObject			= "dw_mininote_print";
+			dw_excel.LibraryList				= ls_path + "\\yuritdw.pbl";
+			dw_excel.DataWindowObject			= "dw_mininote_excel";
 
-			// The note-key constructor builds only dw_list's library; dw_print and dw_excel keep
-			// their designer paths.
 			labelTitle.Text						= "[그룹 설정 내역 상세 안내]";
 			
 			// ConnectionString 

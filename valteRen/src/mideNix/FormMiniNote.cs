@@ -403,8 +403,7 @@ namespace mideNix
 		}
 
 		/// <summary>
-		/// Lists the card spendings tied to one note. The dates and ii_type keep their defaults,
-		/// and only dw_list gets a library.
+		/// Lists the card spendings tied to one note. The dates and ii_type keep their defaults.
 		/// </summary>
 		public FormMiniNote(string as_storageLocation ,  int ai_noteID)
 		{
@@ -427,6 +426,10 @@ namespace mideNix
 
 			dw_list.LibraryList = ls_path + "\\yuritdw.pbl";
 			dw_list.DataWindowObject = "dw_mininote";
+			dw_print.LibraryList = ls_path + "\\yuritdw.pbl";
+			dw_print.DataWindowObject = "dw_mininote_print";
+			dw_excel.LibraryList = ls_path + "\\yuritdw.pbl";
+			dw_excel.DataWindowObject = "dw_mininote_excel";
 			labelTitle.Text = "[그룹 설정 내역 상세 안내]";
 
 			oleDbConnection1.ConnectionString = 
