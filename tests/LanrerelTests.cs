@@ -159,6 +159,14 @@ namespace Tests
 			Assert.True(login.checkLogin());
 		}
 
+		// A password holding the form's own characters (& = + %) reaches the server as typed.
+		[Fact]
+		public void SignInSendsAPasswordWithFormCharactersAsTyped()
+		{
+			File.AppendAllText(Path.Combine(Field<string>(server, "dir"), "users.txt"), "mark\tp&w=1+2%\tB\t1235\n");
+			Assert.True(SignIn("mark", "p&w=1+2%").checkLogin());
+		}
+
 		[Fact]
 		public void SignInBoxStartsEmptySoTheTypedIdIsSent()
 		{

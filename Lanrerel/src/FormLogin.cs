@@ -1017,7 +1017,7 @@ namespace Lanrerel
 				}
 
 				string ls_parameter = "";
-				ls_parameter = "user_id=" + this.textBoxID.Text + "&user_pw=" + this.textBoxPw.Text;
+				ls_parameter = "user_id=" + this.textBoxID.Text + "&user_pw=" + System.Web.HttpUtility.UrlEncode(this.textBoxPw.Text, Encoding.Default);
 
 				this.is_userID = this.textBoxID.Text;
 
@@ -1091,7 +1091,7 @@ namespace Lanrerel
 				}
 				
 				string ls_parameter = "";
-				ls_parameter = "user_id=" + this.textBoxID.Text + "&user_pw=" + this.textBoxPw.Text;
+				ls_parameter = "user_id=" + this.textBoxID.Text + "&user_pw=" + System.Web.HttpUtility.UrlEncode(this.textBoxPw.Text, Encoding.Default);
 
 				this.is_userID = this.textBoxID.Text;
 
@@ -1359,7 +1359,7 @@ namespace Lanrerel
 			}
 
 			string ls_parameter = "";
-			ls_parameter = "user_id=" + this.textBoxID.Text + "&user_pw=" + this.textBoxPw.Text;
+			ls_parameter = "user_id=" + this.textBoxID.Text + "&user_pw=" + System.Web.HttpUtility.UrlEncode(this.textBoxPw.Text, Encoding.Default);
 
 			this.is_userID = this.textBoxID.Text;
 

@@ -96,7 +96,7 @@ namespace HomeServer
 		}
 
 		// Fields split at '&' and '='; %XX bytes are decoded as UTF-8 (the programs' default
-		// encoding under Mono). A '+' stays as it is: the sign-in posts send raw text.
+		// encoding under Mono) and a '+' is a space, as a web server reads a form.
 		static Dictionary<string, string> parseForm(string as_body)
 		{
 			Dictionary<string, string> ld_form = new Dictionary<string, string>();
@@ -121,6 +121,7 @@ namespace HomeServer
 					lb_bytes.Add((byte)li_hex);
 					i += 2;
 				}
+				else if (as_text[i] == '+') lb_bytes.Add((byte)' ');
 				else lb_bytes.AddRange(Encoding.UTF8.GetBytes(as_text[i].ToString()));
 			}
 			return Encoding.UTF8.GetString(lb_bytes.ToArray());
