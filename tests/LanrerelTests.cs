@@ -167,6 +167,25 @@ namespace Tests
 			Assert.True(SignIn("mark", "p&w=1+2%").checkLogin());
 		}
 
+		// 서버 전송된 자료 with one listed file not downloaded: the computer's data stays and the sign-in stops, no crash.
+		[Fact]
+		public void ServerDataSignInWithAFileNotDownloadedKeepsTheComputersData()
+		{
+			Sql("lanrerelData.mdb", "update lanrerelSetupTable set startFlag = 0, photoMemo = 'computer'");
+			string ftp = Path.Combine(keep, "ftp", "home", "mdbftp", "34");
+			Directory.CreateDirectory(ftp);
+			File.WriteAllText(Path.Combine(ftp, "tester.smv"), "20260101|#1#4\n");
+			File.Copy(Path.Combine(Application.StartupPath, "lanrerelData.mdb"), Path.Combine(ftp, "tester_yuritdata.mdb"));
+			File.Copy(Path.Combine(Application.StartupPath, "lanrerelLoan.mdb"), Path.Combine(ftp, "tester_lanrerelLoan.mdb"));
+			Sql(Path.Combine(ftp, "tester_yuritdata.mdb"), "update lanrerelSetupTable set photoMemo = 'server'");
+			Environment.SetEnvironmentVariable("FTPCTRL_ROOT", Path.Combine(keep, "ftp"));
+			FormLogin login;
+			try { login = SignIn("tester", "pw1234", l => Field<RadioButton>(l, "radioButtonServer").Checked = true); }
+			finally { Environment.SetEnvironmentVariable("FTPCTRL_ROOT", null); }
+			Assert.False(login.checkLogin());
+			Assert.Equal("computer", Sql("lanrerelData.mdb", "select photoMemo from lanrerelSetupTable").ToString());
+		}
+
 		[Fact]
 		public void SignInBoxStartsEmptySoTheTypedIdIsSent()
 		{

@@ -905,6 +905,17 @@ namespace Lanrerel
 			
 			#endregion			
 			      
+			// 내려받지 못한 파일이 있으면 컴퓨터의 자료는 그대로 두고 로그인을 멈춥니다 (userLogin 의 ib_serverChk)
+			foreach ( string ls_file in arrTemp )
+			{
+				if ( !File.Exists ( ls_lanrerelDataPath + "\\updateFile\\" + ls_file ) )
+				{
+					MessageBox.Show("서버에서 " + ls_file + " 파일을 내려받지 못했습니다.\r\n\r\n잠시 후에 다시 로그인해주십시오.", "알림", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+					this.ib_serverChk = true;
+					return;
+				}
+			}
+
 			if ( ls_localVerTotal.IndexOf("#1", 0) > 0 )
 			{
 				File.Copy ( ls_lanrerelDataPath + "\\updateFile\\" + this.is_userID + "_yuritdata.mdb", ls_lanrerelDataPath + "\\lanrerelData.mdb", true);	
