@@ -622,11 +622,13 @@ namespace Lanrerel
 				if ( this.radioButtonUSB.Checked || ib_autoLogin )
 				{
 					int li_retry = 0;
-					string ls_lanrerelDataPath = Application.StartupPath;
+					// USB 의 파일들을 먼저 updateFile 에 모두 받은 뒤에 컴퓨터의 자료를 바꿉니다 (중간에 실패하면 컴퓨터의 자료는 그대로)
+					string ls_lanrerelDataPath = Application.StartupPath + "\\updateFile";
 					string[] lstr_drives = Directory.GetLogicalDrives();
 
 					string ls_checkPath = "";
 					string ls_usbData = "";
+					string ls_error = "";
 					bool lb_copyok = false;
 
 					for(int i=0; i < lstr_drives.Length; i++)
@@ -643,6 +645,8 @@ namespace Lanrerel
 									li_retry++;
 									try
 									{		  
+										if ( Directory.Exists ( ls_lanrerelDataPath ) ) Directory.Delete ( ls_lanrerelDataPath, true );
+										Directory.CreateDirectory ( ls_lanrerelDataPath );
 										File.Copy ( ls_usbData + "\\lanrerelData.mdb", ls_lanrerelDataPath + "\\lanrerelData.mdb", true);
 										File.Copy ( ls_usbData + "\\lanrerelLoan.mdb", ls_lanrerelDataPath + "\\lanrerelLoan.mdb", true);
 
@@ -658,20 +662,28 @@ namespace Lanrerel
 										File.Copy ( ls_usbData + "\\lanrerelBook.mdb", ls_lanrerelDataPath + "\\lanrerelBook.mdb", true);
 										File.Copy ( ls_usbData + "\\lanrerelPostIt.mdb", ls_lanrerelDataPath + "\\lanrerelPostIt.mdb", true);
 										File.Copy ( ls_usbData + "\\lanrerelKart.mdb", ls_lanrerelDataPath + "\\lanrerelKart.mdb", true);
+										foreach ( string ls_file in Directory.GetFiles ( ls_lanrerelDataPath ) )
+										{
+											File.Copy ( ls_file, Application.StartupPath + "\\" + Path.GetFileName ( ls_file ), true);
+										}
 
 										lb_copyok = true;
 										li_retry = 10;
 									}
 									catch(Exception lo_e)
 									{
-										string lschk = lo_e.Message;
+										ls_error = lo_e.Message;
 									}
 								}
 							}
 						}
 					}
 
-					if ( ! lb_copyok && !ib_autoLogin )
+					if ( ! lb_copyok && ls_usbData != "" )
+					{
+						MessageBox.Show(ls_usbData + " 의 자료를 불러오지 못했습니다.\r\n\r\n" + ls_error + "\r\n\r\n컴퓨터의 자료를 사용합니다.", "알림", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+					}
+					else if ( ! lb_copyok && !ib_autoLogin )
 					{
 						MessageBox.Show("유리트의 자료가 보관된 USB 메모리가 발견되지 않았습니다.\r\n\r\n컴퓨터의 자료를 사용합니다.", "알림", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 					}
