@@ -511,6 +511,18 @@ namespace Tests
 			Assert.Contains("동기화가 되지 않았습니다", shown);
 		}
 
+		// 모바일 동기화 sends a memo and a category name holding & = + % and Korean text as they are in the ledger.
+		[Fact]
+		public void MobileSyncSendsMemoAndCategoryNameAsTheyAre()
+		{
+			Sql("lanrerelData.mdb", "insert into treeTable (treeName, treeMemo, treeIcon, treeType, treeParent, treePath) values ('외식&카페', ' ', 0, '지출', 0, '0')");
+			Sql("lanrerelData.mdb", "insert into noteDetail (nodeID, noteMemo, noteDate, noteDateDay, noteValue, payType) select max(treeID), '점심 & 커피=2+1 50%', '202601', '05', 12000, 0 from treeTable");
+			using (var exit = new FormDbOptimize("1234")) AsUser(() => Call(exit, "shareServer"));
+			string posts = File.ReadAllText(Path.Combine(Field<string>(server, "dir"), "posts.txt"));
+			Assert.Contains("\tn_memo=점심 & 커피=2+1 50%\t", posts);
+			Assert.Contains("\tn_tree=외식&카페\t", posts);
+		}
+
 		[Fact]
 		public void EasyNoteStillShowsAfterOtherScreens()
 		{

@@ -2248,7 +2248,7 @@ namespace Lanrerel
 			Int32 nIdx;
 			string ls_data = "user_id=" + this.is_userID;
 			ls_data += "&b_year=" + ai_year.ToString();
-			ls_data += "&b_tree=" + as_treeName;
+			ls_data += "&b_tree=" + System.Web.HttpUtility.UrlEncode(as_treeName, System.Text.Encoding.Default);
 			ls_data += "&m1=" + ai_m1;
 			ls_data += "&m2=" + ai_m2;
 			ls_data += "&m3=" + ai_m3;
@@ -2335,10 +2335,10 @@ namespace Lanrerel
 				ls_type = "O";
 			string ls_data = "user_id=" + this.is_userID;
 			ls_data += "&n_date=" + as_date;
-			ls_data += "&n_memo=" + as_memo;
+			ls_data += "&n_memo=" + System.Web.HttpUtility.UrlEncode(as_memo, System.Text.Encoding.Default);
 			ls_data += "&n_money=" + ai_money.ToString();
 			ls_data += "&n_noteID=" + ai_noteID.ToString();
-			ls_data += "&n_tree=" + as_treeName;
+			ls_data += "&n_tree=" + System.Web.HttpUtility.UrlEncode(as_treeName, System.Text.Encoding.Default);
 			ls_data += "&n_type=" + ls_type;
 			ls_data += "&n_share=" + as_n_share;
 			ls_data += "&n_payType=" + ai_payType.ToString();
@@ -2413,7 +2413,7 @@ namespace Lanrerel
 			
 			string ls_data = "user_id=" + this.is_userID;
 			ls_data += "&noteDate=" + as_noteDate;
-			ls_data += "&noteMemo=" + as_noteMemo;
+			ls_data += "&noteMemo=" + System.Web.HttpUtility.UrlEncode(as_noteMemo, System.Text.Encoding.Default);
 			ls_data += "&noteValue=" + ai_noteValue.ToString();
 			ls_data += "&noteID=" + ai_noteID.ToString();
 			ls_data += "&treeID=" + ai_treeID;
@@ -2423,7 +2423,7 @@ namespace Lanrerel
 			ls_data += "&bankID=" + ai_bankID.ToString();
 			ls_data += "&cardID=" + ai_cardID.ToString();
 			ls_data += "&fixedID=" + ai_fixedID.ToString();
-			ls_data += "&acquaintance=" + as_acquaintance;
+			ls_data += "&acquaintance=" + System.Web.HttpUtility.UrlEncode(as_acquaintance, System.Text.Encoding.Default);
 			ls_data += "&noteType=" + ai_noteType.ToString();
 
 			try
@@ -2502,7 +2502,7 @@ namespace Lanrerel
 			ls_data += "&bankWeek=" + ai_bankWeek.ToString();
 			ls_data += "&bankMoney=" + ai_bankMoney.ToString();
 			ls_data += "&treeID=" + ai_treeID.ToString();
-			ls_data += "&bankMemo=" + as_bankMemo;
+			ls_data += "&bankMemo=" + System.Web.HttpUtility.UrlEncode(as_bankMemo, System.Text.Encoding.Default);
 			ls_data += "&bankDateDay=" + as_bankDateDay;
 			ls_data += "&bankType=" + ai_bankType.ToString();
 			ls_data += "&cardID=" + ai_cardID.ToString();
@@ -2580,9 +2580,9 @@ namespace Lanrerel
 			string ls_data = "user_id=" + this.is_userID;
 			ls_data += "&noteID=" + ai_bankID.ToString();
 			ls_data += "&n_share=" + as_share;
-			ls_data += "&bankName=" + as_bankName.ToString();
+			ls_data += "&bankName=" + System.Web.HttpUtility.UrlEncode(as_bankName.ToString(), System.Text.Encoding.Default);
 			ls_data += "&bankMoney=" + ai_bankMoney.ToString();
-			ls_data += "&bankMemo=" + as_bankMemo;
+			ls_data += "&bankMemo=" + System.Web.HttpUtility.UrlEncode(as_bankMemo, System.Text.Encoding.Default);
 			ls_data += "&accountType=" + ai_accountType.ToString();
 			ls_data += "&bankVisible=" + ai_bankVisible.ToString();
 			ls_data += "&bankOrder=" + ai_bankOrder.ToString();
@@ -2663,7 +2663,7 @@ namespace Lanrerel
 			ls_data += "&noteID=" + ai_cardID.ToString();
 			ls_data += "&n_share=" + as_share;
 			ls_data += "&bankID=" + ai_bankID.ToString();
-			ls_data += "&cardName=" + as_cardName;
+			ls_data += "&cardName=" + System.Web.HttpUtility.UrlEncode(as_cardName, System.Text.Encoding.Default);
 			ls_data += "&cardCompany=" + ai_cardCompany.ToString();
 			ls_data += "&cardCashFrom=" + as_cardCashFrom;
 			ls_data += "&cardCashTo=" + as_cardCashTo;
@@ -2672,7 +2672,7 @@ namespace Lanrerel
 			ls_data += "&cardPayDay=" + as_cardPayDay;
 			ls_data += "&cardExpireDate=" + as_cardExpireDate;
 			ls_data += "&cardType=" + ai_cardType.ToString();
-			ls_data += "&cardMemo=" + as_cardMemo;
+			ls_data += "&cardMemo=" + System.Web.HttpUtility.UrlEncode(as_cardMemo, System.Text.Encoding.Default);
 			ls_data += "&cardVisible=" + ai_cardVisible.ToString();
 			ls_data += "&cardOrder=" + ai_cardOrder.ToString();
 			ls_data += "&cardStatus=" + as_cardStatus;
@@ -2749,8 +2749,8 @@ namespace Lanrerel
 			
 			string ls_data = "user_id=" + this.is_userID;
 			ls_data += "&noteID=" + ai_treeID.ToString();
-			ls_data += "&treeName=" + as_treeName;
-			ls_data += "&treeMemo=" + as_treeMemo;
+			ls_data += "&treeName=" + System.Web.HttpUtility.UrlEncode(as_treeName, System.Text.Encoding.Default);
+			ls_data += "&treeMemo=" + System.Web.HttpUtility.UrlEncode(as_treeMemo, System.Text.Encoding.Default);
 			ls_data += "&treeParent=" + ai_treeParent.ToString();
 			ls_data += "&treeIcon=" + ai_treeIcon.ToString();
 			ls_data += "&treeChild=" + ai_treeChild.ToString();
@@ -2835,7 +2835,7 @@ namespace Lanrerel
 			ls_data += "&dateType=" + as_dateType.ToString();
 			ls_data += "&fixedDay=" + as_fixedDay.ToString();
 			ls_data += "&treeID=" + ai_treeID.ToString();
-			ls_data += "&noteMemo=" + as_noteMemo.ToString();
+			ls_data += "&noteMemo=" + System.Web.HttpUtility.UrlEncode(as_noteMemo.ToString(), System.Text.Encoding.Default);
 			ls_data += "&noteValue=" + ai_noteValue.ToString();
 			ls_data += "&notePay=" + ai_notePay.ToString();
 			ls_data += "&cardID=" + ai_cardID.ToString();
@@ -2846,7 +2846,7 @@ namespace Lanrerel
 			ls_data += "&t_bankid=" + ai_t_bankid.ToString();
 			ls_data += "&loanID=" + ai_loanID.ToString();
 			ls_data += "&insureID=" + ai_insureID.ToString();
-			ls_data += "&acquaintance=" + as_acquaintance;
+			ls_data += "&acquaintance=" + System.Web.HttpUtility.UrlEncode(as_acquaintance, System.Text.Encoding.Default);
 			ls_data += "&treeType=" + as_treeType;
 			try
 			{
