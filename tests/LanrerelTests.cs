@@ -165,6 +165,11 @@ namespace Tests
 		{
 			File.AppendAllText(Path.Combine(Field<string>(server, "dir"), "users.txt"), "mark\tp&w=1+2%\tB\t1235\n");
 			Assert.True(SignIn("mark", "p&w=1+2%").checkLogin());
+			// The restore wizard signs in to the server with the same password.
+			Directory.CreateDirectory(Path.Combine(Application.StartupPath, "BackUp"));
+			FormDataRestore restore = null;
+			AsUser(() => { restore = new FormDataRestore("mark", "p&w=1+2%"); restore.Show(); });
+			using (restore) Assert.Equal("1235", Field<string>(restore, "is_userNumber"));
 		}
 
 		// 서버 전송된 자료 with one listed file not downloaded: the computer's data stays and the sign-in stops, no crash.

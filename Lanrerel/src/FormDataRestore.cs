@@ -351,7 +351,7 @@ namespace Lanrerel
 			}
 
 			// 웹 서버에 접속해서 마지막으로 작성했던 파일의 시간 읽기
-			ls_parameter = "user_id=" + is_id + "&user_pw=" + is_pw;
+			ls_parameter = "user_id=" + is_id + "&user_pw=" + System.Web.HttpUtility.UrlEncode(is_pw, Encoding.Default);
 
 			is_userNumber = "-1";
 			this.requestWeb(ls_parameter);
