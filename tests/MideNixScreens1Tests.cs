@@ -475,6 +475,33 @@ namespace Tests
 			Assert.Equal(12300, list.GetItemDouble(1, "notemoney"));
 		}
 
+		// A Lotte domestic-use statement (its workbook kept beside it with "_t" appended): the row marked 일시불 in the
+		// months column is stored as a lump sum, the 3 개월 row as a three-month instalment.
+		[Fact]
+		public void LotteDomesticStatementRowMarkedLumpSumIsStoredAsLumpSum()
+		{
+			Sql("insert into bankTable (bankName, accountType, bankVisible, bankStatus) values ('결제통장', 0, 1, 'Y')");
+			Sql("insert into cardTable (cardName, cardMemo, cardType, cardCompany, bankID, cardVisible, cardStatus) values ('롯데', '롯데체크', 1, 8, " + Id("select max(bankID) from bankTable") + ", 1, 'Y')");
+			string text = Path.Combine(Path.GetTempPath(), "m001b_lotte" + Guid.NewGuid().ToString("N")), file = text + "_page.xls", day = DateTime.Today.ToString("yyyy-MM-dd");
+			File.WriteAllText(file, "<html><body>국내이용내역 상세</body></html>");
+			File.WriteAllText(text, string.Concat(Enumerable.Repeat("-\t-\t-\t-\t-\t-\t-\t-\n", 8)) + day + "\t1234\t-\t동네마트\t일시불\t-\t12300\t-\n" + day + "\t1234\t-\t가전마트\t3 개월\t-\t300000\t3\n");
+			var screen = Open(new mideNix.uc_autoCard());
+			screen.SaveAsExcelFile(text);
+			File.Move(text + ".xls", file + "_t");
+			screen.loadCardData();
+			Field<ComboBox>(screen, "comboBoxCard").SelectedIndex = 1;
+			try { PickFile(Field<OpenFileDialog>(screen, "openFileDialog1"), file, () => Click(screen, "labelRegisterCardData_Click")); } finally { File.Delete(text); File.Delete(file); File.Delete(file + "_t"); }
+
+			var list = Field<DataWindowControl>(screen, "dw_list");
+			Assert.Equal(2, list.RowCount);
+			int row = Find(list, "acquaintance", "동네마트");
+			Assert.Equal(3d, list.GetItemDouble(row, "notetype"));
+			Assert.Equal("Y", list.GetItemString(row, "monthChk"));
+			row = Find(list, "acquaintance", "가전마트");
+			Assert.Equal(4d, list.GetItemDouble(row, "notetype"));
+			Assert.Equal(3d, list.GetItemDouble(row, "paytype"));
+		}
+
 		// A saved account deleted while the card list shows 충전카드 stays in bankTable, hidden, after the next save.
 		[Fact]
 		public void DeletedAccountStaysHiddenAfterTheNextSave()

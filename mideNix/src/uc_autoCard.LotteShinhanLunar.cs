@@ -154,9 +154,9 @@ namespace mideNix
 
                         row_count++;
 
-                        // Entries labelled 일시불 are stored as notetype 3 with monthChk "Y". All
-                        // others are stored as notetype 4.
-                        if (row3[6].ToString().Trim() == "일시불")
+                        // Entries labelled 일시불 in the months column (4) are stored as notetype 3
+                        // with monthChk "Y". All others are stored as notetype 4.
+                        if (row3[4].ToString().Trim() == "일시불")
                         {
                             dw_list.SetItemDouble(row, "notetype", 3);
                             dw_list.SetItemString(row, "monthChk", "Y");
