@@ -502,6 +502,52 @@ namespace Tests
 			Assert.Equal(3d, list.GetItemDouble(row, "paytype"));
 		}
 
+		// With 기존 카드 중복 자료 제거 on, the row of the next statement that was saved from the last one is dropped and
+		// the new row kept: an NH workbook and a recent Lotte page, two rows each.
+		[Fact]
+		public void RowSavedFromTheLastStatementIsDroppedFromTheNext()
+		{
+			Sql("insert into bankTable (bankName, accountType, bankVisible, bankStatus) values ('결제통장', 0, 1, 'Y')");
+			long bank = Id("select max(bankID) from bankTable"), food = Category("식비", "지출");
+			Sql("insert into cardTable (cardName, cardMemo, cardType, cardCompany, bankID, cardVisible, cardStatus, cardOrder) values ('농협', '농협체크', 1, 5, " + bank + ", 1, 'Y', 1)");
+			Sql("insert into cardTable (cardName, cardMemo, cardType, cardCompany, bankID, cardVisible, cardStatus, cardOrder) values ('롯데', '롯데체크', 1, 8, " + bank + ", 1, 'Y', 2)");
+			string day = DateTime.Today.ToString("yyyy-MM-dd"), text = Path.Combine(Path.GetTempPath(), "m001b_dup" + Guid.NewGuid().ToString("N")), file = text + ".xls";
+			Func<string, string, int, string> nh = (no, who, money) => string.Join("\t", Enumerable.Range(0, 22).Select(c => c == 1 ? day : c == 3 ? no : c == 10 ? money.ToString() : c == 14 ? who : c == 18 ? "일시불" : "-")) + "\n";
+			Func<string, int, string> lotte = (who, money) => "<tr><td>" + day + "</td><td>1234</td><td>일반</td><td>" + who + "</td><td></td><td>" + money + "</td><td></td><td>-</td><td></td><td>N</td></tr>";
+			var screen = Open(new mideNix.uc_autoCard());
+			screen.loadCardData();
+			Field<CheckBox>(screen, "checkBoxDuplicate").Checked = true;
+			var list = Field<DataWindowControl>(screen, "dw_list");
+			Action<int, string> import = (card, statement) =>
+			{
+				if (card == 1) { File.WriteAllText(text, string.Concat(Enumerable.Repeat("-\n", 14)) + statement); screen.SaveAsExcelFile(text); }
+				else File.WriteAllText(file, "<table><tr><td>롯데</td></tr></table><table><tr><td>이용일</td></tr>" + statement + "</table>");
+				Field<ComboBox>(screen, "comboBoxCard").SelectedIndex = card;
+				try { PickFile(Field<OpenFileDialog>(screen, "openFileDialog1"), file, () => Click(screen, "labelRegisterCardData_Click")); } finally { File.Delete(text); File.Delete(file); }
+			};
+			Action save = () =>
+			{
+				Assert.Equal(2, list.RowCount);
+				Field<ComboBox>(screen, "comboBoxBatchType").SelectedIndex = 1;
+				Field<TextBox>(screen, "textBoxBatchData").Text = "식비";
+				Field<TextBox>(screen, "textBoxBatchDataID").Text = food.ToString();
+				AsUser(() => Click(screen, "labelBatchApply_Click"));
+				AsUser(() => Click(screen, "labelSave_Click"));
+			};
+
+			import(1, nh("A1", "동네마트", 12300) + nh("B2", "빵집", 4500));
+			save();
+			import(1, nh("B2", "빵집", 4500) + nh("C3", "꽃집", 7000));
+			Assert.Equal(1, list.RowCount);
+			Assert.Equal("꽃집", list.GetItemString(1, "acquaintance"));
+
+			import(2, lotte("동네마트", 12300) + lotte("빵집", 4500));
+			save();
+			import(2, lotte("빵집", 4500) + lotte("꽃집", 7000));
+			Assert.Equal(1, list.RowCount);
+			Assert.Equal("꽃집", list.GetItemString(1, "acquaintance"));
+		}
+
 		// A saved account deleted while the card list shows 충전카드 stays in bankTable, hidden, after the next save.
 		[Fact]
 		public void DeletedAccountStaysHiddenAfterTheNextSave()

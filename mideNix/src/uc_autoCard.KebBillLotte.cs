@@ -379,6 +379,7 @@ namespace mideNix {
                             // shorter cell throws and aborts the import.
                             ls_date_check = ls_date_check.Substring(0, 8);
                             dw_list.SetItemString(ll_row, "notedate", ls_date_check);
+                            sn_calcul = ls_date_check;
                             li_count++;
 
                             // 항목 체크

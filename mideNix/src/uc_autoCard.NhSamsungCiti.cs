@@ -177,11 +177,10 @@ namespace mideNix {
 							// gives 100,000.
 							ldb_amt = getNumbersOnly(ls_date) / li_paytype;
 
-							// ls_sn_text is never reset between rows, so each sn also carries the
-							// column-3 value and amount of every earlier imported row. With card
-							// id 7 and rows ("A", 100) then ("B", 200), sn becomes "7__A_100" and
-							// then "7__A_100_B_200".
-							ls_sn_text += "_" + oDRow[3].ToString()+ "_" + ldb_amt.ToString();
+							// sn is the column-3 value and amount of this row: with card id 7 and
+							// rows ("A", 100) then ("B", 200), sn becomes "7__A_100" and then
+							// "7__B_200".
+							ls_sn_text = "_" + oDRow[3].ToString()+ "_" + ldb_amt.ToString();
 
 							dw_list.SetItemDouble(li_r, "notemoney", ldb_amt);
 							
