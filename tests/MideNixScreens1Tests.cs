@@ -548,6 +548,37 @@ namespace Tests
 			Assert.Equal("꽃집", list.GetItemString(1, "acquaintance"));
 		}
 
+		// Statements named in capitals (no lower-case "xls" in the path) are read through their copies and kept: an 올앳
+		// page and a City bill.
+		[Fact]
+		public void AllAtPageAndCityBillNamedInCapitalsAreReadAndKept()
+		{
+			Sql("insert into bankTable (bankName, accountType, bankVisible, bankStatus) values ('결제통장', 0, 1, 'Y')");
+			long bank = Id("select max(bankID) from bankTable");
+			Sql("insert into cardTable (cardName, cardMemo, cardType, cardCompany, bankID, cardVisible, cardStatus, cardOrder) values ('올앳', '올앳충전', 9, 0, " + bank + ", 1, 'Y', 1)");
+			Sql("insert into cardTable (cardName, cardMemo, cardType, cardCompany, bankID, cardVisible, cardStatus, cardOrder) values ('씨티', '씨티카드', 1, 11, " + bank + ", 1, 'Y', 2)");
+			string file = Path.Combine(Path.GetTempPath(), "M001B_CAPS" + Guid.NewGuid().ToString("N").ToUpper() + ".XLS");
+			string[] statements = {
+				string.Concat(Enumerable.Repeat("<table><tr><td>-</td></tr></table>\n", 4)) + "<table>\n<tr><td>날짜</td><td>구분</td><td>가맹점</td><td>-</td><td>금액</td></tr>\n<tr><td>" + DateTime.Today.ToString("yyyy-MM-dd") + "</td><td>사용</td><td>동네마트</td><td></td><td>12,300</td></tr>\n</table>\n",
+				"<p>결제하실 금액</p>\n" + string.Concat(Enumerable.Repeat("<table><tr><td>-</td></tr></table>", 11)) + "<table><tr><td>일반</td><td>" + DateTime.Today.ToString("yyMMdd") + "</td><td>일시불</td><td>동네마트</td><td></td><td></td><td>12,300</td></tr></table>\n" };
+			var screen = Open(new mideNix.uc_autoCard());
+			screen.loadCardData();
+			var list = Field<DataWindowControl>(screen, "dw_list");
+			for (int card = 1; card <= 2; card++)
+			{
+				File.WriteAllText(file, statements[card - 1]);
+				Field<ComboBox>(screen, "comboBoxCard").SelectedIndex = card;
+				try
+				{
+					PickFile(Field<OpenFileDialog>(screen, "openFileDialog1"), file, () => Click(screen, "labelRegisterCardData_Click"));
+					Assert.True(File.Exists(file));
+				}
+				finally { File.Delete(file); }
+				Assert.Equal(1, list.RowCount);
+				Assert.Equal(12300d, list.GetItemDouble(1, "notemoney"));
+			}
+		}
+
 		// A saved account deleted while the card list shows 충전카드 stays in bankTable, hidden, after the next save.
 		[Fact]
 		public void DeletedAccountStaysHiddenAfterTheNextSave()

@@ -979,6 +979,10 @@ namespace mideNix
 
 			// Every "xls" in the path becomes "htm", and brackets become doubled parentheses.
 			string fileName2 = fileName.Replace("xls", "htm").Replace("[", "((").Replace("]", "))");
+			if (fileName2 == fileName)
+			{
+				fileName2 = fileName + ".htm";
+			}
 
 			bool dataChk = false;
 

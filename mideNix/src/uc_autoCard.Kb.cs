@@ -403,6 +403,7 @@ namespace mideNix {
 	
 	        string tempFile             = FileName.Replace("xls","htm2").Replace("csv","htm2").Replace("[","((").Replace("]","))");
 	        string tempFile2            = FileName.Replace("xls","htm").Replace("csv","htm").Replace("]","))").Replace("[","((");
+	        if(tempFile2 == FileName){ tempFile = FileName + ".htm2"; tempFile2 = FileName + ".htm"; }
 	    
             bool lb_installments        = false;
             int li_count                = 0;

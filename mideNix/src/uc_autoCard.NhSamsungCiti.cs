@@ -518,6 +518,7 @@ namespace mideNix {
 			string ls_bak = ls_file.Replace("xls","tmp").Replace("[","((").Replace("]","))");
 			FileStream fs = null, fs2 = null, fs3 = null, fs4 = null;
 			string ls_new_xls = ls_file.Replace("xls","htm").Replace("[","((").Replace("]","))");
+			if ( ls_new_xls == ls_file ) { ls_bak = ls_file + ".tmp"; ls_new_xls = ls_file + ".htm"; }
 
 			int li_i = 0;
 
