@@ -137,6 +137,29 @@ namespace Tests
 		}
 
 		[Fact]
+		public void NewNoteWhoseInsertFailedIsInsertedAtTheNextSaveAndLeavesTheOtherNote()
+		{
+			FormPostItMain main = Start();
+			FormPostIt first = NewSavedNote(main, "첫 메모");
+			string db = "\"" + Path.Combine(dir, "lanrerelPostIt.mdb") + "\" ";
+			Process.Start(new ProcessStartInfo("sqlite3", db + "\"create trigger refuse before insert on postIt begin select raise(abort, 'locked'); end;\"") { UseShellExecute = false }).WaitForExit();
+			Click(main, "labelNew_Click");
+			FormPostIt note = LastNote(main);
+			Text(note).Text = "둘째 메모";
+			Answer(DialogResult.OK);	// the insert's error
+			Answer(DialogResult.OK);	// "저장하였습니다" of the save after the trigger is dropped
+			Click(note, "menuSave_Click");
+			Assert.Equal(0, note.getID());
+
+			Process.Start(new ProcessStartInfo("sqlite3", db + "\"drop trigger refuse;\"") { UseShellExecute = false }).WaitForExit();
+			Click(note, "menuSave_Click");
+			Assert.Equal(2, List(main).RowCount);
+			Assert.Equal("첫 메모", List(main).GetItemString(1, "postmemo"));
+			Assert.NotEqual(first.getID(), note.getID());
+			Quit(main);
+		}
+
+		[Fact]
 		public void DeletedNoteLeavesListAndDatabase()
 		{
 			FormPostItMain main = Start();

@@ -884,8 +884,8 @@ namespace PostIt {
 				oleDbCommand1.Parameters.Add("@id", il_postItID);
 			}
 
-			// A failed insert or update is only shown to the user. The method still runs the ID
-			// lookup, refreshes the owner's list and reports success.
+			// A failed insert or update is shown to the user and ends the save: no ID lookup, no
+			// list refresh and no success message, so a new note stays new.
 			try
 			{
 				oleDbCommand1.ExecuteNonQuery();
@@ -893,6 +893,8 @@ namespace PostIt {
 			catch(System.Exception e)
 			{
 				MessageBox.Show(e.Message);
+				oleDbConnection1.Close();
+				return;
 			}
 		
 			oleDbCommand1.Dispose();
@@ -994,6 +996,8 @@ namespace PostIt {
 			catch(System.Exception e)
 			{
 				MessageBox.Show(e.Message);
+				oleDbConnection1.Close();
+				return;
 			}
 		
 			oleDbCommand1.Dispose();
