@@ -226,6 +226,21 @@ namespace Tests
 		}
 
 		[Fact]
+		public void BoldOverPartlyBoldTextMakesAllOfItBold()
+		{
+			FormPostItMain main = Start();
+			Click(main, "labelNew_Click");
+			FormPostIt note = LastNote(main);
+			Text(note).Text = "hello world";
+			Text(note).Select(6, 5);
+			Click(note, "menuBold_Click");
+			Text(note).Select(0, 11);
+			Click(note, "menuBold_Click");
+			Assert.True(Text(note).SelectionFont.Bold);
+			Quit(main);
+		}
+
+		[Fact]
 		public void SettingsAreSavedReloadedAndSetTheAutostartValue()
 		{
 			var setup = new FormSetUp();

@@ -1177,13 +1177,14 @@ namespace PostIt {
 			string ls_fontName;
 			float lf_fontSize;
 
-			System.Drawing.Font lo_font = richTextBox1.SelectionFont;
+			System.Drawing.Font lo_font = richTextBox1.SelectionFont ?? richTextBox1.Font;
 			System.Drawing.FontStyle lo_fontStyle = lo_font.Style;
 			ls_fontName = lo_font.Name;
 			lf_fontSize = lo_font.Size;
 
 			// The check mark, not the selection's current style, decides whether the style is
-			// removed or added. Indices 9–12 are underline, bold, italic and strikeout.
+			// removed or added. Indices 9–12 are underline, bold, italic and strikeout. A selection
+			// that mixes fonts has no SelectionFont; the text box's font then stands in.
 			if (contextMenu1.MenuItems[10].Checked) {
 				lo_fontStyle ^= System.Drawing.FontStyle.Bold;
 				contextMenu1.MenuItems[10].Checked = false;
@@ -1211,7 +1212,7 @@ namespace PostIt {
 			string ls_fontName;
 			float lf_fontSize;
 
-			System.Drawing.Font lo_font = richTextBox1.SelectionFont;
+			System.Drawing.Font lo_font = richTextBox1.SelectionFont ?? richTextBox1.Font;
 			System.Drawing.FontStyle lo_fontStyle = lo_font.Style;
 			ls_fontName = lo_font.Name;
 			lf_fontSize = lo_font.Size;
@@ -1233,7 +1234,7 @@ namespace PostIt {
 			string ls_fontName;
 			float lf_fontSize;
 
-			System.Drawing.Font lo_font = richTextBox1.SelectionFont;
+			System.Drawing.Font lo_font = richTextBox1.SelectionFont ?? richTextBox1.Font;
 			System.Drawing.FontStyle lo_fontStyle = lo_font.Style;
 			ls_fontName = lo_font.Name;
 			lf_fontSize = lo_font.Size;
@@ -1255,7 +1256,7 @@ namespace PostIt {
 			string ls_fontName;
 			float lf_fontSize;
 
-			System.Drawing.Font lo_font = richTextBox1.SelectionFont;
+			System.Drawing.Font lo_font = richTextBox1.SelectionFont ?? richTextBox1.Font;
 			System.Drawing.FontStyle lo_fontStyle = lo_font.Style;
 			ls_fontName = lo_font.Name;
 			lf_fontSize = lo_font.Size;
