@@ -160,6 +160,25 @@ namespace Tests
 		}
 
 		[Fact]
+		public void NewNoteKeepsItsTextAreaWhenANoteIsReopenedFromTheList()
+		{
+			FormPostItMain main = Start();
+			NewSavedNote(main, "회의 3시");
+			Click(main, "dw_list_ItemChanged", new Sybase.DataWindow.ItemChangedEventArgs { RowNumber = 1, ColumnName = "chk", Data = "0" });
+			Quit(main);
+
+			main = Start();
+			Click(main, "labelNew_Click");
+			FormPostIt note = LastNote(main);
+			List(main).SetRow(1);
+			List(main).SetColumn("postmemo");
+			Click(main, "dw_list_MouseUp", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+			Assert.Equal(note.Width - 2, Text(note).Width);
+			Assert.True(Text(note).Height > 0);
+			Quit(main);
+		}
+
+		[Fact]
 		public void DeletedNoteLeavesListAndDatabase()
 		{
 			FormPostItMain main = Start();

@@ -123,6 +123,11 @@ namespace PostIt {
 			ii_opacity = 0;
 			menuItemO_0.Checked = true;
 
+			// A new note's stored size is its designer size until it is resized; setDisplay lays
+			// the text box out from it.
+			ii_sizeWidth = this.Size.Width;
+			ii_sizeHeight = this.Size.Height;
+
 			if(ls_path == "C")	{
 				ls_path = ls_currentPath;
 			}
