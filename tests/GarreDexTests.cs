@@ -122,6 +122,29 @@ namespace Tests
 			Assert.Equal(new[] { 2500000000.0, 2500500000.0 }, Enumerable.Range(1, 2).Select(i => list.GetItemDouble(i, "bankremain")).OrderBy(x => x));
 		}
 
+		// A 경남 statement with a blank and a short row between its entries, and a 신협 statement with a blank row.
+		[Fact]
+		public void StatementRowsWithoutADateAreSkipped()
+		{
+			Account("경남 생활비");
+			Account("신협 생활비");
+			string date = day.Substring(0, 4) + "." + day.Substring(4, 2) + "." + day.Substring(6);
+			string row = "<tr><td>{0}</td><td></td><td>{1}</td><td>{2}</td><td>{3}</td><td>{4}</td></tr>", blank = string.Format(row, "", "", "", "", "");
+			var kn = Field<DataWindowControl>(ReadFile("경남 생활비", "<table><tr><td>조회</td></tr></table><table>" + string.Format(row, "거래일자", "출금", "입금", "잔액", "적요") + blank
+				+ string.Format(row, date + " 10:20", "12,300", "0", "87,700", "동네마트") + blank + "<tr><td>총 2건</td></tr>" + string.Format(row, date + " 11:00", "0", "500,000", "587,700", "급여") + "</table>"), "dw_list");
+			row = "<tr><td></td><td>{0}</td><td>{1}</td><td>{2}</td><td>{3}</td><td></td><td></td><td>{4}</td></tr>\n";
+			var cu = Field<DataWindowControl>(ReadFile("신협 생활비", "<html><head><meta charset='utf-8'></head><body>\n<table width='600'><tr><td>조회</td></tr></table>\n<table width='600'>\n"
+				+ string.Format(row, "거래일자", "출금", "입금", "잔액", "적요") + string.Format(row, "-", "", "", "", "") + string.Format(row, date, "12,300", "0", "87,700", "동네마트")
+				+ string.Format(row, "", "", "", "", "") + string.Format(row, date, "0", "500,000", "587,700", "급여") + "</table></body></html>"), "dw_list");
+
+			Assert.All(new[] { kn, cu }, list =>
+			{
+				Assert.Equal(2, list.RowCount);
+				Assert.Equal(new[] { "동네마트", "급여" }, Enumerable.Range(1, 2).Select(i => list.GetItemString(i, "acquaintance")));
+				Assert.Equal(new[] { "2", "1" }, Enumerable.Range(1, 2).Select(i => list.GetItemString(i, "notetype")));
+			});
+		}
+
 		[Fact]
 		public void TickedRowsAreSavedToTheLedgerWithTheirCategory()
 		{

@@ -193,7 +193,7 @@ namespace garreDex
                     rowNumber++;
                     // The first DataRow is skipped, in addition to the header row already consumed
                     // by HDR=YES.
-                    if (rowNumber >= 2)
+                    if (rowNumber >= 2 && row[1].ToString().Trim() != "")
                     {
                         // InsertRow(0) appends at the end, so rows keep file order. IBK uses
                         // InsertRow(1), which puts each row first and so reverses the order.

@@ -594,9 +594,9 @@ namespace garreDex
                 {
                     ll_v += 1;
 
-                    // The first data row is skipped, as is any row whose first cell contains "합계".
-                    // Every other row is imported, including blank ones.
-                    if (ll_v >= 2 && itemsRow[0].ToString().IndexOf("합계") <= -1)
+                    // The first data row is skipped, as is any row whose first cell contains "합계"
+                    // or is shorter than a date once dots are removed, such as a blank row.
+                    if (ll_v >= 2 && itemsRow[0].ToString().IndexOf("합계") <= -1 && itemsRow[0].ToString().Replace(".", "").Length >= 8)
                     {
                         ll_row = dw_list.InsertRow(0);
 						dw_list.SetItemDouble(ll_row, "bankID", ii_bankID);
