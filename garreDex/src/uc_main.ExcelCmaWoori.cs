@@ -279,7 +279,7 @@ namespace garreDex
                 foreach (System.Data.DataRow rows in dt1.Rows) {
 
                     irowcnt++;
-                    if (irowcnt < 4) {
+                    if (irowcnt < 4 || rows[1].ToString().Trim() == "") {
                         continue;
                     }
                     i = dw_list.InsertRow(1);
