@@ -107,7 +107,7 @@ namespace garreDex
                     {
                         ii_tmpStart = 4;
                     }
-                    if (i_cnt >= ii_tmpStart && row[7].ToString().Trim() != "NaN" && row[8].ToString().Trim() != "NaN")
+                    if (i_cnt >= ii_tmpStart && row[7].ToString().Trim() != "NaN" && row[8].ToString().Trim() != "NaN" && row[0].ToString().Trim() != "")
                     {
                         iRow = dw_list.InsertRow(1);
                         dw_list.SetItemDouble(iRow, "bankID", ii_bankID);
@@ -294,7 +294,7 @@ namespace garreDex
                 foreach (DataRow row in dataTable.Rows)
                 {
                     i_cnt++;
-                    if (i_cnt >= 9)
+                    if (i_cnt >= 9 && row[0].ToString().Trim() != "")
                     {
                         iRow = dw_list.InsertRow(1);
                         dw_list.SetItemDouble(iRow, "bankID", ii_bankID);
@@ -482,7 +482,7 @@ namespace garreDex
                 foreach (DataRow row in dataTable.Rows)
                 {
                     i_cnt++;
-                    if (i_cnt >= 6 && row[0].ToString().Trim().IndexOf("합계") <= -1)
+                    if (i_cnt >= 6 && row[0].ToString().Trim().IndexOf("합계") <= -1 && row[1].ToString().Trim() != "")
                     {
                         iRow = dw_list.InsertRow(1);
                         dw_list.SetItemDouble(iRow, "bankID", ii_bankID);
@@ -671,7 +671,7 @@ namespace garreDex
                 foreach (DataRow row in dataTable.Rows)
                 {
                     i_cnt++;
-                    if (i_cnt >= 5)
+                    if (i_cnt >= 5 && row[1].ToString().Trim() != "")
                     {
                         iRow = dw_list.InsertRow(1);
                         dw_list.SetItemDouble(iRow, "bankID", ii_bankID);
