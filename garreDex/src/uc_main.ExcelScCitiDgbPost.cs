@@ -223,9 +223,9 @@ namespace garreDex
 				
 					Seq = Seq + 1;
 				
-					// Seq starts at 1, so this test always holds and no row is skipped by
-					// position. The header line was blanked during the copy step.
-					if (Seq >= 1)
+					// Seq starts at 1, so no row is skipped by position, only a row with a blank
+					// date cell. The header line was blanked during the copy step.
+					if (Seq >= 1 && row[0].ToString().Trim() != "")
 					{
 						// A row whose withdrawal and deposit cells both read exactly "0" carries
 						// no movement and is not imported.
@@ -711,7 +711,7 @@ namespace garreDex
 				
 					// With HDR=YES, the first DataRow is still skipped, so data begins at the
 					// second row after the header row.
-					if (Seq >= 2)
+					if (Seq >= 2 && row[1].ToString().Trim() != "")
 					{
 						rtnvalue = dw_list.InsertRow(0);
 
@@ -983,7 +983,7 @@ namespace garreDex
                     Seq = Seq + 1;
            
                     // The first nine DataRows after the header are summary lines and are skipped.
-                    if (Seq >= 10)
+                    if (Seq >= 10 && row[0].ToString().Trim() != "")
                     {
                         // Here column 2 is the deposit and column 3 is the withdrawal. A row where
                         // both read "0" is skipped and not counted.
