@@ -109,18 +109,19 @@ namespace garreDex
 
 
                 // The continuation key is taken as the 18 characters after the 27-character
-                // prefix; a semicolon in them means there is no next page. If the marker is
-                // missing, IndexOf returns -1 and the fixed offset reads from the wrong place.
+                // prefix; a semicolon in them, or a page without the marker (an error or login
+                // page), means there is no next page.
                 nStart = sData.IndexOf("parent.frm.ioysjb.value");
-                sResult = sData.Substring(nStart + 27, 18);
+                sResult = nStart > -1 ? sData.Substring(nStart + 27, 18) : "";
                 if (sResult.IndexOf(";") > -1) 
                 { sResult = ""; }
 
                 nStart = sData.IndexOf("parent.sendData");
-                nEnd = sData.IndexOf("\");", nStart);
+                nEnd = nStart > -1 ? sData.IndexOf("\");", nStart) : -1;
                 // The payload sits between the 17-character "parent.sendData" prefix and the
-                // closing quote; it is parsed only when it holds an "N|" record.
-                sResult1 = sData.Substring(nStart + 17, nEnd - nStart - 17);
+                // closing quote; it is parsed only when it holds an "N|" record. A page without
+                // it gives no records.
+                sResult1 = nEnd > -1 ? sData.Substring(nStart + 17, nEnd - nStart - 17) : "";
                 nStart = sResult1.IndexOf("N|");
                 if (nStart > -1)
                 { getPSData(sResult1, tradeDate, memo, moneyout, moneyin, restMoney); }
