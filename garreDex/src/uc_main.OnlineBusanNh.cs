@@ -400,7 +400,7 @@ namespace garreDex
 
             dw_list.SetRedrawOff();
             string bankRemainMoney = "";
-            int intMaminJan = 0;
+            long intMaminJan = 0;
             string tmpDate = "";
             string tmpMemo = "";
 
@@ -459,7 +459,7 @@ namespace garreDex
                             bankRemainMoney = oR[4].ToString().Trim().Replace(",", "");
                             bankRemainMoney = bankRemainMoney.Replace(" ", "");
                             bankRemainMoney = bankRemainMoney.Replace("원", "");
-                            try { intMaminJan = Convert.ToInt32(bankRemainMoney); }
+                            try { intMaminJan = Convert.ToInt64(bankRemainMoney); }
                             catch (Exception) { intMaminJan = 0; }
                             dw_list.SetItemDouble(row_count, "bankremain", intMaminJan);
 

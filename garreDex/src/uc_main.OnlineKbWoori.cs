@@ -791,7 +791,7 @@ namespace garreDex
 			this.oleDbConnection3.Close();
 			this.dw_list.SetRedrawOff();
 			string text6 = "";
-			int num = 0;
+			long num = 0;
 			string text7 = "";
 			string text8 = "";
 			this.ib_retrieve = true;
@@ -855,7 +855,7 @@ namespace garreDex
 					text6 = text6.Replace("원", "");
 					try
 					{
-						num = Convert.ToInt32(text6);
+						num = Convert.ToInt64(text6);
 					}
 					catch (Exception ex2)
 					{
