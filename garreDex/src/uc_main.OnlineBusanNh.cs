@@ -434,9 +434,9 @@ namespace garreDex
                             bankRemainMoney = bankRemainMoney.Replace("원", "");
                             try { intMaminJan = Convert.ToInt32(bankRemainMoney); }
                             catch (Exception) { intMaminJan = 0; }
-                            // Column 2 is treated as a deposit and column 3 as a withdrawal, and
-                            // only a positive withdrawal is applied. When both are set, the
-                            // withdrawal overwrites the deposit and the type becomes "1".
+                            // Column 2 is the withdrawal (type "2") and column 3 the deposit (type
+                            // "1"), and only a positive deposit is applied. When both are set, the
+                            // deposit overwrites the withdrawal and the type becomes "1".
                             if (intMaminJan != 0)  
                             {
                                 dw_list.SetItemDouble(row_count, "noteMoney", Convert.ToInt32(bankRemainMoney));
