@@ -209,7 +209,7 @@ namespace Tests
 			}
 		}
 
-		// A favourite category keeps its name while its memo is edited: both category pickers save the edit.
+		// A favourite category keeps its name while its memo is edited, after a first edit was cancelled: both category pickers save the edit.
 		[Fact]
 		public void FavouriteCategoryMemoIsEditedUnderTheSameName()
 		{
@@ -228,6 +228,7 @@ namespace Tests
 					spending.Expand();
 					var at = spending.Nodes.Cast<TreeNode>().First(n => n.Text == "식비").Bounds;
 					AsUser(() => Call(owner, "treeView1_MouseDown", view, new MouseEventArgs(MouseButtons.Right, 1, at.X + 1, at.Y + 1, 0)));
+					AsUser(() => Click(owner, "menuItem2_Click"));
 					AsUser(() => Click(owner, "menuItem2_Click"), f => { Field<TextBox>(f, "textBoxMemo").Text = memo; Click(f, "buttonOK_Click"); });
 					Assert.Equal(memo, Sql("select treeMemo from treeTable where treeID = " + food));
 				}

@@ -908,7 +908,10 @@ namespace valteRen
 			
 			f.ShowDialog();
 			
-			if (f.checkModified() == false) return;
+			if (f.checkModified() == false) {
+				oleDbConnection1.Close();
+				return;
+			}
 
 			strSQL = "	select ";
 			strSQL += "		count (treeID) ";
