@@ -59,6 +59,18 @@ namespace Tests
 			try { run(); } finally { timer.Dispose(); }
 		}
 
+		// 예금/적금's 추가: a new ordinary account with its opening balance, then 저장.
+		static void AddAccount(mideNix.uc_allProperty screen, string name, double money)
+		{
+			var banks = Field<DataWindowControl>(screen, "dw_listBank");
+			AsUser(() => Click(screen, "labelBankAdd_Click"));
+			banks.SetItemString(banks.CurrentRow, "bankName", name);
+			banks.SetItemDouble(banks.CurrentRow, "bankMoney", money);
+			banks.SetItemDouble(banks.CurrentRow, "accountType", 0);
+			banks.SetItemString(banks.CurrentRow, "bankStatus", "Y");
+			AsUser(() => Click(screen, "labelBankSave_Click"));
+		}
+
 		// Runs `run` (message boxes answered) while the user types `file` into the file dialog, or cancels it (null).
 		static void PickFile(FileDialog dialog, string file, Action run)
 		{
@@ -294,13 +306,7 @@ namespace Tests
 			var screen = Open(new mideNix.uc_allProperty());
 			screen.readDw();
 			var banks = Field<DataWindowControl>(screen, "dw_listBank");
-			AsUser(() => Click(screen, "labelBankAdd_Click"));
-			int row = banks.CurrentRow;
-			banks.SetItemString(row, "bankName", "급여통장");
-			banks.SetItemDouble(row, "bankMoney", 250000);
-			banks.SetItemDouble(row, "accountType", 0);
-			banks.SetItemString(row, "bankStatus", "Y");
-			AsUser(() => Click(screen, "labelBankSave_Click"));
+			AddAccount(screen, "급여통장", 250000);
 
 			long bank = Id("select bankID from bankTable where bankName = '급여통장' and bankVisible = 1");
 			Assert.Equal(250000L, Id("select sum(bankMoney) from bankDetail where bankID = " + bank));
@@ -586,12 +592,7 @@ namespace Tests
 			var screen = Open(new mideNix.uc_allProperty());
 			screen.readDw();
 			var banks = Field<DataWindowControl>(screen, "dw_listBank");
-			AsUser(() => Click(screen, "labelBankAdd_Click"));
-			banks.SetItemString(banks.CurrentRow, "bankName", "여행통장");
-			banks.SetItemDouble(banks.CurrentRow, "bankMoney", 0);
-			banks.SetItemDouble(banks.CurrentRow, "accountType", 0);
-			banks.SetItemString(banks.CurrentRow, "bankStatus", "Y");
-			AsUser(() => Click(screen, "labelBankSave_Click"));
+			AddAccount(screen, "여행통장", 0);
 			long bank = Id("select bankID from bankTable where bankName = '여행통장'");
 
 			Field<ComboBox>(screen, "comboBoxCardType").SelectedIndex = 1;
@@ -637,13 +638,7 @@ namespace Tests
 			Sql("create trigger refuseTravel before insert on bankTable when new.bankName = '여행통장' begin select raise(abort, 'constraint failed'); end");
 			var screen = Open(new mideNix.uc_allProperty());
 			screen.readDw();
-			var banks = Field<DataWindowControl>(screen, "dw_listBank");
-			AsUser(() => Click(screen, "labelBankAdd_Click"));
-			banks.SetItemString(banks.CurrentRow, "bankName", "여행통장");
-			banks.SetItemDouble(banks.CurrentRow, "bankMoney", 30000);
-			banks.SetItemDouble(banks.CurrentRow, "accountType", 0);
-			banks.SetItemString(banks.CurrentRow, "bankStatus", "Y");
-			AsUser(() => Click(screen, "labelBankSave_Click"));
+			AddAccount(screen, "여행통장", 30000);
 
 			Assert.Equal(0L, Id("select count(*) from bankDetail where bankID = " + bank));
 		}
@@ -655,12 +650,7 @@ namespace Tests
 			var screen = Open(new mideNix.uc_allProperty());
 			screen.readDw();
 			var banks = Field<DataWindowControl>(screen, "dw_listBank");
-			AsUser(() => Click(screen, "labelBankAdd_Click"));
-			banks.SetItemString(banks.CurrentRow, "bankName", "급여통장");
-			banks.SetItemDouble(banks.CurrentRow, "bankMoney", 250000);
-			banks.SetItemDouble(banks.CurrentRow, "accountType", 0);
-			banks.SetItemString(banks.CurrentRow, "bankStatus", "Y");
-			AsUser(() => Click(screen, "labelBankSave_Click"));
+			AddAccount(screen, "급여통장", 250000);
 			long bank = Id("select bankID from bankTable where bankName = '급여통장'");
 
 			banks.SetRow(Find(banks, "bankName", "급여통장"));

@@ -79,6 +79,24 @@ namespace Tests
 			return note;
 		}
 
+		// A saved note taken out of the start (its chk cleared), then the program started again.
+		FormPostItMain StartWithNoteLeftOut(string text)
+		{
+			FormPostItMain main = Start();
+			NewSavedNote(main, text);
+			Click(main, "dw_list_ItemChanged", new Sybase.DataWindow.ItemChangedEventArgs { RowNumber = 1, ColumnName = "chk", Data = "0" });
+			Quit(main);
+			return Start();
+		}
+
+		// Opens the list's first note, as a click on its memo does.
+		static void ReopenFirst(FormPostItMain main)
+		{
+			List(main).SetRow(1);
+			List(main).SetColumn("postmemo");
+			Click(main, "dw_list_MouseUp", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+		}
+
 		[Fact]
 		public void NewNoteIsInsertedThenUpdatedAndListed()
 		{
@@ -100,16 +118,9 @@ namespace Tests
 		[Fact]
 		public void NoteLeftOutOfTheStartIsReopenedFromTheListWithTheSettingsAndSavedOnQuit()
 		{
-			FormPostItMain main = Start();
-			NewSavedNote(main, "회의 3시");
-			Click(main, "dw_list_ItemChanged", new Sybase.DataWindow.ItemChangedEventArgs { RowNumber = 1, ColumnName = "chk", Data = "0" });
-			Quit(main);
-
-			main = Start();
+			FormPostItMain main = StartWithNoteLeftOut("회의 3시");
 			Assert.Empty(main.OwnedForms);
-			List(main).SetRow(1);
-			List(main).SetColumn("postmemo");
-			Click(main, "dw_list_MouseUp", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+			ReopenFirst(main);
 			FormPostIt note = LastNote(main);
 			Assert.Equal("회의 3시", Text(note).Text);
 			Assert.True(Text(note).WordWrap);	// postItSetup wordwrapChk '1' reached the reopened note
@@ -162,17 +173,10 @@ namespace Tests
 		[Fact]
 		public void NewNoteKeepsItsTextAreaWhenANoteIsReopenedFromTheList()
 		{
-			FormPostItMain main = Start();
-			NewSavedNote(main, "회의 3시");
-			Click(main, "dw_list_ItemChanged", new Sybase.DataWindow.ItemChangedEventArgs { RowNumber = 1, ColumnName = "chk", Data = "0" });
-			Quit(main);
-
-			main = Start();
+			FormPostItMain main = StartWithNoteLeftOut("회의 3시");
 			Click(main, "labelNew_Click");
 			FormPostIt note = LastNote(main);
-			List(main).SetRow(1);
-			List(main).SetColumn("postmemo");
-			Click(main, "dw_list_MouseUp", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+			ReopenFirst(main);
 			Assert.Equal(note.Width - 2, Text(note).Width);
 			Assert.True(Text(note).Height > 0);
 			Quit(main);
